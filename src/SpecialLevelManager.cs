@@ -1,0 +1,391 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+
+/// <summary>
+/// Drives the moving-camera level modes: wave spawning, camera speed along SpeedCurve, periodic
+/// camera jolts and trigger-zone reactions.
+/// </summary>
+public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
+{
+	
+	public bool isStart;
+
+	private LevelManager levelManager;
+
+	private float adTimer;
+
+	private float levelTimer;
+
+	private float moveSpeed;
+
+	public AnimationCurve SpeedCurve;
+
+	private int showCount;
+
+	private int maxWave;
+
+	private float lastTime = -1f;
+
+	private float MinGenInternal = -1f;
+
+	private float MaxGenInternal = -1f;
+
+	private float MinIntervalTime = -1f;
+
+	private float MaxIntervalTime = -1f;
+
+	private float shockValue;
+
+	private Player playerManger;
+
+	private float prologueTimer;
+
+	private float jolt_time;
+
+	private int jolt_FrameCount;
+
+	private int joltCounter;
+	public void SpecialLevelManagerInit(LevelManager levelManager)
+	{
+		this.levelManager = levelManager;
+		this.showCount = levelManager.LevelData_0.regionIndex;
+		this.playerManger = SingletonDontDestoryUnity<GameManger>.Prop_0.Player_0;
+		this.prologueTimer = Time.time + 1f;
+		LevelData.GameMode gameMode = levelManager.LevelData_0.gameMode;
+		if (gameMode != LevelData.GameMode.Wave_Mode)
+		{
+			if (gameMode != LevelData.GameMode.Motion_Wave_Mode)
+			{
+				if (gameMode == LevelData.GameMode.Motion_Hunt_Mode)
+				{
+					// shockValue starts at 0 and is only ever multiplied here, so the jolt
+					// strength stays 0 unless something else sets it first.
+					this.shockValue *= this.playerManger.Weapon_0.WeaponData_2.shock;
+					// Lower weapon frequency gives more frames between jolts: frequency 1 gives
+					// 100 frames, frequency 0 gives 400.
+					this.jolt_time = Mathf.Lerp(100f, 400f, 1f - this.playerManger.Weapon_0.WeaponData_2.frequency);
+					this.jolt_FrameCount = Mathf.CeilToInt(this.jolt_time);
+					SingletonUnity<ViewManager>.Prop_0.DisableShadowsBeforeRegister();
+					this.levelManager.MotionSpwanAnim(levelManager.LevelData_0.regionIndex);
+					this.isStart = true;
+					// The last wave index is the starting region plus the region count; isLastWave
+					// compares showCount against maxWave - 1.
+					this.maxWave = this.showCount + this.levelManager.LevelData_0.regionCount;
+					SingletonDontDestoryUnity<AudioManager>.Prop_0.PlayMusic(AudioManager.string_14, true, 1f, 0f, 1f);
+				}
+			}
+			else
+			{
+				this.shockValue *= this.playerManger.Weapon_0.WeaponData_2.shock;
+				this.jolt_time = Mathf.Lerp(100f, 400f, 1f - this.playerManger.Weapon_0.WeaponData_2.frequency);
+				this.jolt_FrameCount = Mathf.CeilToInt(this.jolt_time);
+				SingletonUnity<ViewManager>.Prop_0.DisableShadowsBeforeRegister();
+				base.StartCoroutine(levelManager.WaveSpwanAnim(showCount));
+				isStart = true;
+				this.maxWave = this.showCount + this.levelManager.LevelData_0.regionCount;
+				SingletonDontDestoryUnity<AudioManager>.Prop_0.PlayMusic(AudioManager.string_14, true, 1f, 0f, 1f);
+			}
+		}
+		else
+		{
+			// Wave_Mode never sets isStart, so Update does not move the camera or count level time
+			// in this mode.
+			this.isStart = false;
+			base.StartCoroutine(this.WaveGenerate());
+			SingletonDontDestoryUnity<AudioManager>.Prop_0.PlayMusic(AudioManager.string_16, true, 1f, 0f, 1f);
+		}
+	}
+	public IEnumerator WaveGenerate()
+	{
+		LevelData levelData = this.levelManager.LevelData_0;
+		int wave = levelData.goal;
+		int waveMax = levelData.minSpwanCount;
+		int genCount = 0;
+		// Fill count is read once, so every animal spawned by this coroutine uses the same value.
+		int fillCount = this.levelManager.GetAnimalFillCount(levelData.CurrentAnimalLevel);
+		AnimalData animalData = DataManager.GetAnimData(levelData.target);
+		if (animalData.animalType == BaseAData.AnimalType.normal)
+		{
+			this.MinGenInternal = 2f;
+			this.MaxGenInternal = 4f;
+			this.MinIntervalTime = 0.5f;
+			this.MaxIntervalTime = 1.5f;
+		}
+		else
+		{
+			this.MinGenInternal = 6f;
+			this.MaxGenInternal = 9f;
+			this.MinIntervalTime = 1.5f;
+			this.MaxIntervalTime = 2.5f;
+		}
+		Node[] nodes = null;
+		float waitTime = 0f;
+		this.lastTime = Time.time;
+		// A value of -1 in either field turns attacks off. adTimer only counts down toward an
+		// attack when both are enabled.
+		if (this.levelManager.LevelData_0.attackPlayerValue > -1 && animalData.attackChance > -1)
+		{
+			this.levelManager.Boolean_0 = true;
+			this.adTimer = UnityEngine.Random.Range(3f, 5f);
+		}
+		// Loops until the coroutine is stopped, for example by OnDestroy. Each pass is one wave
+		// over one or two freshly picked nodes.
+		for (;;)
+		{
+			// GetNodesLand returns null when no node is InState, and indexing nodes below would
+			// then throw.
+			nodes = this.GetNodesLand(UnityEngine.Random.Range(1, 3));
+			genCount = 0;
+			waitTime = UnityEngine.Random.Range(this.MinGenInternal, this.MaxGenInternal);
+			while (genCount < waveMax)
+			{
+				genCount++;
+				// adTimer is reduced by real elapsed time measured between spawns, not by
+				// per-frame deltas.
+				this.adTimer -= Time.time - this.lastTime;
+				this.lastTime = Time.time;
+				Node node = nodes[UnityEngine.Random.Range(0, nodes.Length)];
+				Animal animal = Singleton<AnimalFactroy>.Prop_0.CreateAnim(animalData, node, this.levelManager.LevelData_0.regionIndex, fillCount);
+				if (animal == null)
+				{
+					// A failed spawn ends the wave early and retries after one second instead of
+					// the usual gap.
+					waitTime = 1f;
+					break;
+				}
+				else
+				{
+					if (animalData.animalType == BaseAData.AnimalType.normal)
+					{
+						animal.Vector3_1 = node.transform.position + new Vector3(UnityEngine.Random.Range(-1f, 1f), 0f, UnityEngine.Random.Range(-1f, 1f));
+						animal.transform.rotation = node.transform.rotation;
+						animal.Fly();
+					}
+					else
+					{
+						VectorXZ vectorXZ = node.GetRandomEmptyPosition(animal.Single_8);
+						animal.SetNode(node);
+						animal.Vector3_1 = vectorXZ.toVector3(0f);
+						animal.transform.rotation = node.transform.rotation;
+						animal.Flee(0,(VectorXZ)animal.Vector3_1 - node.VectorXZ_0);
+					}
+					if (this.adTimer <= 0f)
+					{
+						if (this.levelManager.LevelData_0.attackPlayerValue > -1 && animal.AnimalData_0.attackChance > -1)
+						{
+							// attackPlayerValue 100 always attacks. Otherwise the chance is value
+							// × attackChance out of 10000, so 50 × 20 gives 10%.
+							if (this.levelManager.LevelData_0.attackPlayerValue == 100 || UnityEngine.Random.Range(0, 10000) < this.levelManager.LevelData_0.attackPlayerValue * animal.AnimalData_0.attackChance)
+							{
+								base.StartCoroutine(this.StartAttackWait(animal, UnityEngine.Random.Range(2.5f, 4f)));
+							}
+						}
+						// Reset whether or not the roll succeeded, so attack rolls are spaced 5.5
+						// to 8.5 seconds apart.
+						this.adTimer = UnityEngine.Random.Range(5.5f, 8.5f);
+					}
+					yield return new WaitForSeconds(UnityEngine.Random.Range(this.MinIntervalTime, this.MaxIntervalTime));
+				}
+			}
+			yield return new WaitForSeconds(waitTime);
+		}
+	}
+	/// <summary>
+	/// After the delay, the attack starts only if no other animal in the listed set matches both
+	/// Boolean_6 and Boolean_3, which keeps attacks to one at a time.
+	/// </summary>
+	private IEnumerator StartAttackWait(Animal animal, float waitTime)
+	{
+		yield return new WaitForSeconds(waitTime);
+		List<Animal> list = ListedUnity<Animal>.List_0;
+		bool canAttack = true;
+		for (int index = 0; index < list.Count; index++)
+		{
+			if (list[index] != animal && list[index].Boolean_6 && list[index].Boolean_3)
+			{
+				canAttack = false;
+				break;
+			}
+		}
+		if (animal.Boolean_6 && canAttack)
+		{
+			animal.StartAttack();
+		}
+		yield break;
+	}
+	/// <summary>
+	/// Picks up to num InState nodes from the level region. It uses selection sampling, so each
+	/// node has equal odds and the original order is kept.
+	/// </summary>
+	private Node[] GetNodesLand(int num)
+	{
+		List<Node> list = new List<Node>();
+		Node[] regionIndex_Nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(this.levelManager.LevelData_0.regionIndex);
+		List<Node> list2 = new List<Node>();
+		for (int i = 0; i < regionIndex_Nodes.Length; i++)
+		{
+			if (regionIndex_Nodes[i].levelState_0  == Node.LevelState.InState)
+			{
+				list2.Add(regionIndex_Nodes[i]);
+			}
+		}
+		for (int i = 0; i < list2.Count; i++)
+		{
+			// Selects with probability remaining-needed / remaining-left. With 5 nodes and num 2,
+			// the first node is chosen with odds 2/5.
+			if (UnityEngine.Random.Range(0, list2.Count - i) < num)
+			{
+				list.Add(list2[i]);
+				num--;
+			}
+		}
+		Node[] result;
+		if (list.Count == 0)
+		{
+			result = null;
+		}
+		else
+		{
+			result = list.ToArray();
+		}
+		return result;
+	}
+	private void Start()
+	{
+	}
+	public void TrigerNew()
+	{
+		// Ignores triggers during the first second after init, so zones touched at startup don't
+		// advance the wave.
+		if (Time.time < this.prologueTimer)
+		{
+			return;
+		}
+		if (this.levelManager.LevelData_0.gameMode == LevelData.GameMode.Motion_Hunt_Mode)
+		{
+			this.showCount++;
+			this.levelManager.MotionSpwanAnim(this.showCount);
+		}
+		if (this.levelManager.LevelData_0.gameMode == LevelData.GameMode.Motion_Wave_Mode)
+		{
+			this.showCount++;
+			base.StartCoroutine(this.levelManager.WaveSpwanAnim(this.showCount));
+		}
+	}
+	public void TrigerTips(string name)
+	{
+		if (this.levelManager.LevelData_0.gameMode == LevelData.GameMode.Motion_Hunt_Mode)
+		{
+			List<Animal> list = ListedUnity<Animal>.List_0;
+			for (int i = 0; i < list.Count; i++)
+			{
+				list[i].Notify(0,null);
+			}
+		}
+		if (this.levelManager.LevelData_0.gameMode == LevelData.GameMode.Motion_Wave_Mode)
+		{
+			List<Animal> nodeList = new List<Animal>();
+			string text = name.Replace("Tip", string.Empty);
+			// Looks up nodes by the current showCount region. A tip object named "Tip" + nodeName
+			// selects that node's animals.
+			Node[] regionIndex_Nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(this.showCount);
+			Node turnNode = null;
+			for (int i = 0; i < regionIndex_Nodes.Length; i++)
+			{
+				if (regionIndex_Nodes[i].gameObject.name == text)
+				{
+					turnNode = regionIndex_Nodes[i];
+					nodeList = regionIndex_Nodes[i].List_1;
+					break;
+				}
+			}
+			// If no node matches, turnNode stays null. With an empty list, SetFlee then does
+			// nothing.
+			base.StartCoroutine(this.SetFlee(nodeList, turnNode, 0.5f, 1.5f));
+		}
+	}
+	private IEnumerator SetFlee(List<Animal> list,Node node,float minIntervalTime,float maxIntervalTime)
+	{
+		int index = 0;
+		while (index < list.Count)
+		{
+			// Each animal flees away from the tip node, with a 0.5 to 1.5 second stagger between
+			// animals.
+			if (!list[index].Boolean_4 && list[index].Boolean_6)
+			{
+				list[index].Flee(0, (VectorXZ)list[index].Vector3_1 - node.VectorXZ_0);
+			}
+			index++;
+			yield return new WaitForSeconds(UnityEngine.Random.Range(minIntervalTime, maxIntervalTime));
+		}
+		yield break;
+	}
+	public bool isLastWave()
+	{
+		if (this.levelManager == null)
+		{
+			return false;
+		}
+		if (this.levelManager.LevelData_0.gameMode == LevelData.GameMode.Motion_Hunt_Mode)
+		{
+			if (this.showCount == this.maxWave - 1)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+	protected override void OnDestroy()
+	{
+		base.OnDestroy();
+		base.StopAllCoroutines();
+	}
+	private void UpdateJolt()
+	{
+		// Jolts pause during slow motion (timeScale ≤ 0.2) and while the TRUCK_STATE helper is
+		// active.
+		if (Time.timeScale > 0.2f && !SingletonUnity<GameHelperManager>.Prop_0.GetHelperState(GameHelperManager.HelpState.TRUCK_STATE))
+		{
+			this.joltCounter++;
+			if (this.joltCounter > this.jolt_FrameCount)
+			{
+				// Applies a strong jolt, then a weaker one 15 frames later, after which the cycle
+				// restarts.
+				if (this.joltCounter == this.jolt_FrameCount + 1)
+				{
+					SingletonUnity<PlayerCamera>.Prop_0.ApplyJolt(this.shockValue * UnityEngine.Random.Range(0.85f, 1.05f));
+				}
+				else if (this.joltCounter == this.jolt_FrameCount + 16)
+				{
+					SingletonUnity<PlayerCamera>.Prop_0.ApplyJolt(this.shockValue * UnityEngine.Random.Range(0.3f, 0.5f));
+					this.joltCounter = 0;
+				}
+			}
+		}
+	}
+	private void Update()
+	{
+		if (!this.isStart)
+		{
+			return;
+		}
+		// levelTimer is normalised progress from 0 to 1. A levelTime of 0 would divide by zero.
+		this.levelTimer += Time.deltaTime / this.levelManager.LevelData_0.levelTime;
+		this.levelTimer = Mathf.Clamp01(this.levelTimer);
+		this.moveSpeed = this.SpeedCurve.Evaluate(this.levelTimer);
+		SingletonUnity<PlayerCamera>.Prop_0.MoveSpeed(this.moveSpeed);
+		this.UpdateJolt();
+		if (this.levelTimer >= 1f)
+		{
+			if (!SingletonUnity<PlayerCamera>.Prop_0.IsDoingLastShow())
+			{
+				Messager.OnLevelTimeEnd(null);
+			}
+			// Cleared so that the level-end message is sent at most once.
+			this.isStart = false;
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class UIUpgradeTipsDialog : MonoBehaviour
+{
+    /// <summary>
+    /// The dialog object is destroyed, not hidden, and UITopMenu keeps its stored reference and
+    /// builds a new one only once that reference reads as null.
+    /// </summary>
+    public void CloseDialog()
+    {
+        Destroy(gameObject);
+    }
+
+    /// <summary>
+    /// The stack is popped before leaving for the upgrade shop so the leftover code 10 does not
+    /// block later pop-ups.
+    /// </summary>
+    public void ClickoK()
+    {
+        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonDontDestoryUnity<GameManger>.Prop_0.ExitGamein(MenuUIManager.UIState.ShopWeaponUpgradeState);
+    }
+
+    public void ClickNo()
+    {
+        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+    }
+}
