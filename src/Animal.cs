@@ -5,11 +5,11 @@ using System.Collections.Generic;
 
 public class Animal : ListedUnity<Animal> {
 	public Collider[] antlerColliderArray;
-	private List<ShotInfo> shotInfoList;
+	private List<ShotInfo> shotInfoList = new List<ShotInfo>();
 	public Renderer BodyRender;
 	private LevelManager levelManager;
 	public Transform HeadTransform;
-	private string[] animNames;
+	private string[] animNames = Enum.GetNames(typeof(AnimationType));
 	private SkinnedCollisionHelper[] skinnedCollisionHelpers;
 	private StateMachine<Animal> stateMachine;
 	private bool isStarted;

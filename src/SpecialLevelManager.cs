@@ -37,7 +37,7 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 
 	private float MaxIntervalTime = -1f;
 
-	private float shockValue;
+	private float shockValue = 1f;
 
 	private Player playerManger;
 
@@ -61,8 +61,6 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 			{
 				if (gameMode == LevelData.GameMode.Motion_Hunt_Mode)
 				{
-					// shockValue starts at 0 and is only ever multiplied here, so the jolt
-					// strength stays 0 unless something else sets it first.
 					this.shockValue *= this.playerManger.Weapon_0.WeaponData_2.shock;
 					// Lower weapon frequency gives more frames between jolts: frequency 1 gives
 					// 100 frames, frequency 0 gives 400.

@@ -39,7 +39,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     private UiDialog notifyDialog;
     private UIVideoWaitDialog videoWaitDialog;
     private UIVideoRewardDialog videoRewardDialog;
-    private StringBuilder textBuilder;
+    private StringBuilder textBuilder = new StringBuilder();
     private int shownEnergy;
     private int shownCoinsOne;
     private int shownCoinsTwo;
@@ -47,9 +47,20 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     private int coinsTwoStep;
     private bool optionsWereVisible;
     private bool infoInitialized;
-    private List<int> dialogStack;
+    private List<int> dialogStack = new List<int>();
     public GameObject gameObject_2;
     public int int_5;
+    public int lockState
+    {
+        get
+        {
+            return this.int_5;
+        }
+        set
+        {
+            this.int_5 = value;
+        }
+    }
     /// <summary>
     /// True when no pop-up is on the stack.
     /// </summary>

@@ -1,0 +1,12 @@
+/// <summary>
+/// Steers an animal: the direction it should head in, and the node it is at or heading for.
+/// </summary>
+public abstract class Navigation
+{
+    public abstract VectorXZ CalculateDirection(Animal animal);
+
+    public abstract Node Node_0
+    {
+        get;
+    }
+}

@@ -1,0 +1,27 @@
+/// <summary>
+/// A plain singleton, created on first use.
+/// </summary>
+public class Singleton<T> where T : class, new()
+{
+    private static T instance;
+
+    public static T Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = new T();
+            }
+            return instance;
+        }
+    }
+
+    public static T Prop_0
+    {
+        get
+        {
+            return Instance;
+        }
+    }
+}

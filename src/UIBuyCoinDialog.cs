@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// The single coin pack offer.
+/// </summary>
+public class UIBuyCoinDialog : MonoBehaviour
+{
+    public void CloseDialog()
+    {
+        throw new System.NotImplementedException();
+    }
+}
