@@ -141,6 +141,23 @@ public class LevelManager
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// PlayerCamera calls this when the last-shot show it started for the goal-completing kill is
+    /// over.
+    /// </summary>
+    public void LastShowEnd()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    /// <summary>
+    /// An animal's attack has landed on the player.
+    /// </summary>
+    public void AnimalAttackPlayer(Animal animal)
+    {
+        throw new System.NotImplementedException();
+    }
+
     public void GetReward()
     {
         throw new System.NotImplementedException();

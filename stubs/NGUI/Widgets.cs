@@ -4,132 +4,117 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-    public Color color = Color.white;
-    public int depth;
-    public int width = 100;
-    public int height = 100;
+	public Color color = Color.white;
+	public int depth;
+	public int width = 100;
+	public int height = 100;
 
-    public float alpha
-    {
-        get { return this.color.a; }
-        set { this.color.a = value; }
-    }
+	public float alpha
+	{
+		get { return this.color.a; }
+		set { this.color.a = value; }
+	}
 }
 
 public class UILabel : UIWidget
 {
-    [SerializeField]
-    private string mText = "";
+	[SerializeField]
+	private string mText = "";
 
-    public string text
-    {
-        get { return this.mText; }
-        set { this.mText = value; }
-    }
+	public string text
+	{
+		get { return this.mText; }
+		set { this.mText = value; }
+	}
 
-    public string String_0
-    {
-        get { return this.text; }
-        set { this.text = value; }
-    }
+	public string String_0
+	{
+		get { return this.text; }
+		set { this.text = value; }
+	}
 }
 
 public class UISprite : UIWidget
 {
-    [SerializeField]
-    private string mSpriteName = "";
+	[SerializeField]
+	private string mSpriteName = "";
 
-    public string spriteName
-    {
-        get { return this.mSpriteName; }
-        set { this.mSpriteName = value; }
-    }
+	public string spriteName
+	{
+		get { return this.mSpriteName; }
+		set { this.mSpriteName = value; }
+	}
 
-    public string String_0
-    {
-        get { return this.spriteName; }
-        set { this.spriteName = value; }
-    }
+	public string String_0
+	{
+		get { return this.spriteName; }
+		set { this.spriteName = value; }
+	}
 }
 
 public class UISlider : MonoBehaviour
 {
-    [SerializeField]
-    private float mValue = 1f;
+	[SerializeField]
+	private float mValue = 1f;
 
-    public float value
-    {
-        get { return this.mValue; }
-        set { this.mValue = Mathf.Clamp01(value); }
-    }
+	public float value
+	{
+		get { return this.mValue; }
+		set { this.mValue = Mathf.Clamp01(value); }
+	}
 
-    public float Single_0
-    {
-        get { return this.value; }
-        set { this.value = value; }
-    }
+	public float Single_0
+	{
+		get { return this.value; }
+		set { this.value = value; }
+	}
 }
 
 public class UIButton : MonoBehaviour
 {
-    public bool isEnabled = true;
+	public bool isEnabled = true;
 }
 
 public class UIPanel : MonoBehaviour
 {
-    public int depth;
-    public float alpha = 1f;
+	public int depth;
+	public float alpha = 1f;
 }
 
 public class UIRoot : MonoBehaviour
 {
-    public static List<UIRoot> list_0 = new List<UIRoot>();
+	public static List<UIRoot> list_0 = new List<UIRoot>();
 
-    protected virtual void OnEnable()
-    {
-        if (!list_0.Contains(this))
-        {
-            list_0.Add(this);
-        }
-    }
+	protected virtual void OnEnable() { if (!list_0.Contains(this)) list_0.Add(this); }
 
-    protected virtual void OnDisable()
-    {
-        list_0.Remove(this);
-    }
+	protected virtual void OnDisable() { list_0.Remove(this); }
 }
 
 public class UICamera : MonoBehaviour
 {
-    // The interface camera: the Camera on the first live, active UICamera's object.
-    public static Camera Camera_1
-    {
-        get
-        {
-            UICamera ui = Object.FindObjectOfType<UICamera>();
-            return ui == null ? null : ui.GetComponent<Camera>();
-        }
-    }
+	// The interface camera: the Camera on the first live, active UICamera's object.
+	public static Camera Camera_1
+	{
+		get
+		{
+			UICamera ui = Object.FindObjectOfType<UICamera>();
+			return ui == null ? null : ui.GetComponent<Camera>();
+		}
+	}
 }
 
 public static class NGUITools
 {
-    public static void SetActive(GameObject go, bool state)
-    {
-        if (go != null)
-        {
-            go.SetActiveRecursively(state);
-        }
-    }
+	public static void SetActive(GameObject go, bool state) { if (go != null) go.SetActiveRecursively(state); }
 
-    public static GameObject AddChild(GameObject parent, GameObject prefab)
-    {
-        GameObject go = (GameObject)Object.Instantiate(prefab);
-        go.transform.parent = parent.transform;
-        go.transform.localPosition = Vector3.zero;
-        go.transform.localRotation = Quaternion.identity;
-        go.transform.localScale = Vector3.one;
-        go.layer = parent.layer;
-        return go;
-    }
+	public static GameObject AddChild(GameObject parent, GameObject prefab)
+	{
+		GameObject go = (GameObject)Object.Instantiate(prefab);
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = Vector3.zero;
+		go.transform.localRotation = Quaternion.identity;
+		go.transform.localScale = Vector3.one;
+		go.layer = parent.layer;
+		return go;
+	}
 }

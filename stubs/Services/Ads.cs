@@ -4,145 +4,109 @@ using UnityEngine;
 
 public static class AdPayCallback
 {
-    public static bool doubleReward;
-    public static bool icon;
+	public static bool doubleReward;
+	public static bool icon;
 }
 
 public class AdVedioCallBack
 {
-    private static AdVedioCallBack instance;
-    internal Action<string> callback;
+	private static AdVedioCallBack instance;
+	internal Action<string> callback;
 
-    public static AdVedioCallBack Instance
-    {
-        get
-        {
-            if (instance == null)
-            {
-                instance = new AdVedioCallBack();
-            }
-            return instance;
-        }
-    }
+	public static AdVedioCallBack Instance
+	{
+		get
+		{
+			if (instance == null) instance = new AdVedioCallBack();
+			return instance;
+		}
+	}
 
-    public void SetCallback(Action<string> callback)
-    {
-        this.callback = callback;
-    }
+	public void SetCallback(Action<string> callback) { this.callback = callback; }
 
-    public void DoDelay(string seconds)
-    {
-        Debug.Log("Ads: DoDelay " + seconds);
-    }
+	public void DoDelay(string seconds) { Debug.Log("Ads: DoDelay " + seconds); }
 }
 
 public class Adunion4Unity
 {
-    private static Adunion4Unity instance;
-    private bool videoReady;
-    private Action<bool> pendingVideo;
-    private int fullScreenShown;
-    private bool featureViewShown;
-    private string lastVideoResult;
+	private static Adunion4Unity instance;
+	private bool videoReady;
+	private Action<bool> pendingVideo;
+	private int fullScreenShown;
+	private bool featureViewShown;
+	private string lastVideoResult;
 
-    public static Adunion4Unity Instance
-    {
-        get
-        {
-            if (instance == null)
-            {
-                instance = new Adunion4Unity();
-            }
-            return instance;
-        }
-    }
+	public static Adunion4Unity Instance
+	{
+		get
+		{
+			if (instance == null) instance = new Adunion4Unity();
+			return instance;
+		}
+	}
 
-    public static void Reset()
-    {
-        instance = null;
-        AdPayCallback.doubleReward = false;
-        AdPayCallback.icon = false;
-        AdVedioCallBack.Instance.callback = null;
-    }
+	public static void Reset()
+	{
+		instance = null;
+		AdPayCallback.doubleReward = false;
+		AdPayCallback.icon = false;
+		AdVedioCallBack.Instance.callback = null;
+	}
 
-    public int FullScreenShown
-    {
-        get { return this.fullScreenShown; }
-    }
+	public int FullScreenShown { get { return this.fullScreenShown; } }
 
-    public bool FeatureViewShown
-    {
-        get { return this.featureViewShown; }
-    }
+	public bool FeatureViewShown { get { return this.featureViewShown; } }
 
-    public bool VideoPlaying
-    {
-        get { return this.pendingVideo != null; }
-    }
+	public bool VideoPlaying { get { return this.pendingVideo != null; } }
 
-    public string LastVideoResult
-    {
-        get { return this.lastVideoResult; }
-    }
+	public string LastVideoResult { get { return this.lastVideoResult; } }
 
-    public bool IsVideoReady()
-    {
-        return this.videoReady;
-    }
+	public bool IsVideoReady() { return this.videoReady; }
 
-    public void ShowVideo(Action<bool> onDone)
-    {
-        Debug.Log("Ads: ShowVideo (ready " + this.videoReady + ")");
-        if (this.videoReady)
-        {
-            this.videoReady = false;
-            this.pendingVideo = onDone;
-        }
-    }
+	public void ShowVideo(Action<bool> onDone)
+	{
+		Debug.Log("Ads: ShowVideo (ready " + this.videoReady + ")");
+		if (this.videoReady)
+		{
+			this.videoReady = false;
+			this.pendingVideo = onDone;
+		}
+	}
 
-    public void ShowFullScreen(string place)
-    {
-        Debug.Log("Ads: ShowFullScreen " + place);
-        this.fullScreenShown++;
-    }
+	public void ShowFullScreen(string place)
+	{
+		Debug.Log("Ads: ShowFullScreen " + place);
+		this.fullScreenShown++;
+	}
 
-    public void ShowFeatureView(int place)
-    {
-        Debug.Log("Ads: ShowFeatureView " + place);
-        this.featureViewShown = true;
-    }
+	public void ShowFeatureView(int place)
+	{
+		Debug.Log("Ads: ShowFeatureView " + place);
+		this.featureViewShown = true;
+	}
 
-    public void HideFeatureView()
-    {
-        Debug.Log("Ads: HideFeatureView");
-        this.featureViewShown = false;
-    }
+	public void HideFeatureView()
+	{
+		Debug.Log("Ads: HideFeatureView");
+		this.featureViewShown = false;
+	}
 
-    public void VideoCallBack_Double(string result)
-    {
-        Debug.Log("Ads: VideoCallBack_Double " + result);
-        this.lastVideoResult = result;
-    }
+	public void VideoCallBack_Double(string result)
+	{
+		Debug.Log("Ads: VideoCallBack_Double " + result);
+		this.lastVideoResult = result;
+	}
 
-    // Test hooks.
-    public void SetVideoReady(bool ready)
-    {
-        this.videoReady = ready;
-    }
+	// Test hooks.
+	public void SetVideoReady(bool ready) { this.videoReady = ready; }
 
-    // Ends the playing video: calls ShowVideo's onDone and the AdVedioCallBack callback ("1" completed, "0" not).
-    public void FinishVideo(bool completed)
-    {
-        Action<bool> done = this.pendingVideo;
-        this.pendingVideo = null;
-        if (done != null)
-        {
-            done(completed);
-        }
-        Action<string> callback = AdVedioCallBack.Instance.callback;
-        if (callback != null)
-        {
-            callback(completed ? "1" : "0");
-        }
-    }
+	// Ends the playing video: calls ShowVideo's onDone and the AdVedioCallBack callback ("1" completed, "0" not).
+	public void FinishVideo(bool completed)
+	{
+		Action<bool> done = this.pendingVideo;
+		this.pendingVideo = null;
+		if (done != null) done(completed);
+		Action<string> callback = AdVedioCallBack.Instance.callback;
+		if (callback != null) callback(completed ? "1" : "0");
+	}
 }

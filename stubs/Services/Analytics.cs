@@ -3,8 +3,5 @@ using UnityEngine;
 
 public static class FlurryAnalytics
 {
-    public static void LogEvent(string eventName, string key, string value)
-    {
-        Debug.Log("Flurry: " + eventName + " " + key + "=" + value);
-    }
+	public static void LogEvent(string eventName, string key, string value) { Debug.Log("Flurry: " + eventName + " " + key + "=" + value); }
 }

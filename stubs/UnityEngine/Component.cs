@@ -4,222 +4,165 @@ using System.Collections;
 
 namespace UnityEngine
 {
-    public class Component : Object
-    {
-        internal GameObject go;
+	public class Component : Object
+	{
+		internal GameObject go;
 
-        public GameObject gameObject
-        {
-            get { return this.go; }
-        }
+		public GameObject gameObject { get { return this.go; } }
 
-        public Transform transform
-        {
-            get { return this.go.transform; }
-        }
+		public Transform transform { get { return this.go.transform; } }
 
-        public override string name
-        {
-            get { return this.go.name; }
-            set { this.go.name = value; }
-        }
+		public override string name
+		{
+			get { return this.go.name; }
+			set { this.go.name = value; }
+		}
 
-        public string tag
-        {
-            get { return this.go.tag; }
-            set { this.go.tag = value; }
-        }
+		public string tag
+		{
+			get { return this.go.tag; }
+			set { this.go.tag = value; }
+		}
 
-        // Deep-copies what a plain field copy cannot (engine components with inner state).
-        internal virtual void CloneFrom(Component source)
-        {
-        }
+		// Deep-copies what a plain field copy cannot (engine components with inner state).
+		internal virtual void CloneFrom(Component source)
+		{
+		}
 
-        public Component GetComponent(Type type)
-        {
-            return this.go.GetComponent(type);
-        }
+		public Component GetComponent(Type type) { return this.go.GetComponent(type); }
 
-        public T GetComponent<T>() where T : Component
-        {
-            return this.go.GetComponent<T>();
-        }
+		public T GetComponent<T>() where T : Component { return this.go.GetComponent<T>(); }
 
-        public T[] GetComponents<T>() where T : Component
-        {
-            return this.go.GetComponents<T>();
-        }
+		public T[] GetComponents<T>() where T : Component { return this.go.GetComponents<T>(); }
 
-        public T GetComponentInChildren<T>() where T : Component
-        {
-            return this.go.GetComponentInChildren<T>();
-        }
+		public T GetComponentInChildren<T>() where T : Component { return this.go.GetComponentInChildren<T>(); }
 
-        public T[] GetComponentsInChildren<T>() where T : Component
-        {
-            return this.go.GetComponentsInChildren<T>(false);
-        }
+		public T[] GetComponentsInChildren<T>() where T : Component { return this.go.GetComponentsInChildren<T>(false); }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
-        {
-            return this.go.GetComponentsInChildren<T>(includeInactive);
-        }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
+		{
+			return this.go.GetComponentsInChildren<T>(includeInactive);
+		}
 
-        public Renderer renderer
-        {
-            get { return this.go.GetComponent<Renderer>(); }
-        }
+		public Renderer renderer { get { return this.go.GetComponent<Renderer>(); } }
 
-        public Animation animation
-        {
-            get { return this.go.GetComponent<Animation>(); }
-        }
+		public Animation animation { get { return this.go.GetComponent<Animation>(); } }
 
-        public Camera camera
-        {
-            get { return this.go.GetComponent<Camera>(); }
-        }
+		public Camera camera { get { return this.go.GetComponent<Camera>(); } }
 
-        public Collider collider
-        {
-            get { return this.go.GetComponent<Collider>(); }
-        }
+		public Collider collider { get { return this.go.GetComponent<Collider>(); } }
 
-        public void SendMessage(string methodName)
-        {
-            this.go.SendMessage(methodName);
-        }
+		public void SendMessage(string methodName) { this.go.SendMessage(methodName); }
 
-        public void SendMessage(string methodName, object value)
-        {
-            this.go.SendMessage(methodName, value);
-        }
-    }
+		public void SendMessage(string methodName, object value) { this.go.SendMessage(methodName, value); }
+	}
 
-    public class Behaviour : Component
-    {
-        [SerializeField]
-        private bool isEnabled = true;
+	public class Behaviour : Component
+	{
+		[SerializeField]
+		private bool isEnabled = true;
 
-        public bool enabled
-        {
-            get { return this.isEnabled; }
-            set
-            {
-                if (value == this.isEnabled)
-                {
-                    return;
-                }
-                this.isEnabled = value;
-                MonoBehaviour mb = this as MonoBehaviour;
-                if (mb != null && mb.awoken && this.go.live && this.go.activeInHierarchy)
-                {
-                    Engine.SetRunning(mb, value);
-                }
-            }
-        }
-    }
+		public bool enabled
+		{
+			get { return this.isEnabled; }
+			set
+			{
+				if (value == this.isEnabled) return;
+				this.isEnabled = value;
+				MonoBehaviour mb = this as MonoBehaviour;
+				if (mb != null && mb.awoken && this.go.live && this.go.activeInHierarchy) Engine.SetRunning(mb, value);
+			}
+		}
+	}
 
-    public class MonoBehaviour : Behaviour
-    {
-        internal bool awoken;
-        internal bool running;
-        internal bool started;
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool awoken;
+		internal bool running;
+		internal bool started;
 
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            Coroutine co = new Coroutine();
-            co.owner = this;
-            co.routine = routine;
-            Engine.coroutines.Add(co);
-            Engine.StepCoroutine(co);
-            return co;
-        }
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			Coroutine co = new Coroutine();
+			co.owner = this;
+			co.routine = routine;
+			Engine.coroutines.Add(co);
+			Engine.StepCoroutine(co);
+			return co;
+		}
 
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine co in Engine.coroutines)
-            {
-                if (co.owner == (object)this)
-                {
-                    co.done = true;
-                }
-            }
-        }
+		public void StopAllCoroutines() { foreach (Coroutine co in Engine.coroutines) { if (co.owner == (object)this) co.done = true; } }
 
-        public void Invoke(string methodName, float time)
-        {
-            Engine.Invocation inv = new Engine.Invocation();
-            inv.owner = this;
-            inv.method = methodName;
-            inv.due = Time.time + time;
-            Engine.invokes.Add(inv);
-        }
+		public void Invoke(string methodName, float time)
+		{
+			Engine.Invocation inv = new Engine.Invocation();
+			inv.owner = this;
+			inv.method = methodName;
+			inv.due = Time.time + time;
+			Engine.invokes.Add(inv);
+		}
 
-        public void CancelInvoke()
-        {
-            Engine.invokes.RemoveAll(delegate(Engine.Invocation i) { return i.owner == (object)this; });
-        }
+		public void CancelInvoke()
+		{
+			Engine.invokes.RemoveAll(delegate(Engine.Invocation i) { return i.owner == (object)this; });
+		}
 
-        public void CancelInvoke(string methodName)
-        {
-            Engine.invokes.RemoveAll(delegate(Engine.Invocation i) { return i.owner == (object)this && i.method == methodName; });
-        }
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(delegate(Engine.Invocation i) { return i.owner == (object)this && i.method == methodName; });
+		}
 
-        public bool IsInvoking()
-        {
-            return Engine.invokes.Exists(delegate(Engine.Invocation i) { return i.owner == (object)this; });
-        }
+		public bool IsInvoking()
+		{
+			return Engine.invokes.Exists(delegate(Engine.Invocation i) { return i.owner == (object)this; });
+		}
 
-        public bool IsInvoking(string methodName)
-        {
-            return Engine.invokes.Exists(delegate(Engine.Invocation i) { return i.owner == (object)this && i.method == methodName; });
-        }
-    }
+		public bool IsInvoking(string methodName)
+		{
+			return Engine.invokes.Exists(delegate(Engine.Invocation i) { return i.owner == (object)this && i.method == methodName; });
+		}
+	}
 
-    public class YieldInstruction
-    {
-    }
+	public class YieldInstruction
+	{
+	}
 
-    public sealed class Coroutine : YieldInstruction
-    {
-        internal MonoBehaviour owner;
-        internal IEnumerator routine;
-        internal bool done;
-        internal object waitFor;
-        internal int frame;
-        internal float due;
-    }
+	public sealed class Coroutine : YieldInstruction
+	{
+		internal MonoBehaviour owner;
+		internal IEnumerator routine;
+		internal bool done;
+		internal object waitFor;
+		internal int frame;
+		internal float due;
+	}
 
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal float seconds;
+	public sealed class WaitForSeconds : YieldInstruction
+	{
+		internal float seconds;
 
-        public WaitForSeconds(float seconds)
-        {
-            this.seconds = seconds;
-        }
-    }
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
+	public sealed class WaitForEndOfFrame : YieldInstruction
+	{
+	}
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute
-    {
-    }
+	[AttributeUsage(AttributeTargets.Field)]
+	public sealed class SerializeField : Attribute
+	{
+	}
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HideInInspector : Attribute
-    {
-    }
+	[AttributeUsage(AttributeTargets.Field)]
+	public sealed class HideInInspector : Attribute
+	{
+	}
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute
-    {
-        public RequireComponent(Type type)
-        {
-        }
-    }
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public sealed class RequireComponent : Attribute
+	{
+		public RequireComponent(Type type)
+		{
+		}
+	}
 }

@@ -5,279 +5,192 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public sealed class GameObject : Object
-    {
-        internal List<Component> components = new List<Component>();
-        internal bool live;
-        internal bool keep;
-        private Transform trans;
-        public string tag = "Untagged";
-        public int layer;
-        private bool selfActive = true;
+	public sealed class GameObject : Object
+	{
+		internal List<Component> components = new List<Component>();
+		internal bool live;
+		internal bool keep;
+		private Transform trans;
+		public string tag = "Untagged";
+		public int layer;
+		private bool selfActive = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
+		public GameObject() : this("New Game Object")
+		{
+		}
 
-        public GameObject(string name) : this(name, true)
-        {
-        }
+		public GameObject(string name) : this(name, true)
+		{
+		}
 
-        internal GameObject(string name, bool makeLive)
-        {
-            this.name = name;
-            this.trans = (Transform)this.Attach(typeof(Transform));
-            if (makeLive)
-            {
-                Engine.MakeLive(this);
-            }
-        }
+		internal GameObject(string name, bool makeLive)
+		{
+			this.name = name;
+			this.trans = (Transform)this.Attach(typeof(Transform));
+			if (makeLive) Engine.MakeLive(this);
+		}
 
-        public Transform transform
-        {
-            get { return this.trans; }
-        }
+		public Transform transform { get { return this.trans; } }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
+		public GameObject gameObject { get { return this; } }
 
-        public bool activeSelf
-        {
-            get { return this.selfActive; }
-            internal set { this.selfActive = value; }
-        }
+		public bool activeSelf
+		{
+			get { return this.selfActive; }
+			internal set { this.selfActive = value; }
+		}
 
-        public bool activeInHierarchy
-        {
-            get
-            {
-                Transform p = this.trans.parent;
-                return this.selfActive && (p == null || p.gameObject.activeInHierarchy);
-            }
-        }
+		public bool activeInHierarchy
+		{
+			get
+			{
+				Transform p = this.trans.parent;
+				return this.selfActive && (p == null || p.gameObject.activeInHierarchy);
+			}
+		}
 
-        public bool active
-        {
-            get { return this.selfActive; }
-            set { this.SetActive(value); }
-        }
+		public bool active
+		{
+			get { return this.selfActive; }
+			set { this.SetActive(value); }
+		}
 
-        public void SetActive(bool value)
-        {
-            if (value == this.selfActive)
-            {
-                return;
-            }
-            List<GameObject> tree = new List<GameObject>();
-            Engine.Collect(this, tree);
-            bool[] before = Engine.States(tree);
-            this.selfActive = value;
-            Engine.ApplyStates(tree, before);
-        }
+		public void SetActive(bool value)
+		{
+			if (value == this.selfActive) return;
+			List<GameObject> tree = new List<GameObject>();
+			Engine.Collect(this, tree);
+			bool[] before = Engine.States(tree);
+			this.selfActive = value;
+			Engine.ApplyStates(tree, before);
+		}
 
-        public void SetActiveRecursively(bool value)
-        {
-            List<GameObject> tree = new List<GameObject>();
-            Engine.Collect(this, tree);
-            bool[] before = Engine.States(tree);
-            foreach (GameObject go in tree)
-            {
-                go.selfActive = value;
-            }
-            Engine.ApplyStates(tree, before);
-        }
+		public void SetActiveRecursively(bool value)
+		{
+			List<GameObject> tree = new List<GameObject>();
+			Engine.Collect(this, tree);
+			bool[] before = Engine.States(tree);
+			foreach (GameObject go in tree) go.selfActive = value;
+			Engine.ApplyStates(tree, before);
+		}
 
-        internal Component Attach(Type type)
-        {
-            Component c = (Component)Activator.CreateInstance(type, true);
-            c.go = this;
-            this.components.Add(c);
-            return c;
-        }
+		internal Component Attach(Type type)
+		{
+			Component c = (Component)Activator.CreateInstance(type, true);
+			c.go = this;
+			this.components.Add(c);
+			return c;
+		}
 
-        public Component AddComponent(Type type)
-        {
-            Component c = this.Attach(type);
-            if (this.live)
-            {
-                Engine.AddedComponent(c);
-            }
-            return c;
-        }
+		public Component AddComponent(Type type)
+		{
+			Component c = this.Attach(type);
+			if (this.live) Engine.AddedComponent(c);
+			return c;
+		}
 
-        public T AddComponent<T>() where T : Component
-        {
-            return (T)this.AddComponent(typeof(T));
-        }
+		public T AddComponent<T>() where T : Component { return (T)this.AddComponent(typeof(T)); }
 
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in this.components)
-            {
-                if (type.IsInstanceOfType(c))
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
+		public Component GetComponent(Type type)
+		{
+			foreach (Component c in this.components) { if (type.IsInstanceOfType(c)) return c; }
+			return null;
+		}
 
-        public T GetComponent<T>() where T : Component
-        {
-            return this.GetComponent(typeof(T)) as T;
-        }
+		public T GetComponent<T>() where T : Component { return this.GetComponent(typeof(T)) as T; }
 
-        public T[] GetComponents<T>() where T : Component
-        {
-            List<T> list = new List<T>();
-            foreach (Component c in this.components)
-            {
-                if (c is T)
-                {
-                    list.Add((T)c);
-                }
-            }
-            return list.ToArray();
-        }
+		public T[] GetComponents<T>() where T : Component
+		{
+			List<T> list = new List<T>();
+			foreach (Component c in this.components) { if (c is T) list.Add((T)c); }
+			return list.ToArray();
+		}
 
-        public T GetComponentInChildren<T>() where T : Component
-        {
-            T[] all = this.GetComponentsInChildren<T>(false);
-            return all.Length > 0 ? all[0] : null;
-        }
+		public T GetComponentInChildren<T>() where T : Component
+		{
+			T[] all = this.GetComponentsInChildren<T>(false);
+			return all.Length > 0 ? all[0] : null;
+		}
 
-        public T[] GetComponentsInChildren<T>() where T : Component
-        {
-            return this.GetComponentsInChildren<T>(false);
-        }
+		public T[] GetComponentsInChildren<T>() where T : Component { return this.GetComponentsInChildren<T>(false); }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
-        {
-            List<GameObject> tree = new List<GameObject>();
-            Engine.Collect(this, tree);
-            List<T> list = new List<T>();
-            foreach (GameObject go in tree)
-            {
-                if (includeInactive || go.activeInHierarchy)
-                {
-                    list.AddRange(go.GetComponents<T>());
-                }
-            }
-            return list.ToArray();
-        }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
+		{
+			List<GameObject> tree = new List<GameObject>();
+			Engine.Collect(this, tree);
+			List<T> list = new List<T>();
+			foreach (GameObject go in tree) { if (includeInactive || go.activeInHierarchy) list.AddRange(go.GetComponents<T>()); }
+			return list.ToArray();
+		}
 
-        public Renderer renderer
-        {
-            get { return this.GetComponent<Renderer>(); }
-        }
+		public Renderer renderer { get { return this.GetComponent<Renderer>(); } }
 
-        public Animation animation
-        {
-            get { return this.GetComponent<Animation>(); }
-        }
+		public Animation animation { get { return this.GetComponent<Animation>(); } }
 
-        public Camera camera
-        {
-            get { return this.GetComponent<Camera>(); }
-        }
+		public Camera camera { get { return this.GetComponent<Camera>(); } }
 
-        public Collider collider
-        {
-            get { return this.GetComponent<Collider>(); }
-        }
+		public Collider collider { get { return this.GetComponent<Collider>(); } }
 
-        public void SendMessage(string methodName)
-        {
-            this.Send(methodName, null, false);
-        }
+		public void SendMessage(string methodName) { this.Send(methodName, null, false); }
 
-        public void SendMessage(string methodName, object value)
-        {
-            this.Send(methodName, value, true);
-        }
+		public void SendMessage(string methodName, object value) { this.Send(methodName, value, true); }
 
-        private void Send(string methodName, object value, bool hasArg)
-        {
-            foreach (Component c in this.components.ToArray())
-            {
-                MonoBehaviour mb = c as MonoBehaviour;
-                if (mb == null)
-                {
-                    continue;
-                }
-                for (Type t = mb.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-                {
-                    MethodInfo m = FindMessage(t, methodName, hasArg);
-                    if (m == null)
-                    {
-                        continue;
-                    }
-                    object[] args = null;
-                    if (hasArg)
-                    {
-                        Type pt = m.GetParameters()[0].ParameterType;
-                        object arg = value;
-                        if (value is string && pt != typeof(string) && (pt == typeof(int) || pt == typeof(float) || pt == typeof(bool)))
-                        {
-                            arg = Convert.ChangeType(value, pt, System.Globalization.CultureInfo.InvariantCulture);
-                        }
-                        args = new object[] { arg };
-                    }
-                    Engine.Call(mb, m, args);
-                    break;
-                }
-            }
-        }
+		private void Send(string methodName, object value, bool hasArg)
+		{
+			foreach (Component c in this.components.ToArray())
+			{
+				MonoBehaviour mb = c as MonoBehaviour;
+				if (mb == null) continue;
+				for (Type t = mb.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+				{
+					MethodInfo m = FindMessage(t, methodName, hasArg);
+					if (m == null) continue;
+					object[] args = null;
+					if (hasArg)
+					{
+						Type pt = m.GetParameters()[0].ParameterType;
+						object arg = value;
+						if (value is string && pt != typeof(string) && (pt == typeof(int) || pt == typeof(float) || pt == typeof(bool)))
+						{
+							arg = Convert.ChangeType(value, pt, System.Globalization.CultureInfo.InvariantCulture);
+						}
+						args = new object[] { arg };
+					}
+					Engine.Call(mb, m, args);
+					break;
+				}
+			}
+		}
 
-        private static MethodInfo FindMessage(Type t, string methodName, bool hasArg)
-        {
-            foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-            {
-                if (m.Name == methodName && m.GetParameters().Length == (hasArg ? 1 : 0))
-                {
-                    return m;
-                }
-            }
-            return null;
-        }
+		private static MethodInfo FindMessage(Type t, string methodName, bool hasArg)
+		{
+			foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (m.Name == methodName && m.GetParameters().Length == (hasArg ? 1 : 0)) return m;
+			}
+			return null;
+		}
 
-        public static GameObject Find(string name)
-        {
-            string[] parts = name.Trim('/').Split('/');
-            foreach (GameObject go in Engine.objects.ToArray())
-            {
-                if (go.destroyed || !go.activeInHierarchy || go.name != parts[0])
-                {
-                    continue;
-                }
-                if (parts.Length == 1)
-                {
-                    return go;
-                }
-                if (go.transform.parent == null)
-                {
-                    Transform t = go.transform.Find(name.Trim('/').Substring(parts[0].Length + 1));
-                    if (t != null && t.gameObject.activeInHierarchy)
-                    {
-                        return t.gameObject;
-                    }
-                }
-            }
-            return null;
-        }
+		public static GameObject Find(string name)
+		{
+			string[] parts = name.Trim('/').Split('/');
+			foreach (GameObject go in Engine.objects.ToArray())
+			{
+				if (go.destroyed || !go.activeInHierarchy || go.name != parts[0]) continue;
+				if (parts.Length == 1) return go;
+				if (go.transform.parent == null)
+				{
+					Transform t = go.transform.Find(name.Trim('/').Substring(parts[0].Length + 1));
+					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+				}
+			}
+			return null;
+		}
 
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (GameObject go in Engine.objects.ToArray())
-            {
-                if (!go.destroyed && go.activeInHierarchy && go.tag == tag)
-                {
-                    return go;
-                }
-            }
-            return null;
-        }
-    }
+		public static GameObject FindWithTag(string tag)
+		{
+			foreach (GameObject go in Engine.objects.ToArray()) { if (!go.destroyed && go.activeInHierarchy && go.tag == tag) return go; }
+			return null;
+		}
+	}
 }

@@ -4,188 +4,146 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public static class Debug
-    {
-        public static void Log(object message)
-        {
-            Console.WriteLine(message == null ? "Null" : message.ToString());
-        }
+	public static class Debug
+	{
+		public static void Log(object message) { Console.WriteLine(message == null ? "Null" : message.ToString()); }
 
-        public static void LogWarning(object message)
-        {
-            Log("Warning: " + message);
-        }
+		public static void LogWarning(object message) { Log("Warning: " + message); }
 
-        public static void LogError(object message)
-        {
-            Log("Error: " + message);
-        }
-    }
+		public static void LogError(object message) { Log("Error: " + message); }
+	}
 
-    public class Renderer : Component
-    {
-        public bool enabled = true;
-        public Material sharedMaterial;
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public Material sharedMaterial;
 
-        public Material material
-        {
-            get { return this.sharedMaterial; }
-            set { this.sharedMaterial = value; }
-        }
+		public Material material
+		{
+			get { return this.sharedMaterial; }
+			set { this.sharedMaterial = value; }
+		}
 
-        public bool isVisible
-        {
-            get { return true; }
-        }
-    }
+		public bool isVisible { get { return true; } }
+	}
 
-    public class MeshRenderer : Renderer
-    {
-    }
+	public class MeshRenderer : Renderer
+	{
+	}
 
-    public class SkinnedMeshRenderer : Renderer
-    {
-    }
+	public class SkinnedMeshRenderer : Renderer
+	{
+	}
 
-    public class Material : Object
-    {
-        private Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
-        private Dictionary<string, Color> colors = new Dictionary<string, Color>();
+	public class Material : Object
+	{
+		private Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+		private Dictionary<string, Color> colors = new Dictionary<string, Color>();
 
-        public Material(string name)
-        {
-            this.name = name;
-        }
+		public Material(string name) { this.name = name; }
 
-        public void SetTextureOffset(string propertyName, Vector2 offset)
-        {
-            this.offsets[propertyName] = offset;
-        }
+		public void SetTextureOffset(string propertyName, Vector2 offset) { this.offsets[propertyName] = offset; }
 
-        public Vector2 GetTextureOffset(string propertyName)
-        {
-            Vector2 v;
-            return this.offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero;
-        }
+		public Vector2 GetTextureOffset(string propertyName)
+		{
+			Vector2 v;
+			return this.offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero;
+		}
 
-        public void SetColor(string propertyName, Color color)
-        {
-            this.colors[propertyName] = color;
-        }
+		public void SetColor(string propertyName, Color color) { this.colors[propertyName] = color; }
 
-        public Color GetColor(string propertyName)
-        {
-            Color c;
-            return this.colors.TryGetValue(propertyName, out c) ? c : Color.white;
-        }
-    }
+		public Color GetColor(string propertyName)
+		{
+			Color c;
+			return this.colors.TryGetValue(propertyName, out c) ? c : Color.white;
+		}
+	}
 
-    public class ParticleSystem : Component
-    {
-        private bool playing;
+	public class ParticleSystem : Component
+	{
+		private bool playing;
 
-        public bool isPlaying
-        {
-            get { return this.playing; }
-        }
+		public bool isPlaying { get { return this.playing; } }
 
-        public void Play()
-        {
-            this.playing = true;
-        }
+		public void Play() { this.playing = true; }
 
-        public void Stop()
-        {
-            this.playing = false;
-        }
-    }
+		public void Stop() { this.playing = false; }
+	}
 
-    public class AudioClip : Object
-    {
-        public float length = 1f;
-    }
+	public class AudioClip : Object
+	{
+		public float length = 1f;
+	}
 
-    // Remembers what is playing; nothing is heard.
-    public class AudioSource : Behaviour
-    {
-        public AudioClip clip;
-        public bool loop;
-        public float volume = 1f;
-        public float pitch = 1f;
-        public float time;
-        public string lastOneShot;
-        public int oneShotCount;
-        private bool playing;
+	// Remembers what is playing; nothing is heard.
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public bool loop;
+		public float volume = 1f;
+		public float pitch = 1f;
+		public float time;
+		public string lastOneShot;
+		public int oneShotCount;
+		private bool playing;
 
-        public bool isPlaying
-        {
-            get { return this.playing; }
-        }
+		public bool isPlaying { get { return this.playing; } }
 
-        public void Play()
-        {
-            this.playing = this.clip != null;
-            this.time = 0f;
-        }
+		public void Play()
+		{
+			this.playing = this.clip != null;
+			this.time = 0f;
+		}
 
-        public void Stop()
-        {
-            this.playing = false;
-            this.time = 0f;
-        }
+		public void Stop()
+		{
+			this.playing = false;
+			this.time = 0f;
+		}
 
-        public void Pause()
-        {
-            this.playing = false;
-        }
+		public void Pause() { this.playing = false; }
 
-        public void PlayOneShot(AudioClip shot)
-        {
-            this.PlayOneShot(shot, 1f);
-        }
+		public void PlayOneShot(AudioClip shot) { this.PlayOneShot(shot, 1f); }
 
-        public void PlayOneShot(AudioClip shot, float volumeScale)
-        {
-            if (shot != null)
-            {
-                this.lastOneShot = shot.name;
-                this.oneShotCount++;
-            }
-        }
-    }
+		public void PlayOneShot(AudioClip shot, float volumeScale)
+		{
+			if (shot != null)
+			{
+				this.lastOneShot = shot.name;
+				this.oneShotCount++;
+			}
+		}
+	}
 
-    public class TextAsset : Object
-    {
-        internal string content = "";
+	public class TextAsset : Object
+	{
+		internal string content = "";
 
-        public string text
-        {
-            get { return this.content; }
-        }
-    }
+		public string text { get { return this.content; } }
+	}
 
-    public static class PlayerPrefs
-    {
-        private static Dictionary<string, object> values = new Dictionary<string, object>();
+	public static class PlayerPrefs
+	{
+		private static Dictionary<string, object> values = new Dictionary<string, object>();
 
-        private static T Get<T>(string key, T defaultValue)
-        {
-            object v;
-            return values.TryGetValue(key, out v) && v is T ? (T)v : defaultValue;
-        }
+		private static T Get<T>(string key, T defaultValue)
+		{
+			object v;
+			return values.TryGetValue(key, out v) && v is T ? (T)v : defaultValue;
+		}
 
-        public static int GetInt(string key) { return Get<int>(key, 0); }
-        public static int GetInt(string key, int defaultValue) { return Get<int>(key, defaultValue); }
-        public static float GetFloat(string key) { return Get<float>(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { return Get<float>(key, defaultValue); }
-        public static string GetString(string key) { return Get<string>(key, ""); }
-        public static string GetString(string key, string defaultValue) { return Get<string>(key, defaultValue); }
-        public static void SetInt(string key, int value) { values[key] = value; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
-        public static void SetString(string key, string value) { values[key] = value; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); }
-        public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
-    }
+		public static int GetInt(string key) { return Get<int>(key, 0); }
+		public static int GetInt(string key, int defaultValue) { return Get<int>(key, defaultValue); }
+		public static float GetFloat(string key) { return Get<float>(key, 0f); }
+		public static float GetFloat(string key, float defaultValue) { return Get<float>(key, defaultValue); }
+		public static string GetString(string key) { return Get<string>(key, ""); }
+		public static string GetString(string key, string defaultValue) { return Get<string>(key, defaultValue); }
+		public static void SetInt(string key, int value) { values[key] = value; }
+		public static void SetFloat(string key, float value) { values[key] = value; }
+		public static void SetString(string key, string value) { values[key] = value; }
+		public static bool HasKey(string key) { return values.ContainsKey(key); }
+		public static void DeleteKey(string key) { values.Remove(key); }
+		public static void DeleteAll() { values.Clear(); }
+		public static void Save() { }
+	}
 }
