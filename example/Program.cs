@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
@@ -62,7 +61,7 @@ public static class Program
     public static string Show()
     {
         StringBuilder text = new StringBuilder();
-        text.Append("scene " + Application.loadedLevelName + "\n");
+        text.Append("scene " + Application.loadedLevelName + " at " + Time.time.ToString("0.0") + " s\n");
         foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
         {
             text.Append(PathOf(label.transform) + ": " + label.text + "\n");

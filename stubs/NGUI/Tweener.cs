@@ -36,40 +36,40 @@ public class UITweener : MonoBehaviour
 	private float startTime;
 	private float startFactor;
 
-	private float Now() { return this.ignoreTimeScale ? Time.realtimeSinceStartup : Time.time; }
+	private float Now() { return ignoreTimeScale ? Time.realtimeSinceStartup : Time.time; }
 
 	public void ResetToBeginning()
 	{
-		this.tweenFactor = this.forward ? 0f : 1f;
-		this.startTime = this.Now();
-		this.startFactor = this.tweenFactor;
+		tweenFactor = forward ? 0f : 1f;
+		startTime = Now();
+		startFactor = tweenFactor;
 	}
 
-	public void PlayForward() { this.Play(true); }
+	public void PlayForward() { Play(true); }
 
-	public void PlayReverse() { this.Play(false); }
+	public void PlayReverse() { Play(false); }
 
 	public void Play(bool playForward)
 	{
-		this.forward = playForward;
-		this.startTime = this.Now();
-		this.startFactor = this.tweenFactor;
-		this.playing = true;
-		this.enabled = true;
+		forward = playForward;
+		startTime = Now();
+		startFactor = tweenFactor;
+		playing = true;
+		enabled = true;
 	}
 
 	protected virtual void Update()
 	{
-		if (!this.playing) return;
-		float elapsed = this.Now() - this.startTime - this.delay;
+		if (!playing) return;
+		float elapsed = Now() - startTime - delay;
 		if (elapsed < 0f) return;
-		float step = this.duration > 0f ? elapsed / this.duration : 1f;
-		this.tweenFactor = Mathf.Clamp01(this.forward ? this.startFactor + step : this.startFactor - step);
-		if ((this.forward && this.tweenFactor >= 1f) || (!this.forward && this.tweenFactor <= 0f))
+		float step = duration > 0f ? elapsed / duration : 1f;
+		tweenFactor = Mathf.Clamp01(forward ? startFactor + step : startFactor - step);
+		if ((forward && tweenFactor >= 1f) || (!forward && tweenFactor <= 0f))
 		{
-			this.playing = false;
-			this.enabled = false;
-			EventDelegate.Execute(this.onFinished);
+			playing = false;
+			enabled = false;
+			EventDelegate.Execute(onFinished);
 		}
 	}
 }

@@ -11,8 +11,8 @@ public class UIWidget : MonoBehaviour
 
 	public float alpha
 	{
-		get { return this.color.a; }
-		set { this.color.a = value; }
+		get { return color.a; }
+		set { color.a = value; }
 	}
 }
 
@@ -23,14 +23,14 @@ public class UILabel : UIWidget
 
 	public string text
 	{
-		get { return this.mText; }
-		set { this.mText = value; }
+		get { return mText; }
+		set { mText = value; }
 	}
 
 	public string String_0
 	{
-		get { return this.text; }
-		set { this.text = value; }
+		get { return text; }
+		set { text = value; }
 	}
 }
 
@@ -41,14 +41,14 @@ public class UISprite : UIWidget
 
 	public string spriteName
 	{
-		get { return this.mSpriteName; }
-		set { this.mSpriteName = value; }
+		get { return mSpriteName; }
+		set { mSpriteName = value; }
 	}
 
 	public string String_0
 	{
-		get { return this.spriteName; }
-		set { this.spriteName = value; }
+		get { return spriteName; }
+		set { spriteName = value; }
 	}
 }
 
@@ -59,13 +59,13 @@ public class UISlider : MonoBehaviour
 
 	public float value
 	{
-		get { return this.mValue; }
-		set { this.mValue = Mathf.Clamp01(value); }
+		get { return mValue; }
+		set { mValue = Mathf.Clamp01(value); }
 	}
 
 	public float Single_0
 	{
-		get { return this.value; }
+		get { return value; }
 		set { this.value = value; }
 	}
 }

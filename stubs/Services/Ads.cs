@@ -53,58 +53,58 @@ public class Adunion4Unity
 		AdVedioCallBack.Instance.callback = null;
 	}
 
-	public int FullScreenShown { get { return this.fullScreenShown; } }
+	public int FullScreenShown { get { return fullScreenShown; } }
 
-	public bool FeatureViewShown { get { return this.featureViewShown; } }
+	public bool FeatureViewShown { get { return featureViewShown; } }
 
-	public bool VideoPlaying { get { return this.pendingVideo != null; } }
+	public bool VideoPlaying { get { return pendingVideo != null; } }
 
-	public string LastVideoResult { get { return this.lastVideoResult; } }
+	public string LastVideoResult { get { return lastVideoResult; } }
 
-	public bool IsVideoReady() { return this.videoReady; }
+	public bool IsVideoReady() { return videoReady; }
 
 	public void ShowVideo(Action<bool> onDone)
 	{
-		Debug.Log("Ads: ShowVideo (ready " + this.videoReady + ")");
-		if (this.videoReady)
+		Debug.Log("Ads: ShowVideo (ready " + videoReady + ")");
+		if (videoReady)
 		{
-			this.videoReady = false;
-			this.pendingVideo = onDone;
+			videoReady = false;
+			pendingVideo = onDone;
 		}
 	}
 
 	public void ShowFullScreen(string place)
 	{
 		Debug.Log("Ads: ShowFullScreen " + place);
-		this.fullScreenShown++;
+		fullScreenShown++;
 	}
 
 	public void ShowFeatureView(int place)
 	{
 		Debug.Log("Ads: ShowFeatureView " + place);
-		this.featureViewShown = true;
+		featureViewShown = true;
 	}
 
 	public void HideFeatureView()
 	{
 		Debug.Log("Ads: HideFeatureView");
-		this.featureViewShown = false;
+		featureViewShown = false;
 	}
 
 	public void VideoCallBack_Double(string result)
 	{
 		Debug.Log("Ads: VideoCallBack_Double " + result);
-		this.lastVideoResult = result;
+		lastVideoResult = result;
 	}
 
 	// Test hooks.
-	public void SetVideoReady(bool ready) { this.videoReady = ready; }
+	public void SetVideoReady(bool ready) { videoReady = ready; }
 
 	// Ends the playing video: calls ShowVideo's onDone and the AdVedioCallBack callback ("1" completed, "0" not).
 	public void FinishVideo(bool completed)
 	{
-		Action<bool> done = this.pendingVideo;
-		this.pendingVideo = null;
+		Action<bool> done = pendingVideo;
+		pendingVideo = null;
 		if (done != null) done(completed);
 		Action<string> callback = AdVedioCallBack.Instance.callback;
 		if (callback != null) callback(completed ? "1" : "0");

@@ -26,8 +26,8 @@ namespace UnityEngine
 
 		public float normalizedTime
 		{
-			get { return this.length > 0f ? this.time / this.length : 0f; }
-			set { this.time = value * this.length; }
+			get { return length > 0f ? time / length : 0f; }
+			set { time = value * length; }
 		}
 	}
 
@@ -37,8 +37,8 @@ namespace UnityEngine
 
 		internal override void CloneFrom(Component source)
 		{
-			this.states = new List<AnimationState>();
-			foreach (AnimationState s in ((Animation)source).states) this.AddClip(s.name, s.length).wrapMode = s.wrapMode;
+			states = new List<AnimationState>();
+			foreach (AnimationState s in ((Animation)source).states) AddClip(s.name, s.length).wrapMode = s.wrapMode;
 		}
 
 		public AnimationState AddClip(string clipName, float length)
@@ -46,7 +46,7 @@ namespace UnityEngine
 			AnimationState s = new AnimationState();
 			s.name = clipName;
 			s.length = length;
-			this.states.Add(s);
+			states.Add(s);
 			return s;
 		}
 
@@ -54,33 +54,33 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (AnimationState s in this.states) { if (s.name == clipName) return s; }
+				foreach (AnimationState s in states) { if (s.name == clipName) return s; }
 				return null;
 			}
 		}
 
-		public int GetClipCount() { return this.states.Count; }
+		public int GetClipCount() { return states.Count; }
 
-		public bool Play() { return this.states.Count > 0 && this.Play(this.states[0].name); }
+		public bool Play() { return states.Count > 0 && Play(states[0].name); }
 
 		public bool Play(string clipName)
 		{
 			AnimationState state = this[clipName];
 			if (state == null) return false;
-			foreach (AnimationState s in this.states) { if (s.layer == state.layer) s.enabled = false; }
+			foreach (AnimationState s in states) { if (s.layer == state.layer) s.enabled = false; }
 			state.enabled = true;
 			state.time = 0f;
 			state.weight = 1f;
 			return true;
 		}
 
-		public void CrossFade(string clipName, float fadeLength) { this.Play(clipName); }
+		public void CrossFade(string clipName, float fadeLength) { Play(clipName); }
 
-		public void CrossFade(string clipName) { this.Play(clipName); }
+		public void CrossFade(string clipName) { Play(clipName); }
 
 		public void Stop()
 		{
-			foreach (AnimationState s in this.states)
+			foreach (AnimationState s in states)
 			{
 				s.enabled = false;
 				s.time = 0f;
@@ -95,12 +95,12 @@ namespace UnityEngine
 
 		public bool isPlaying
 		{
-			get { return this.states.Exists(delegate(AnimationState s) { return s.enabled; }); }
+			get { return states.Exists(delegate(AnimationState s) { return s.enabled; }); }
 		}
 
 		internal void Advance(float dt)
 		{
-			foreach (AnimationState s in this.states)
+			foreach (AnimationState s in states)
 			{
 				if (!s.enabled) continue;
 				s.time += dt * s.speed;
@@ -135,18 +135,18 @@ namespace UnityEngine
 
 		public float Evaluate(float time)
 		{
-			if (this.keys == null || this.keys.Length == 0) return 0f;
-			if (time <= this.keys[0].time) return this.keys[0].value;
-			for (int i = 1; i < this.keys.Length; i++)
+			if (keys == null || keys.Length == 0) return 0f;
+			if (time <= keys[0].time) return keys[0].value;
+			for (int i = 1; i < keys.Length; i++)
 			{
-				if (time <= this.keys[i].time)
+				if (time <= keys[i].time)
 				{
-					Keyframe a = this.keys[i - 1];
-					Keyframe b = this.keys[i];
+					Keyframe a = keys[i - 1];
+					Keyframe b = keys[i];
 					return Mathf.Lerp(a.value, b.value, (time - a.time) / (b.time - a.time));
 				}
 			}
-			return this.keys[this.keys.Length - 1].value;
+			return keys[keys.Length - 1].value;
 		}
 	}
 }

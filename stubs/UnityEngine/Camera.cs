@@ -14,7 +14,7 @@ namespace UnityEngine
 		public float farClipPlane = 1000f;
 		public float depth;
 
-		public float aspect { get { return (float)this.pixelWidth / this.pixelHeight; } }
+		public float aspect { get { return (float)pixelWidth / pixelHeight; } }
 
 		public static Camera main
 		{
@@ -27,31 +27,31 @@ namespace UnityEngine
 
 		private float HalfHeight(float depthAlongForward)
 		{
-			return this.orthographic ? this.orthographicSize : (float)Math.Tan(this.fieldOfView * 0.5f * Mathf.Deg2Rad) * depthAlongForward;
+			return orthographic ? orthographicSize : (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * depthAlongForward;
 		}
 
 		// x, y in pixels from the bottom-left corner; z is the depth along the camera's forward.
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
-			Vector3 local = Quaternion.Inverse(this.transform.rotation) * (position - this.transform.position);
-			float h = this.HalfHeight(local.z);
-			float x = (local.x / (h * this.aspect) * 0.5f + 0.5f) * this.pixelWidth;
-			float y = (local.y / h * 0.5f + 0.5f) * this.pixelHeight;
+			Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+			float h = HalfHeight(local.z);
+			float x = (local.x / (h * aspect) * 0.5f + 0.5f) * pixelWidth;
+			float y = (local.y / h * 0.5f + 0.5f) * pixelHeight;
 			return new Vector3(x, y, local.z);
 		}
 
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			float h = this.HalfHeight(1f);
-			float nx = (position.x / this.pixelWidth * 2f - 1f) * h * this.aspect;
-			float ny = (position.y / this.pixelHeight * 2f - 1f) * h;
-			Quaternion rot = this.transform.rotation;
-			if (this.orthographic)
+			float h = HalfHeight(1f);
+			float nx = (position.x / pixelWidth * 2f - 1f) * h * aspect;
+			float ny = (position.y / pixelHeight * 2f - 1f) * h;
+			Quaternion rot = transform.rotation;
+			if (orthographic)
 			{
-				return new Ray(this.transform.position + rot * new Vector3(nx, ny, this.nearClipPlane), rot * Vector3.forward);
+				return new Ray(transform.position + rot * new Vector3(nx, ny, nearClipPlane), rot * Vector3.forward);
 			}
 			Vector3 dir = rot * new Vector3(nx, ny, 1f);
-			return new Ray(this.transform.position + dir * this.nearClipPlane, dir);
+			return new Ray(transform.position + dir * nearClipPlane, dir);
 		}
 	}
 

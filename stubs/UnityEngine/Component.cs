@@ -8,20 +8,20 @@ namespace UnityEngine
 	{
 		internal GameObject go;
 
-		public GameObject gameObject { get { return this.go; } }
+		public GameObject gameObject { get { return go; } }
 
-		public Transform transform { get { return this.go.transform; } }
+		public Transform transform { get { return go.transform; } }
 
 		public override string name
 		{
-			get { return this.go.name; }
-			set { this.go.name = value; }
+			get { return go.name; }
+			set { go.name = value; }
 		}
 
 		public string tag
 		{
-			get { return this.go.tag; }
-			set { this.go.tag = value; }
+			get { return go.tag; }
+			set { go.tag = value; }
 		}
 
 		// Deep-copies what a plain field copy cannot (engine components with inner state).
@@ -29,32 +29,32 @@ namespace UnityEngine
 		{
 		}
 
-		public Component GetComponent(Type type) { return this.go.GetComponent(type); }
+		public Component GetComponent(Type type) { return go.GetComponent(type); }
 
-		public T GetComponent<T>() where T : Component { return this.go.GetComponent<T>(); }
+		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
 
-		public T[] GetComponents<T>() where T : Component { return this.go.GetComponents<T>(); }
+		public T[] GetComponents<T>() where T : Component { return go.GetComponents<T>(); }
 
-		public T GetComponentInChildren<T>() where T : Component { return this.go.GetComponentInChildren<T>(); }
+		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
 
-		public T[] GetComponentsInChildren<T>() where T : Component { return this.go.GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(false); }
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
 		{
-			return this.go.GetComponentsInChildren<T>(includeInactive);
+			return go.GetComponentsInChildren<T>(includeInactive);
 		}
 
-		public Renderer renderer { get { return this.go.GetComponent<Renderer>(); } }
+		public Renderer renderer { get { return go.GetComponent<Renderer>(); } }
 
-		public Animation animation { get { return this.go.GetComponent<Animation>(); } }
+		public Animation animation { get { return go.GetComponent<Animation>(); } }
 
-		public Camera camera { get { return this.go.GetComponent<Camera>(); } }
+		public Camera camera { get { return go.GetComponent<Camera>(); } }
 
-		public Collider collider { get { return this.go.GetComponent<Collider>(); } }
+		public Collider collider { get { return go.GetComponent<Collider>(); } }
 
-		public void SendMessage(string methodName) { this.go.SendMessage(methodName); }
+		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 
-		public void SendMessage(string methodName, object value) { this.go.SendMessage(methodName, value); }
+		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 	}
 
 	public class Behaviour : Component
@@ -64,13 +64,13 @@ namespace UnityEngine
 
 		public bool enabled
 		{
-			get { return this.isEnabled; }
+			get { return isEnabled; }
 			set
 			{
-				if (value == this.isEnabled) return;
-				this.isEnabled = value;
+				if (value == isEnabled) return;
+				isEnabled = value;
 				MonoBehaviour mb = this as MonoBehaviour;
-				if (mb != null && mb.awoken && this.go.live && this.go.activeInHierarchy) Engine.SetRunning(mb, value);
+				if (mb != null && mb.awoken && go.live && go.activeInHierarchy) Engine.SetRunning(mb, value);
 			}
 		}
 	}

@@ -26,42 +26,42 @@ namespace UnityEngine
 		internal GameObject(string name, bool makeLive)
 		{
 			this.name = name;
-			this.trans = (Transform)this.Attach(typeof(Transform));
+			trans = (Transform)Attach(typeof(Transform));
 			if (makeLive) Engine.MakeLive(this);
 		}
 
-		public Transform transform { get { return this.trans; } }
+		public Transform transform { get { return trans; } }
 
 		public GameObject gameObject { get { return this; } }
 
 		public bool activeSelf
 		{
-			get { return this.selfActive; }
-			internal set { this.selfActive = value; }
+			get { return selfActive; }
+			internal set { selfActive = value; }
 		}
 
 		public bool activeInHierarchy
 		{
 			get
 			{
-				Transform p = this.trans.parent;
-				return this.selfActive && (p == null || p.gameObject.activeInHierarchy);
+				Transform p = trans.parent;
+				return selfActive && (p == null || p.gameObject.activeInHierarchy);
 			}
 		}
 
 		public bool active
 		{
-			get { return this.selfActive; }
-			set { this.SetActive(value); }
+			get { return selfActive; }
+			set { SetActive(value); }
 		}
 
 		public void SetActive(bool value)
 		{
-			if (value == this.selfActive) return;
+			if (value == selfActive) return;
 			List<GameObject> tree = new List<GameObject>();
 			Engine.Collect(this, tree);
 			bool[] before = Engine.States(tree);
-			this.selfActive = value;
+			selfActive = value;
 			Engine.ApplyStates(tree, before);
 		}
 
@@ -78,41 +78,41 @@ namespace UnityEngine
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
-			this.components.Add(c);
+			components.Add(c);
 			return c;
 		}
 
 		public Component AddComponent(Type type)
 		{
-			Component c = this.Attach(type);
-			if (this.live) Engine.AddedComponent(c);
+			Component c = Attach(type);
+			if (live) Engine.AddedComponent(c);
 			return c;
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)this.AddComponent(typeof(T)); }
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		public Component GetComponent(Type type)
 		{
-			foreach (Component c in this.components) { if (type.IsInstanceOfType(c)) return c; }
+			foreach (Component c in components) { if (type.IsInstanceOfType(c)) return c; }
 			return null;
 		}
 
-		public T GetComponent<T>() where T : Component { return this.GetComponent(typeof(T)) as T; }
+		public T GetComponent<T>() where T : Component { return GetComponent(typeof(T)) as T; }
 
 		public T[] GetComponents<T>() where T : Component
 		{
 			List<T> list = new List<T>();
-			foreach (Component c in this.components) { if (c is T) list.Add((T)c); }
+			foreach (Component c in components) { if (c is T) list.Add((T)c); }
 			return list.ToArray();
 		}
 
 		public T GetComponentInChildren<T>() where T : Component
 		{
-			T[] all = this.GetComponentsInChildren<T>(false);
+			T[] all = GetComponentsInChildren<T>(false);
 			return all.Length > 0 ? all[0] : null;
 		}
 
-		public T[] GetComponentsInChildren<T>() where T : Component { return this.GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
 		{
@@ -123,21 +123,21 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public Renderer renderer { get { return this.GetComponent<Renderer>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
-		public Animation animation { get { return this.GetComponent<Animation>(); } }
+		public Animation animation { get { return GetComponent<Animation>(); } }
 
-		public Camera camera { get { return this.GetComponent<Camera>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
 
-		public Collider collider { get { return this.GetComponent<Collider>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
 
-		public void SendMessage(string methodName) { this.Send(methodName, null, false); }
+		public void SendMessage(string methodName) { Send(methodName, null, false); }
 
-		public void SendMessage(string methodName, object value) { this.Send(methodName, value, true); }
+		public void SendMessage(string methodName, object value) { Send(methodName, value, true); }
 
 		private void Send(string methodName, object value, bool hasArg)
 		{
-			foreach (Component c in this.components.ToArray())
+			foreach (Component c in components.ToArray())
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb == null) continue;

@@ -18,7 +18,7 @@ namespace UnityEngine
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
 		public static Vector2 one { get { return new Vector2(1f, 1f); } }
 
-		public float magnitude { get { return (float)Math.Sqrt(this.x * this.x + this.y * this.y); } }
+		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
@@ -31,7 +31,7 @@ namespace UnityEngine
 
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", this.x, this.y); }
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y); }
 	}
 
 	public struct Vector3
@@ -51,7 +51,7 @@ namespace UnityEngine
 		{
 			this.x = x;
 			this.y = y;
-			this.z = 0f;
+			z = 0f;
 		}
 
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
@@ -65,28 +65,28 @@ namespace UnityEngine
 
 		public float this[int index]
 		{
-			get { return index == 0 ? this.x : (index == 1 ? this.y : this.z); }
+			get { return index == 0 ? x : (index == 1 ? y : z); }
 			set
 			{
-				if (index == 0) { this.x = value; }
-				else if (index == 1) { this.y = value; }
-				else { this.z = value; }
+				if (index == 0) { x = value; }
+				else if (index == 1) { y = value; }
+				else { z = value; }
 			}
 		}
 
-		public float sqrMagnitude { get { return this.x * this.x + this.y * this.y + this.z * this.z; } }
-		public float magnitude { get { return (float)Math.Sqrt(this.sqrMagnitude); } }
+		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
+		public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
 
 		public Vector3 normalized
 		{
 			get
 			{
-				float m = this.magnitude;
+				float m = magnitude;
 				return m > 1e-5f ? this / m : Vector3.zero;
 			}
 		}
 
-		public void Normalize() { this = this.normalized; }
+		public void Normalize() { this = normalized; }
 
 		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
@@ -129,11 +129,11 @@ namespace UnityEngine
 
 		public override bool Equals(object other) { return other is Vector3 && this == (Vector3)other; }
 
-		public override int GetHashCode() { return this.x.GetHashCode() ^ (this.y.GetHashCode() << 2) ^ (this.z.GetHashCode() >> 2); }
+		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
 
 		public override string ToString()
 		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", this.x, this.y, this.z);
+			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
 		}
 	}
 
@@ -174,67 +174,33 @@ namespace UnityEngine
 		{
 			get
 			{
-				float m02 = 2f * (this.x * this.z + this.w * this.y);
-				float m22 = 1f - 2f * (this.x * this.x + this.y * this.y);
-				float m10 = 2f * (this.x * this.y + this.w * this.z);
-				float m11 = 1f - 2f * (this.x * this.x + this.z * this.z);
-				float m12 = 2f * (this.y * this.z - this.w * this.x);
+				float m12 = 2f * (y * z - w * x);
 				float ex = (float)Math.Asin(Mathf.Clamp(-m12, -1f, 1f));
-				float ey;
-				float ez;
+				float ey = (float)Math.Atan2(2f * (x * z + w * y), 1f - 2f * (x * x + y * y));
+				float ez = (float)Math.Atan2(2f * (x * y + w * z), 1f - 2f * (x * x + z * z));
 				if (Math.Abs(m12) > 0.9999f)
 				{
-					float m00 = 1f - 2f * (this.y * this.y + this.z * this.z);
-					float m20 = 2f * (this.x * this.z - this.w * this.y);
-					ey = (float)Math.Atan2(-m20, m00);
+					ey = (float)Math.Atan2(2f * (w * y - x * z), 1f - 2f * (y * y + z * z));
 					ez = 0f;
 				}
-				else
-				{
-					ey = (float)Math.Atan2(m02, m22);
-					ez = (float)Math.Atan2(m10, m11);
-				}
-				return new Vector3(Mathf.Repeat(ex * Mathf.Rad2Deg, 360f), Mathf.Repeat(ey * Mathf.Rad2Deg, 360f), Mathf.Repeat(ez * Mathf.Rad2Deg, 360f));
+				return new Vector3(Deg(ex), Deg(ey), Deg(ez));
 			}
 			set { this = Euler(value); }
 		}
 
+		private static float Deg(float radians) { return Mathf.Repeat(radians * Mathf.Rad2Deg, 360f); }
+
 		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 
+		// Yaw and pitch turn forward onto the direction; a roll about it then brings up as near upwards as it goes.
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
 			Vector3 f = forward.normalized;
-			if (f.sqrMagnitude < 1e-10f) return identity;
-			Vector3 r = Vector3.Cross(upwards, f).normalized;
-			if (r.sqrMagnitude < 1e-10f)
-			{
-				r = Vector3.Cross(Math.Abs(f.x) < 0.9f ? Vector3.right : Vector3.forward, f);
-				r = Vector3.Cross(r, f).normalized;
-			}
-			Vector3 u = Vector3.Cross(f, r);
-			float trace = r.x + u.y + f.z;
-			Quaternion q;
-			if (trace > 0f)
-			{
-				float s = (float)Math.Sqrt(trace + 1f) * 2f;
-				q = new Quaternion((u.z - f.y) / s, (f.x - r.z) / s, (r.y - u.x) / s, 0.25f * s);
-			}
-			else if (r.x > u.y && r.x > f.z)
-			{
-				float s = (float)Math.Sqrt(1f + r.x - u.y - f.z) * 2f;
-				q = new Quaternion(0.25f * s, (u.x + r.y) / s, (f.x + r.z) / s, (u.z - f.y) / s);
-			}
-			else if (u.y > f.z)
-			{
-				float s = (float)Math.Sqrt(1f + u.y - r.x - f.z) * 2f;
-				q = new Quaternion((u.x + r.y) / s, 0.25f * s, (f.y + u.z) / s, (f.x - r.z) / s);
-			}
-			else
-			{
-				float s = (float)Math.Sqrt(1f + f.z - r.x - u.y) * 2f;
-				q = new Quaternion((f.x + r.z) / s, (f.y + u.z) / s, 0.25f * s, (r.y - u.x) / s);
-			}
-			return q;
+			Quaternion q = Euler(-Mathf.Asin(Mathf.Clamp(f.y, -1f, 1f)) * Mathf.Rad2Deg, Mathf.Atan2(f.x, f.z) * Mathf.Rad2Deg, 0f);
+			Vector3 u = upwards - f * Vector3.Dot(upwards, f);
+			Vector3 now = q * Vector3.up;
+			if (u.sqrMagnitude < 1e-10f) return q;
+			return AngleAxis(Mathf.Atan2(Vector3.Dot(Vector3.Cross(now, u), f), Vector3.Dot(now, u)) * Mathf.Rad2Deg, f) * q;
 		}
 
 		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
@@ -250,23 +216,11 @@ namespace UnityEngine
 		{
 			t = Mathf.Clamp01(t);
 			float d = Dot(a, b);
-			if (d < 0f)
-			{
-				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-				d = -d;
-			}
-			float wa = 1f - t;
-			float wb = t;
-			if (d < 0.9995f)
-			{
-				float theta = (float)Math.Acos(d);
-				float sin = (float)Math.Sin(theta);
-				wa = (float)Math.Sin((1f - t) * theta) / sin;
-				wb = (float)Math.Sin(t * theta) / sin;
-			}
-			Quaternion q = new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-			float m = (float)Math.Sqrt(Dot(q, q));
-			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
+			float sign = d < 0f ? -1f : 1f;
+			float theta = (float)Math.Acos(Math.Min(d * sign, 1f));
+			float wa = theta < 1e-3f ? 1f - t : (float)(Math.Sin((1f - t) * theta) / Math.Sin(theta));
+			float wb = (theta < 1e-3f ? t : (float)(Math.Sin(t * theta) / Math.Sin(theta))) * sign;
+			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
 		}
 
 		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return Slerp(a, b, t); }
@@ -287,10 +241,6 @@ namespace UnityEngine
 			return v + t * q.w + Vector3.Cross(u, t);
 		}
 
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", this.x, this.y, this.z, this.w);
-		}
 	}
 
 	public struct Color
@@ -319,10 +269,6 @@ namespace UnityEngine
 		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
 
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", this.r, this.g, this.b, this.a);
-		}
 	}
 
 	public static class Mathf
@@ -340,33 +286,10 @@ namespace UnityEngine
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 
-		public static float Min(params float[] values)
-		{
-			float m = values.Length > 0 ? values[0] : 0f;
-			foreach (float v in values) { m = Math.Min(m, v); }
-			return m;
-		}
-
-		public static int Min(params int[] values)
-		{
-			int m = values.Length > 0 ? values[0] : 0;
-			foreach (int v in values) { m = Math.Min(m, v); }
-			return m;
-		}
-
-		public static float Max(params float[] values)
-		{
-			float m = values.Length > 0 ? values[0] : 0f;
-			foreach (float v in values) { m = Math.Max(m, v); }
-			return m;
-		}
-
-		public static int Max(params int[] values)
-		{
-			int m = values.Length > 0 ? values[0] : 0;
-			foreach (int v in values) { m = Math.Max(m, v); }
-			return m;
-		}
+		public static float Min(params float[] v) { float m = v[0]; foreach (float f in v) m = Math.Min(m, f); return m; }
+		public static int Min(params int[] v) { int m = v[0]; foreach (int i in v) m = Math.Min(m, i); return m; }
+		public static float Max(params float[] v) { float m = v[0]; foreach (float f in v) m = Math.Max(m, f); return m; }
+		public static int Max(params int[] v) { int m = v[0]; foreach (int i in v) m = Math.Max(m, i); return m; }
 
 		public static float Clamp(float v, float min, float max) { return v < min ? min : (v > max ? max : v); }
 		public static int Clamp(int v, int min, int max) { return v < min ? min : (v > max ? max : v); }

@@ -20,8 +20,8 @@ namespace UnityEngine
 
 		public Material material
 		{
-			get { return this.sharedMaterial; }
-			set { this.sharedMaterial = value; }
+			get { return sharedMaterial; }
+			set { sharedMaterial = value; }
 		}
 
 		public bool isVisible { get { return true; } }
@@ -42,20 +42,20 @@ namespace UnityEngine
 
 		public Material(string name) { this.name = name; }
 
-		public void SetTextureOffset(string propertyName, Vector2 offset) { this.offsets[propertyName] = offset; }
+		public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
 
 		public Vector2 GetTextureOffset(string propertyName)
 		{
 			Vector2 v;
-			return this.offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero;
+			return offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero;
 		}
 
-		public void SetColor(string propertyName, Color color) { this.colors[propertyName] = color; }
+		public void SetColor(string propertyName, Color color) { colors[propertyName] = color; }
 
 		public Color GetColor(string propertyName)
 		{
 			Color c;
-			return this.colors.TryGetValue(propertyName, out c) ? c : Color.white;
+			return colors.TryGetValue(propertyName, out c) ? c : Color.white;
 		}
 	}
 
@@ -63,11 +63,11 @@ namespace UnityEngine
 	{
 		private bool playing;
 
-		public bool isPlaying { get { return this.playing; } }
+		public bool isPlaying { get { return playing; } }
 
-		public void Play() { this.playing = true; }
+		public void Play() { playing = true; }
 
-		public void Stop() { this.playing = false; }
+		public void Stop() { playing = false; }
 	}
 
 	public class AudioClip : Object
@@ -87,30 +87,30 @@ namespace UnityEngine
 		public int oneShotCount;
 		private bool playing;
 
-		public bool isPlaying { get { return this.playing; } }
+		public bool isPlaying { get { return playing; } }
 
 		public void Play()
 		{
-			this.playing = this.clip != null;
-			this.time = 0f;
+			playing = clip != null;
+			time = 0f;
 		}
 
 		public void Stop()
 		{
-			this.playing = false;
-			this.time = 0f;
+			playing = false;
+			time = 0f;
 		}
 
-		public void Pause() { this.playing = false; }
+		public void Pause() { playing = false; }
 
-		public void PlayOneShot(AudioClip shot) { this.PlayOneShot(shot, 1f); }
+		public void PlayOneShot(AudioClip shot) { PlayOneShot(shot, 1f); }
 
 		public void PlayOneShot(AudioClip shot, float volumeScale)
 		{
 			if (shot != null)
 			{
-				this.lastOneShot = shot.name;
-				this.oneShotCount++;
+				lastOneShot = shot.name;
+				oneShotCount++;
 			}
 		}
 	}
@@ -119,7 +119,7 @@ namespace UnityEngine
 	{
 		internal string content = "";
 
-		public string text { get { return this.content; } }
+		public string text { get { return content; } }
 	}
 
 	public static class PlayerPrefs

@@ -12,16 +12,16 @@ namespace UnityEngine
 		public Ray(Vector3 origin, Vector3 direction)
 		{
 			this.origin = origin;
-			this.dir = direction.normalized;
+			dir = direction.normalized;
 		}
 
 		public Vector3 direction
 		{
-			get { return this.dir; }
-			set { this.dir = value.normalized; }
+			get { return dir; }
+			set { dir = value.normalized; }
 		}
 
-		public Vector3 GetPoint(float distance) { return this.origin + this.dir * distance; }
+		public Vector3 GetPoint(float distance) { return origin + dir * distance; }
 	}
 
 	public struct RaycastHit
@@ -31,7 +31,7 @@ namespace UnityEngine
 		public float distance;
 		public Collider collider;
 
-		public Transform transform { get { return this.collider == null ? null : this.collider.transform; } }
+		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public struct Bounds
@@ -42,24 +42,24 @@ namespace UnityEngine
 		public Bounds(Vector3 center, Vector3 size)
 		{
 			this.center = center;
-			this.extents = size * 0.5f;
+			extents = size * 0.5f;
 		}
 
-		public Vector3 size { get { return this.extents * 2f; } }
-		public Vector3 min { get { return this.center - this.extents; } }
-		public Vector3 max { get { return this.center + this.extents; } }
+		public Vector3 size { get { return extents * 2f; } }
+		public Vector3 min { get { return center - extents; } }
+		public Vector3 max { get { return center + extents; } }
 
 		public bool Contains(Vector3 p)
 		{
-			Vector3 lo = this.min;
-			Vector3 hi = this.max;
+			Vector3 lo = min;
+			Vector3 hi = max;
 			return p.x >= lo.x && p.x <= hi.x && p.y >= lo.y && p.y <= hi.y && p.z >= lo.z && p.z <= hi.z;
 		}
 
 		public bool Intersects(Bounds other)
 		{
-			Vector3 a = this.min;
-			Vector3 b = this.max;
+			Vector3 a = min;
+			Vector3 b = max;
 			Vector3 c = other.min;
 			Vector3 d = other.max;
 			return a.x <= d.x && b.x >= c.x && a.y <= d.y && b.y >= c.y && a.z <= d.z && b.z >= c.z;
@@ -112,14 +112,14 @@ namespace UnityEngine
 		public bool isTrigger;
 		public Vector3 center = Vector3.zero;
 
-		public virtual Bounds bounds { get { return new Bounds(this.transform.TransformPoint(this.center), Vector3.zero); } }
+		public virtual Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.zero); } }
 
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
 			float t;
 			Vector3 normal;
-			if (!this.Hit(ray, out t, out normal) || t > maxDistance) return false;
+			if (!Hit(ray, out t, out normal) || t > maxDistance) return false;
 			hitInfo.point = ray.GetPoint(t);
 			hitInfo.normal = normal;
 			hitInfo.distance = t;
@@ -165,23 +165,23 @@ namespace UnityEngine
 
 		internal float WorldRadius()
 		{
-			Vector3 s = this.transform.lossyScale;
-			return this.radius * Mathf.Max(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z));
+			Vector3 s = transform.lossyScale;
+			return radius * Mathf.Max(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z));
 		}
 
 		public override Bounds bounds
 		{
 			get
 			{
-				float r = this.WorldRadius();
-				return new Bounds(this.transform.TransformPoint(this.center), new Vector3(r, r, r) * 2f);
+				float r = WorldRadius();
+				return new Bounds(transform.TransformPoint(center), new Vector3(r, r, r) * 2f);
 			}
 		}
 
 		internal override bool Hit(Ray ray, out float t, out Vector3 normal)
 		{
-			Vector3 c = this.transform.TransformPoint(this.center);
-			float r = this.WorldRadius();
+			Vector3 c = transform.TransformPoint(center);
+			float r = WorldRadius();
 			Vector3 oc = ray.origin - c;
 			float b = Vector3.Dot(oc, ray.direction);
 			float disc = b * b - (oc.sqrMagnitude - r * r);
@@ -204,7 +204,7 @@ namespace UnityEngine
 				for (int i = 0; i < 8; i++)
 				{
 					Vector3 corner = new Vector3((i & 1) == 0 ? -0.5f : 0.5f, (i & 2) == 0 ? -0.5f : 0.5f, (i & 4) == 0 ? -0.5f : 0.5f);
-					Vector3 p = this.transform.TransformPoint(this.center + Vector3.Scale(corner, this.size));
+					Vector3 p = transform.TransformPoint(center + Vector3.Scale(corner, size));
 					lo = new Vector3(Math.Min(lo.x, p.x), Math.Min(lo.y, p.y), Math.Min(lo.z, p.z));
 					hi = new Vector3(Math.Max(hi.x, p.x), Math.Max(hi.y, p.y), Math.Max(hi.z, p.z));
 				}
@@ -215,14 +215,14 @@ namespace UnityEngine
 		// Slab test in the box's local space; local distances along the mapped ray equal world distances.
 		internal override bool Hit(Ray ray, out float t, out Vector3 normal)
 		{
-			Vector3 o = this.transform.InverseTransformPoint(ray.origin) - this.center;
-			Vector3 d = this.transform.InverseTransformPoint(ray.origin + ray.direction) - this.center - o;
+			Vector3 o = transform.InverseTransformPoint(ray.origin) - center;
+			Vector3 d = transform.InverseTransformPoint(ray.origin + ray.direction) - center - o;
 			float tMin = float.NegativeInfinity;
 			float tMax = float.PositiveInfinity;
 			int axis = 0;
 			for (int i = 0; i < 3; i++)
 			{
-				float h = this.size[i] * 0.5f;
+				float h = size[i] * 0.5f;
 				if (Math.Abs(d[i]) < 1e-9f)
 				{
 					if (o[i] < -h || o[i] > h) tMin = float.PositiveInfinity;
@@ -240,7 +240,7 @@ namespace UnityEngine
 			t = tMin;
 			Vector3 n = Vector3.zero;
 			n[axis] = d[axis] > 0f ? -1f : 1f;
-			normal = this.transform.TransformDirection(n);
+			normal = transform.TransformDirection(n);
 			return tMin <= tMax && tMin >= 0f && !float.IsInfinity(tMin);
 		}
 	}
