@@ -6,13 +6,35 @@ using UnityEngine;
 /// </summary>
 public class ImportTipsDialog : MonoBehaviour
 {
+    private Action<object> onYes;
+    private Action<object> onNo;
+    private object[] arguments;
+
     public void OpenDialog(Action<object> onYes, Action<object> onNo, params object[] arguments)
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, true);
+        this.onYes = onYes;
+        this.onNo = onNo;
+        this.arguments = arguments;
     }
 
     public void CloseDialog()
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, false);
+    }
+
+    /// <summary>
+    /// The prompt leaves the stack before the answer runs, so the answer may open another pop-up.
+    /// </summary>
+    public void ClickYes()
+    {
+        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        this.onYes(this.arguments[0]);
+    }
+
+    public void ClickNo()
+    {
+        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        this.onNo(this.arguments[0]);
     }
 }

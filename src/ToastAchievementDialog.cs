@@ -5,8 +5,20 @@ using UnityEngine;
 /// </summary>
 public class ToastAchievementDialog : MonoBehaviour
 {
+    public UILabel NameLabel;
+    public UILabel DescriptionLabel;
+
     public void Init(AchievementData achievementData, float duration)
     {
-        throw new System.NotImplementedException();
+        this.NameLabel.String_0 = achievementData.AchievementName;
+        this.DescriptionLabel.String_0 = achievementData.Description;
+        // A new toast restarts the time shown.
+        base.CancelInvoke("Hide");
+        base.Invoke("Hide", duration);
+    }
+
+    private void Hide()
+    {
+        base.gameObject.SetActiveRecursively(false);
     }
 }

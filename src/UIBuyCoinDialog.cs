@@ -7,6 +7,6 @@ public class UIBuyCoinDialog : MonoBehaviour
 {
     public void CloseDialog()
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, false);
     }
 }

@@ -1,22 +1,33 @@
 using UnityEngine;
 
 /// <summary>
-/// The shop of both currencies: tab 0 coins, tab 1 diamonds, optionally at a pack.
+/// The shop of both currencies: tab 0 coins, tab 1 diamonds, optionally at a pack (-1 for none).
 /// </summary>
 public class UIBuyCoins : MonoBehaviour
 {
+    public UISprite TabSprite;
+    public UILabel PackLabel;
+
     public void OpenDialog(int tab)
     {
-        throw new System.NotImplementedException();
+        this.OpenDialog(tab, -1);
     }
 
     public void OpenDialog(int tab, int packIndex)
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, true);
+        int[] packs = tab == 0 ? PlayerDataManager.int_26 : PlayerDataManager.int_25;
+        this.TabSprite.String_0 = tab == 0 ? "moneyshop_papaermoney_1" : "moneyshop_shuijing_1";
+        this.PackLabel.String_0 = packIndex < 0 ? "" : "x" + packs[packIndex];
     }
 
     public void CloseDialog()
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, false);
+    }
+
+    public void ClickClose()
+    {
+        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
     }
 }

@@ -1,12 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// The rating prompt.
+/// The rating prompt. UITopMenu builds it shown and never opens it again, so closing destroys it.
 /// </summary>
 public class UIFiveStarDialog : MonoBehaviour
 {
     public void CloseDialog()
     {
-        throw new System.NotImplementedException();
+        Destroy(base.gameObject);
+    }
+
+    public void ClickClose()
+    {
+        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
     }
 }

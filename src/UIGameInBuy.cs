@@ -5,13 +5,23 @@ using UnityEngine;
 /// </summary>
 public class UIGameInBuy : MonoBehaviour
 {
+    public GameObject Drink;
+    public GameObject Battery;
+
     public void OpenDialog(int item)
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, true);
+        NGUITools.SetActive(this.Drink, item == 0);
+        NGUITools.SetActive(this.Battery, item != 0);
     }
 
     public void CloseDialog()
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, false);
+    }
+
+    public void ClickClose()
+    {
+        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
     }
 }

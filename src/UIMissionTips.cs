@@ -5,13 +5,22 @@ using UnityEngine;
 /// </summary>
 public class UIMissionTips : MonoBehaviour
 {
+    public UILabel ObjectiveLabel;
+
     public void ShowTips(LevelData levelData, UIWidget anchorWidget)
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, true);
+        base.transform.position = anchorWidget.transform.position;
+        this.ObjectiveLabel.String_0 = StringUtil.GetObjectInfoStr(new LevelManager(levelData));
     }
 
     public void CloseDialog()
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, false);
+    }
+
+    public void ClickClose()
+    {
+        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
     }
 }

@@ -7,11 +7,16 @@ public class UIOptions : MonoBehaviour
 {
     public void OpenDialog()
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, true);
     }
 
     public void CloseDialog()
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, false);
+    }
+
+    public void ClickClose()
+    {
+        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
     }
 }

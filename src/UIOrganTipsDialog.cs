@@ -5,13 +5,21 @@ using UnityEngine;
 /// </summary>
 public class UIOrganTipsDialog : MonoBehaviour
 {
+    public UILabel OrganLabel;
+
     public void OpenDialog()
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, true);
+        this.OrganLabel.String_0 = SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0.LevelData_0.OrgameName;
     }
 
     public void CloseDialog()
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, false);
+    }
+
+    public void ClickClose()
+    {
+        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
     }
 }

@@ -5,13 +5,21 @@ using UnityEngine;
 /// </summary>
 public class UIPlayerLevelUp : MonoBehaviour
 {
+    public UILabel LevelLabel;
+
     public void OpenDialog()
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, true);
+        this.LevelLabel.String_0 = PlayerDataManager.GetPlayerLevel().ToString();
     }
 
     public void CloseDialog()
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(base.gameObject, false);
+    }
+
+    public void ClickClose()
+    {
+        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
     }
 }
