@@ -26,6 +26,11 @@ public class GameInUIManager : SingletonUnity<GameInUIManager>
 
     public bool isHelping;
 
+    /// <summary>
+    /// The end screen's panel (GameEndControl).
+    /// </summary>
+    public GameObject gameEnd;
+
     private State currentState;
 
     public State State_0
@@ -43,20 +48,58 @@ public class GameInUIManager : SingletonUnity<GameInUIManager>
         {
             this.mAction(newState);
         }
+        switch (newState)
+        {
+            case State.GamePauseState:
+                Time.timeScale = 0f;
+                SingletonDontDestoryUnity<GameManger>.Prop_0.showFeatureView(1);
+                break;
+            case State.GameBuyState:
+                Time.timeScale = 0f;
+                break;
+            case State.GamePreOverState:
+                SingletonUnity<UITopMenu>.Prop_0.ClikcPreOverDialog();
+                break;
+            case State.GameHelpOverState:
+                SingletonUnity<UITopMenu>.Prop_0.ClikcHelpOverDialog();
+                break;
+            case State.GameOverState:
+                NGUITools.SetActive(this.gameEnd, true);
+                break;
+        }
     }
 
+    /// <summary>
+    /// Back to play from the pause or the in-game shop.
+    /// </summary>
     public void ReturnPause()
     {
-        throw new NotImplementedException();
+        Time.timeScale = 1f;
+        SingletonDontDestoryUnity<GameManger>.Prop_0.DisableFeatureView();
+        this.SetState(State.GamePlayState);
     }
 
+    /// <summary>
+    /// Back during play pauses; the back button while paused resumes. Other states keep their
+    /// pop-ups.
+    /// </summary>
     public void BackState(bool fromBackButton)
     {
-        throw new NotImplementedException();
+        if (this.currentState == State.GamePlayState)
+        {
+            this.SetState(State.GamePauseState);
+        }
+        else if (this.currentState == State.GamePauseState && fromBackButton)
+        {
+            this.ReturnPause();
+        }
     }
 
+    /// <summary>
+    /// Stops the interface from taking clicks until the next scene.
+    /// </summary>
     public void SetClickEnable()
     {
-        throw new NotImplementedException();
+        UICamera.Camera_1.GetComponent<UICamera>().enabled = false;
     }
 }

@@ -112,6 +112,7 @@ public class GameManger : SingletonDontDestoryUnity<GameManger>
         this.SetGameStateNone();
         this.levelManager = new LevelManager(levelData);
         this.ScenceName = levelData.ScenceName;
+        PlayerDataManager.SetCurrentRegionName(levelData.RegionName);
         PlayerDataManager.SetUseAgain(false);
         Application.LoadLevel(EmptyScene);
     }

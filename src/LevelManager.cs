@@ -19,6 +19,14 @@ public class LevelManager
     private LevelState levelState;
     private bool attackEnabled;
     private float musicState;
+    private int killCount;
+    private bool waitLastShow;
+    private bool rewardPaid;
+    private int qualityReward;
+    private int heartReward;
+    private int brainReward;
+    private int lungReward;
+    private bool missedOrgan;
 
     public LevelManager(LevelData levelData)
     {
@@ -80,15 +88,48 @@ public class LevelManager
     }
 
     /// <summary>
-    /// Called when the level's scene has loaded.
+    /// The target animals killed through the goal part so far.
+    /// </summary>
+    public int KillCount
+    {
+        get
+        {
+            return this.killCount;
+        }
+    }
+
+    /// <summary>
+    /// Called when the level's scene has loaded. After a revive (PlayerDataManager.GetUseAgain) the
+    /// level goes on with its kills and shots; any other load starts it afresh.
     /// </summary>
     public void StartLevel()
     {
         this.Stop();
+        if (!PlayerDataManager.GetUseAgain())
+        {
+            this.killCount = 0;
+            this.qualityReward = 0;
+            this.heartReward = 0;
+            this.brainReward = 0;
+            this.lungReward = 0;
+            this.missedOrgan = false;
+        }
+        PlayerDataManager.SetUseAgain(false);
+        this.rewardPaid = false;
+        this.waitLastShow = false;
+        this.musicState = 0f;
         this.levelState = LevelState.Playing;
         Messager.AnimalHit += this.OnAnimalHit;
         Messager.AnimalKilled += this.OnAnimalKilled;
         Messager.LevelTimeEnd += this.OnLevelTimeEnd;
+        if (!string.IsNullOrEmpty(this.levelData.organName) && SingletonUnity<GameHelperManager>.Prop_0.GetHelperState(GameHelperManager.HelpState.THERMAL_STATE))
+        {
+            SingletonUnity<GameHelperManager>.Prop_0.ShowHelpState(GameHelperManager.HELPINDEXSTATE.THERMAL_STATE_SHOT_STATE, 1f, 0f, false);
+        }
+        if (this.levelData.gameMode == LevelData.GameMode.Hunt_Mode)
+        {
+            this.MotionSpwanAnim(this.levelData.regionIndex);
+        }
     }
 
     /// <summary>
@@ -103,42 +144,111 @@ public class LevelManager
 
     private void OnAnimalHit(Animal animal, List<Animal.HitResult> hitResults, bool isLastShot)
     {
-        throw new System.NotImplementedException();
+        this.qualityReward += (int)animal.GetLastShotInfo(false).float_2;
+        this.waitLastShow = isLastShot;
     }
 
     private void OnAnimalKilled(Animal animal)
     {
-        throw new System.NotImplementedException();
+        BodyData bodyData = animal.GetLastShotInfo(false).bodyData_0;
+        if (bodyData.BodyName.Contains("Heart"))
+        {
+            this.heartReward += bodyData.reward;
+        }
+        else if (bodyData.BodyName.Contains("Brain"))
+        {
+            this.brainReward += bodyData.reward;
+        }
+        else if (bodyData.BodyName.Contains("Lung"))
+        {
+            this.lungReward += bodyData.reward;
+        }
+        if (animal.AnimalData_0.AnimalName != this.levelData.target)
+        {
+            return;
+        }
+        if (!this.IsShotGoalPart(bodyData.BodyName))
+        {
+            this.missedOrgan = true;
+            return;
+        }
+        this.killCount++;
+        if (this.killCount >= this.levelData.goal)
+        {
+            this.levelState = LevelState.Won;
+            this.Stop();
+            PlayerDataManager.AddRegionLevelProgress(this.levelData.RegionName + this.levelData.missionMode);
+            if (!this.waitLastShow)
+            {
+                this.EndLevel(GameInUIManager.State.GameOverState);
+            }
+        }
     }
 
+    /// <summary>
+    /// Only the motion modes count level time (SpecialLevelManager), so only they end here; a
+    /// Hunt_Mode or Wave_Mode level goes on until its goal is met or an attack lands.
+    /// </summary>
     private void OnLevelTimeEnd(object sender)
     {
-        throw new System.NotImplementedException();
+        this.Fail();
     }
 
+    /// <summary>
+    /// A level without a goal organ counts a kill through any part.
+    /// </summary>
     public bool IsShotGoalPart(string bodyName)
     {
-        throw new System.NotImplementedException();
+        return string.IsNullOrEmpty(this.levelData.organName) || bodyName == this.levelData.organName;
     }
 
+    /// <summary>
+    /// True for the kill that would complete the goal.
+    /// </summary>
     public bool isNeedStartLastCamera(AllShotInfo allShotInfo)
     {
-        throw new System.NotImplementedException();
+        return this.levelState == LevelState.Playing && allShotInfo.bool_0 && allShotInfo.animalData_0.AnimalName == this.levelData.target && this.IsShotGoalPart(allShotInfo.shotInfo_0.bodyData_0.BodyName) && this.killCount + 1 >= this.levelData.goal;
     }
 
+    /// <summary>
+    /// How many animals may be alive at once: a wave of the level's spawn count plus the animal
+    /// level.
+    /// </summary>
     public int GetAnimalFillCount(int animalLevel)
     {
-        throw new System.NotImplementedException();
+        return this.levelData.minSpwanCount + animalLevel;
     }
 
+    /// <summary>
+    /// Places the level's spawn count of target animals on the region's nodes in turn.
+    /// </summary>
     public void MotionSpwanAnim(int regionIndex)
     {
-        throw new System.NotImplementedException();
+        Node[] nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(regionIndex);
+        AnimalData animalData = DataManager.GetAnimData(this.levelData.target);
+        int fillCount = this.GetAnimalFillCount(this.levelData.CurrentAnimalLevel);
+        for (int i = 0; i < this.levelData.minSpwanCount && nodes.Length > 0; i++)
+        {
+            Singleton<AnimalFactroy>.Prop_0.CreateAnim(animalData, nodes[i % nodes.Length], regionIndex, fillCount);
+        }
     }
 
+    /// <summary>
+    /// As MotionSpwanAnim, one animal at a time, 0.5 to 1.5 seconds apart.
+    /// </summary>
     public IEnumerator WaveSpwanAnim(int regionIndex)
     {
-        throw new System.NotImplementedException();
+        Node[] nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(regionIndex);
+        AnimalData animalData = DataManager.GetAnimData(this.levelData.target);
+        int fillCount = this.GetAnimalFillCount(this.levelData.CurrentAnimalLevel);
+        for (int i = 0; i < this.levelData.minSpwanCount && nodes.Length > 0; i++)
+        {
+            if (Singleton<AnimalFactroy>.Prop_0.CreateAnim(animalData, nodes[i % nodes.Length], regionIndex, fillCount) == null)
+            {
+                yield break;
+            }
+            yield return new WaitForSeconds(Random.Range(0.5f, 1.5f));
+        }
     }
 
     /// <summary>
@@ -147,7 +257,10 @@ public class LevelManager
     /// </summary>
     public void LastShowEnd()
     {
-        throw new System.NotImplementedException();
+        if (this.levelState == LevelState.Won)
+        {
+            this.EndLevel(GameInUIManager.State.GameOverState);
+        }
     }
 
     /// <summary>
@@ -155,37 +268,88 @@ public class LevelManager
     /// </summary>
     public void AnimalAttackPlayer(Animal animal)
     {
-        throw new System.NotImplementedException();
+        this.Fail();
     }
 
+    /// <summary>
+    /// The level is lost: the organ tips when a target died outside the goal organ, else the
+    /// revive; both lead on to the end screen.
+    /// </summary>
+    private void Fail()
+    {
+        if (this.levelState != LevelState.Playing)
+        {
+            return;
+        }
+        this.levelState = LevelState.Failed;
+        PlayerDataManager.AddGameFaiure();
+        if (this.missedOrgan)
+        {
+            this.EndLevel(GameInUIManager.State.GameHelpOverState);
+        }
+        else
+        {
+            this.EndLevel(GameInUIManager.State.GamePreOverState);
+        }
+    }
+
+    private void EndLevel(GameInUIManager.State state)
+    {
+        this.Stop();
+        List<Animal> animals = ListedUnity<Animal>.List_0;
+        for (int i = 0; i < animals.Count; i++)
+        {
+            animals[i].SetGameEnd();
+        }
+        SingletonUnity<GameInUIManager>.Prop_0.SetState(state);
+    }
+
+    /// <summary>
+    /// Pays the level's rewards into the first currency, once per play of the level.
+    /// </summary>
     public void GetReward()
     {
-        throw new System.NotImplementedException();
+        if (this.rewardPaid)
+        {
+            return;
+        }
+        this.rewardPaid = true;
+        PlayerDataManager.AddCoinsOne(this.GetLevelReward() + this.GetQualityReward() + this.GetHeartReward() + this.GetBrainReward() + this.GetLungReward());
     }
 
+    /// <summary>
+    /// The level's own reward, paid for a win only.
+    /// </summary>
     public int GetLevelReward()
     {
-        throw new System.NotImplementedException();
+        if (this.levelState == LevelState.Won)
+        {
+            return this.levelData.levelReward;
+        }
+        return 0;
     }
 
+    /// <summary>
+    /// The scores of every shot that hit.
+    /// </summary>
     public int GetQualityReward()
     {
-        throw new System.NotImplementedException();
+        return this.qualityReward;
     }
 
     public int GetHeartReward()
     {
-        throw new System.NotImplementedException();
+        return this.heartReward;
     }
 
     public int GetBrainReward()
     {
-        throw new System.NotImplementedException();
+        return this.brainReward;
     }
 
     public int GetLungReward()
     {
-        throw new System.NotImplementedException();
+        return this.lungReward;
     }
 
     /// <summary>

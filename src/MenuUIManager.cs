@@ -1,7 +1,8 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The menu scene's states.
+/// The menu scene's states, each a panel; it opens at the state GameManger was left with.
 /// </summary>
 public class MenuUIManager : SingletonUnity<MenuUIManager>
 {
@@ -14,7 +15,15 @@ public class MenuUIManager : SingletonUnity<MenuUIManager>
         ShopWeaponUpgradeState
     }
 
+    /// <summary>
+    /// One panel a state, in the order of UIState.
+    /// </summary>
+    public GameObject[] statePanels;
+
+    public GameObject backButton;
+
     private UIState uiState;
+    private List<UIState> preStates = new List<UIState>();
 
     public UIState UIState_0
     {
@@ -24,13 +33,49 @@ public class MenuUIManager : SingletonUnity<MenuUIManager>
         }
     }
 
+    private void Start()
+    {
+        this.ShowState(SingletonDontDestoryUnity<GameManger>.Prop_0.MenuState);
+    }
+
+    /// <summary>
+    /// Opens a state; BackPreState returns to the one left.
+    /// </summary>
+    public void SetUIState(UIState state)
+    {
+        this.preStates.Add(this.uiState);
+        this.ShowState(state);
+    }
+
+    /// <summary>
+    /// Back to the state before; a state entered from a level goes back to the main menu.
+    /// </summary>
     public void BackPreState()
     {
-        throw new System.NotImplementedException();
+        if (this.preStates.Count > 0)
+        {
+            UIState state = this.preStates[this.preStates.Count - 1];
+            this.preStates.RemoveAt(this.preStates.Count - 1);
+            this.ShowState(state);
+        }
+        else if (this.uiState != UIState.MainMenuState)
+        {
+            this.ShowState(UIState.MainMenuState);
+        }
     }
 
     public void SetBackButtonEnable(bool enabled)
     {
-        throw new System.NotImplementedException();
+        NGUITools.SetActive(this.backButton, enabled);
+    }
+
+    private void ShowState(UIState state)
+    {
+        this.uiState = state;
+        for (int i = 0; i < this.statePanels.Length; i++)
+        {
+            NGUITools.SetActive(this.statePanels[i], i == (int)state);
+        }
+        SingletonUnity<UITopMenu>.Prop_0.SetEnableOptions(state == UIState.MainMenuState);
     }
 }
