@@ -57,7 +57,8 @@ public static class Program
     }
 
     /// <summary>
-    /// Each active label's text, sprite's name and slider's value, by the object's path.
+    /// Each active label's text, sprite's name and slider's value, by the object's path; then each
+    /// live animal's state and the screen point of its chest, where a fire aims.
     /// </summary>
     public static string Show()
     {
@@ -74,6 +75,14 @@ public static class Program
         foreach (UISlider slider in UnityEngine.Object.FindObjectsOfType<UISlider>())
         {
             text.Append(PathOf(slider.transform) + ": " + slider.value.ToString("0.00") + "\n");
+        }
+        foreach (Animal animal in ListedUnity<Animal>.List_0)
+        {
+            if (animal.gameObject.activeInHierarchy && SingletonUnity<PlayerCamera>.HasInstance)
+            {
+                Vector3 point = SingletonUnity<PlayerCamera>.Prop_0.camera.WorldToScreenPoint(animal.Vector3_2);
+                text.Append(animal.name + ": " + (Animal.AnimalState)animal.StateMachine_0.Int32_0 + " at " + point.x.ToString("0") + "," + point.y.ToString("0") + "\n");
+            }
         }
         return text.ToString();
     }

@@ -1,15 +1,73 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 /// <summary>
-/// Makes animals from their prefabs and takes them back.
+/// Makes animals from their prefabs (Resources/Animals/AnimalName) and takes them back into a pool
+/// by name.
 /// </summary>
 public class AnimalFactroy : Singleton<AnimalFactroy>
 {
+    private Dictionary<string, List<Animal>> pool = new Dictionary<string, List<Animal>>();
+
+    /// <summary>
+    /// Null while fillCount animals of the region are alive; else an animal placed on the node,
+    /// taken from the pool (skipping those a scene change destroyed) or made new.
+    /// </summary>
     public Animal CreateAnim(AnimalData animalData, Node node, int regionIndex, int fillCount)
     {
-        throw new System.NotImplementedException();
+        int alive = 0;
+        foreach (Animal other in ListedUnity<Animal>.List_0)
+        {
+            if (other.gameObject.active && other.Boolean_6 && other.Node_1 != null && other.Node_1.regionIndex == regionIndex)
+            {
+                alive++;
+            }
+        }
+        if (alive >= fillCount)
+        {
+            return null;
+        }
+        List<Animal> pooled;
+        if (!this.pool.TryGetValue(animalData.AnimalName, out pooled))
+        {
+            pooled = new List<Animal>();
+            this.pool[animalData.AnimalName] = pooled;
+        }
+        pooled.RemoveAll(delegate(Animal animal) { return animal == null; });
+        Animal created;
+        if (pooled.Count > 0)
+        {
+            created = pooled[0];
+            pooled.RemoveAt(0);
+            created.Recycle();
+            created.SetAnimalData(animalData);
+            created.StateMachine_0.SetState(0);
+        }
+        else
+        {
+            GameObject gameObject = Object.Instantiate(Resources.Load("Animals/" + animalData.AnimalName)) as GameObject;
+            created = gameObject.GetComponent<Animal>();
+            created.SetAnimalData(animalData);
+            created.Boolean_6 = true;
+        }
+        created.SetPlace(node);
+        created.InitAttackPlayer();
+        return created;
     }
 
+    /// <summary>
+    /// Hides the animal off its node and keeps it for the next CreateAnim of its kind; with
+    /// immediately, destroys it instead.
+    /// </summary>
     public void DestroyAnimal(Animal animal, bool immediately)
     {
-        throw new System.NotImplementedException();
+        animal.SetNode(null);
+        if (immediately)
+        {
+            Object.Destroy(animal.gameObject);
+            return;
+        }
+        animal.gameObject.active = false;
+        this.pool[animal.AnimalData_0.AnimalName].Add(animal);
     }
 }

@@ -3,12 +3,33 @@
 /// </summary>
 public class Attack : FSMState<Animal>
 {
+    private bool landed;
+
     public Attack(Animal animal) : base(animal)
     {
     }
 
     public override void Enter(params object[] args)
     {
-        throw new System.NotImplementedException();
+        this.landed = false;
+        this.owner.Boolean_7 = true;
+        this.owner.PlayAnim(AnimationType.Attack);
+    }
+
+    public override void Update()
+    {
+        if (!this.landed && this.owner.IsAnimDone())
+        {
+            this.landed = true;
+            SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0.AnimalAttackPlayer(this.owner);
+        }
+    }
+
+    public override void Notify(int eventId, params object[] args)
+    {
+        if (eventId == 1)
+        {
+            this.owner.StateMachine_0.SetState(10);
+        }
     }
 }

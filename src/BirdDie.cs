@@ -1,14 +1,37 @@
+using UnityEngine;
+
 /// <summary>
-/// Animal state: A shot bird falls.
+/// Animal state: A shot bird falls to the ground and goes back to the factory three seconds later.
 /// </summary>
 public class BirdDie : FSMState<Animal>
 {
+    private float fallSpeed;
+
     public BirdDie(Animal animal) : base(animal)
     {
     }
 
     public override void Enter(params object[] args)
     {
-        throw new System.NotImplementedException();
+        this.fallSpeed = 0f;
+        this.owner.Boolean_7 = true;
+        this.owner.PlayAnim(AnimationType.Fall, WrapMode.Loop);
+    }
+
+    public override void Update()
+    {
+        RaycastHit hit;
+        if (this.owner.isStartLastShow || !Animal.GetGroundPointInfo(this.owner.Vector3_1, 2048, out hit))
+        {
+            return;
+        }
+        this.fallSpeed += 9.8f * Time.deltaTime;
+        Vector3 position = this.owner.Vector3_1;
+        position.y = Mathf.Max(hit.point.y, position.y - this.fallSpeed * Time.deltaTime);
+        this.owner.Vector3_1 = position;
+        if (Time.time > this.owner.Single_1 + 3f && position.y <= hit.point.y)
+        {
+            Singleton<AnimalFactroy>.Prop_0.DestroyAnimal(this.owner, false);
+        }
     }
 }

@@ -1,14 +1,75 @@
+using UnityEngine;
+
 /// <summary>
-/// Animal state: Runs away along the nodes.
+/// Animal state: Runs to the node that lies furthest in the flight direction; there it leaves the
+/// level if the node is outside it, else it calms down. With no node that way it runs off and
+/// leaves the level after five seconds.
 /// </summary>
 public class Flee : FSMState<Animal>
 {
+    private float leaveTime;
+
     public Flee(Animal animal) : base(animal)
     {
     }
 
+    /// <summary>
+    /// Arguments: the move mode (see Animal.SettingMovePar) and the flight direction.
+    /// </summary>
     public override void Enter(params object[] args)
     {
-        throw new System.NotImplementedException();
+        int moveMode = (int)args[0];
+        VectorXZ direction = (VectorXZ)args[1];
+        Node start = this.owner.Node_1;
+        Node target = null;
+        float best = 0f;
+        Node[] nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(start.regionIndex);
+        for (int i = 0; i < nodes.Length; i++)
+        {
+            VectorXZ offset = nodes[i].VectorXZ_0 - start.VectorXZ_0;
+            float along = offset.x * direction.x + offset.z * direction.z;
+            if (along > best)
+            {
+                best = along;
+                target = nodes[i];
+            }
+        }
+        this.leaveTime = 0f;
+        if (target == null || !this.owner.AnimGo(moveMode, target, direction))
+        {
+            this.leaveTime = Time.time + 5f;
+            this.owner.SettingMovePar(moveMode, new NodeNavigation(this.owner, new Node[] { start }, start, direction));
+        }
+        this.owner.PlayAnim(AnimationType.Run, WrapMode.Loop);
+        this.owner.Boolean_1 = true;
+    }
+
+    public override void Exit()
+    {
+        this.owner.Boolean_1 = false;
+    }
+
+    public override void Update()
+    {
+        if (this.leaveTime > 0f ? Time.time < this.leaveTime : !((NodeNavigation)this.owner.Navigation_0).Boolean_0)
+        {
+            return;
+        }
+        if (this.leaveTime > 0f || this.owner.Node_1.levelState_0 == Node.LevelState.OutState)
+        {
+            Singleton<AnimalFactroy>.Prop_0.DestroyAnimal(this.owner, false);
+        }
+        else
+        {
+            this.owner.StateMachine_0.SetState(0);
+        }
+    }
+
+    public override void Notify(int eventId, params object[] args)
+    {
+        if (eventId == 1)
+        {
+            this.owner.StateMachine_0.SetState(4);
+        }
     }
 }

@@ -1,14 +1,33 @@
+using UnityEngine;
+
 /// <summary>
 /// Animal state: Stands on its node; after a while it walks on.
 /// </summary>
 public class Idle : FSMState<Animal>
 {
+    private float walkTime;
+
     public Idle(Animal animal) : base(animal)
     {
     }
 
     public override void Enter(params object[] args)
     {
-        throw new System.NotImplementedException();
+        this.owner.Boolean_7 = true;
+        this.owner.PlayAnim(AnimationType.Idle, WrapMode.Loop);
+        this.walkTime = Time.time + Random.Range(3f, 6f);
+    }
+
+    public override void Update()
+    {
+        if (Time.time > this.walkTime)
+        {
+            this.owner.StateMachine_0.SetState(1);
+        }
+    }
+
+    public override void Notify(int eventId, params object[] args)
+    {
+        this.owner.StateMachine_0.SetState(eventId == 1 ? 4 : 2);
     }
 }

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// An animal's look in thermal view.
+/// An animal's look in thermal view: its body renderer gives way to its thermal one, which goes
+/// dark once the animal is dead.
 /// </summary>
 public class InfraredManager : MonoBehaviour
 {
@@ -11,13 +12,25 @@ public class InfraredManager : MonoBehaviour
         Infrared
     }
 
+    public Renderer infraredRender;
+
+    private void Start()
+    {
+        if (SingletonUnity<ViewManager>.Boolean_0 && SingletonUnity<ViewManager>.Prop_0.ViewMode_0 == ViewMode.Infrared)
+        {
+            this.SetInfrared(true);
+        }
+    }
+
     public void SetInfrared(bool infrared)
     {
-        throw new System.NotImplementedException();
+        Animal animal = base.GetComponent<Animal>();
+        animal.Renderer_0.enabled = !infrared;
+        this.infraredRender.enabled = infrared && animal.Boolean_6;
     }
 
     public void SetAnimalDie()
     {
-        throw new System.NotImplementedException();
+        this.infraredRender.enabled = false;
     }
 }

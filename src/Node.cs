@@ -34,8 +34,35 @@ public class Node : MonoBehaviour
         }
     }
 
+    private void Awake()
+    {
+        Singleton<NodeManager>.Prop_0.Register(this);
+    }
+
+    /// <summary>
+    /// A point within the node's radius where an animal of the given size stands clear of the
+    /// node's other animals; after ten tries it takes the last point drawn.
+    /// </summary>
     public VectorXZ GetRandomEmptyPosition(float size)
     {
-        throw new System.NotImplementedException();
+        VectorXZ position = this.VectorXZ_0;
+        for (int i = 0; i < 10; i++)
+        {
+            Vector2 offset = Random.insideUnitCircle * this.radius;
+            position = this.VectorXZ_0 + new VectorXZ(offset.x, offset.y);
+            bool empty = true;
+            for (int j = 0; j < this.animals.Count; j++)
+            {
+                if ((position - (VectorXZ)this.animals[j].Vector3_1).Single_1 < size + this.animals[j].Single_8)
+                {
+                    empty = false;
+                }
+            }
+            if (empty)
+            {
+                break;
+            }
+        }
+        return position;
     }
 }

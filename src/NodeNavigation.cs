@@ -1,23 +1,74 @@
 /// <summary>
-/// Steers along a path of nodes to its target, then in the given direction.
+/// Steers along a path of nodes to its target, then in the given direction (or straight on when
+/// it is zero). A node counts as reached within its radius; the animal then stands on it.
 /// </summary>
 public class NodeNavigation : Navigation
 {
+    private Node[] path;
+    private VectorXZ direction;
+    private int index = 1;
+
     public NodeNavigation(Animal animal, Node[] path, Node target, VectorXZ direction)
     {
-        throw new System.NotImplementedException();
+        this.path = path;
+        this.direction = direction;
     }
 
     public override VectorXZ CalculateDirection(Animal animal)
     {
-        throw new System.NotImplementedException();
+        while (this.index < this.path.Length)
+        {
+            Node node = this.path[this.index];
+            VectorXZ toNode = node.VectorXZ_0 - (VectorXZ)animal.Vector3_1;
+            if (toNode.Single_1 > node.radius)
+            {
+                toNode.Normalize();
+                return toNode;
+            }
+            animal.SetNode(node);
+            this.index++;
+        }
+        if (this.direction.Single_1 > 0f)
+        {
+            return this.direction;
+        }
+        return animal.VectorXZ_0;
     }
 
+    /// <summary>
+    /// The node last reached.
+    /// </summary>
     public override Node Node_0
     {
         get
         {
-        throw new System.NotImplementedException();
+            return this.path[this.index - 1];
+        }
+    }
+
+    /// <summary>
+    /// True once the target is reached.
+    /// </summary>
+    public bool Boolean_0
+    {
+        get
+        {
+            return this.index >= this.path.Length;
+        }
+    }
+
+    /// <summary>
+    /// The direction taken after the target.
+    /// </summary>
+    public VectorXZ VectorXZ_0
+    {
+        get
+        {
+            return this.direction;
+        }
+        set
+        {
+            this.direction = value;
         }
     }
 }

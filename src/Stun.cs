@@ -1,5 +1,6 @@
 /// <summary>
-/// Animal state: Stands stunned for a moment.
+/// Animal state: A charging animal that is hit stands stunned, then charges again (or, shot in
+/// the leg, limps away).
 /// </summary>
 public class Stun : FSMState<Animal>
 {
@@ -9,6 +10,15 @@ public class Stun : FSMState<Animal>
 
     public override void Enter(params object[] args)
     {
-        throw new System.NotImplementedException();
+        this.owner.Boolean_7 = true;
+        this.owner.PlayAnim(AnimationType.Stun);
+    }
+
+    public override void Update()
+    {
+        if (this.owner.IsAnimDone())
+        {
+            Hit.AttackOrFlee(this.owner);
+        }
     }
 }

@@ -6,6 +6,7 @@ using UnityEngine;
 public class ViewManager : SingletonUnity<ViewManager>
 {
     private InfraredManager.ViewMode viewMode;
+    private bool shadowsEnabled = true;
 
     public InfraredManager.ViewMode ViewMode_0
     {
@@ -15,13 +16,39 @@ public class ViewManager : SingletonUnity<ViewManager>
         }
     }
 
-    public void DisableShadowsBeforeRegister()
+    /// <summary>
+    /// The thermal-view button: switches the view and every animal's look with it.
+    /// </summary>
+    public void ChangeViewMode()
     {
-        throw new System.NotImplementedException();
+        this.viewMode = this.viewMode == InfraredManager.ViewMode.Normal ? InfraredManager.ViewMode.Infrared : InfraredManager.ViewMode.Normal;
+        foreach (Animal animal in ListedUnity<Animal>.List_0)
+        {
+            InfraredManager infraredManager = animal.GetComponent<InfraredManager>();
+            if (infraredManager != null)
+            {
+                infraredManager.SetInfrared(this.viewMode == InfraredManager.ViewMode.Infrared);
+            }
+        }
     }
 
+    /// <summary>
+    /// The moving-camera modes draw no animal shadows: animals registered after this get none.
+    /// </summary>
+    public void DisableShadowsBeforeRegister()
+    {
+        this.shadowsEnabled = false;
+    }
+
+    /// <summary>
+    /// Shows or hides the animal's blob shadow (its child "Shadow").
+    /// </summary>
     public void RegisterAnimalShadow(Animal animal)
     {
-        throw new System.NotImplementedException();
+        Transform shadow = animal.transform.Find("Shadow");
+        if (shadow != null)
+        {
+            shadow.renderer.enabled = this.shadowsEnabled;
+        }
     }
 }

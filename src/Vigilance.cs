@@ -1,5 +1,5 @@
 /// <summary>
-/// Animal state: Alarmed: looks around before it flees.
+/// Animal state: Alarmed: looks around, then charges the player if it may, else flees.
 /// </summary>
 public class Vigilance : FSMState<Animal>
 {
@@ -9,6 +9,23 @@ public class Vigilance : FSMState<Animal>
 
     public override void Enter(params object[] args)
     {
-        throw new System.NotImplementedException();
+        this.owner.Boolean_7 = true;
+        this.owner.PlayAnim(AnimationType.Alert);
+    }
+
+    public override void Update()
+    {
+        if (this.owner.IsAnimDone())
+        {
+            Hit.AttackOrFlee(this.owner);
+        }
+    }
+
+    public override void Notify(int eventId, params object[] args)
+    {
+        if (eventId == 1)
+        {
+            this.owner.StateMachine_0.SetState(4);
+        }
     }
 }

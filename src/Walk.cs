@@ -1,5 +1,7 @@
+using UnityEngine;
+
 /// <summary>
-/// Animal state: Walks to another node.
+/// Animal state: Walks to a neighbouring node.
 /// </summary>
 public class Walk : FSMState<Animal>
 {
@@ -9,6 +11,30 @@ public class Walk : FSMState<Animal>
 
     public override void Enter(params object[] args)
     {
-        throw new System.NotImplementedException();
+        if (!this.owner.AnimGo(1, 1))
+        {
+            this.owner.StateMachine_0.SetState(0);
+            return;
+        }
+        this.owner.PlayAnim(AnimationType.Walk, WrapMode.Loop);
+        this.owner.Boolean_1 = true;
+    }
+
+    public override void Exit()
+    {
+        this.owner.Boolean_1 = false;
+    }
+
+    public override void Update()
+    {
+        if (((NodeNavigation)this.owner.Navigation_0).Boolean_0)
+        {
+            this.owner.StateMachine_0.SetState(0);
+        }
+    }
+
+    public override void Notify(int eventId, params object[] args)
+    {
+        this.owner.StateMachine_0.SetState(eventId == 1 ? 4 : 2);
     }
 }

@@ -1,0 +1,259 @@
+using System.Collections.Generic;
+using System.Globalization;
+using UnityEngine;
+using Xunit;
+
+public class AnimalTests
+{
+    private static Node[] Nodes()
+    {
+        return Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(0);
+    }
+
+    private static Animal Spawn(string name, int node)
+    {
+        Animal animal = Singleton<AnimalFactroy>.Prop_0.CreateAnim(DataManager.GetAnimData(name), Nodes()[node], 0, 10);
+        Frames.Step(0f);
+        return animal;
+    }
+
+    /// <summary>
+    /// A boar standing side-on at the node straight ahead of the camera.
+    /// </summary>
+    private static Animal SideOnBoar()
+    {
+        Animal boar = Spawn("Boar", 2);
+        boar.Vector3_1 = Nodes()[2].transform.position;
+        boar.Single_16 = 90f;
+        return boar;
+    }
+
+    private static void Fire(Vector3 screenPoint)
+    {
+        Program.Execute("PlayerCamera Fire " + screenPoint.x.ToString(CultureInfo.InvariantCulture) + "," + screenPoint.y.ToString(CultureInfo.InvariantCulture));
+    }
+
+    private static void FireAt(Animal animal)
+    {
+        Fire(SingletonUnity<PlayerCamera>.Prop_0.camera.WorldToScreenPoint(animal.Vector3_2));
+    }
+
+    private static Animal.ShotInfo Hit(Animal animal, params string[] parts)
+    {
+        List<Animal.HitResult> results = new List<Animal.HitResult>();
+        foreach (string part in parts)
+        {
+            Animal.HitResult result = new Animal.HitResult();
+            result.string_0 = part;
+            results.Add(result);
+        }
+        Weapon.WeaponShotInfo shot = new Weapon.WeaponShotInfo();
+        shot.float_0 = 40f;
+        shot.list_0 = results;
+        bool lastShot = false;
+        animal.NotifyHit(shot, new List<Animal> { animal }, ref lastShot);
+        return animal.GetLastShotInfo(false);
+    }
+
+    [Fact]
+    public void AnimalsStandOnTheirNodeThenWalkToALinkedOne()
+    {
+        World.StartLevel(0);
+        Node start = Nodes()[0];
+        Animal boar = Spawn("Boar", 0);
+        Assert.Same(start, boar.Node_1);
+        Assert.Contains(boar, start.List_1);
+        Frames.Step(6.1f);
+        Assert.Equal(1, boar.StateMachine_0.Int32_0);
+        for (int i = 0; i < 40 && boar.Node_1 == start; i++)
+        {
+            Frames.Step(0.5f);
+        }
+        Assert.Contains(boar.Node_1, start.links);
+        Assert.DoesNotContain(boar, start.List_1);
+    }
+
+    [Fact]
+    public void AnAlarmedAnimalLooksUpThenFleesToTheNodeFurthestFromThePlayer()
+    {
+        World.StartLevel(0);
+        Animal deer = Spawn("Deer", 0);
+        float distance = (deer.Vector3_1 - SingletonUnity<PlayerCamera>.Prop_0.Vector3_1).magnitude;
+        deer.Notify(0);
+        Assert.Equal(2, deer.StateMachine_0.Int32_0);
+        Frames.Step(1.6f);
+        Assert.Equal(3, deer.StateMachine_0.Int32_0);
+        Frames.Step(4f);
+        Assert.Same(Nodes()[2], deer.Node_1);
+        Assert.True((deer.Vector3_1 - SingletonUnity<PlayerCamera>.Prop_0.Vector3_1).magnitude > distance + 3f);
+    }
+
+    [Fact]
+    public void AChestShotHurtsByTheBodyAndInThermalViewKillsByTheHeart()
+    {
+        World.StartLevel(0);
+        Animal boar = SideOnBoar();
+        FireAt(boar);
+        Assert.Equal(60f, boar.Single_2);
+        Assert.Equal("Body", GameObject.Find("AnimBodyText").GetComponent<UILabel>().text);
+        Assert.Equal(0.6f, GameObject.Find("AnimHealthFgOne").GetComponent<UISlider>().value, 3);
+        Program.Execute("LevelCore ChangeViewMode");
+        FireAt(boar);
+        Assert.Equal(0f, boar.Single_2);
+        Assert.Equal("Heart", GameObject.Find("AnimBodyText").GetComponent<UILabel>().text);
+        Assert.False(boar.Boolean_6);
+        Assert.Equal(5, boar.StateMachine_0.Int32_0);
+        Frames.Step(3.1f);
+        Assert.Null(GameObject.Find("AnimText"));
+    }
+
+    [Fact]
+    public void TheGoalKillFreezesTheAnimalsForTheLastShotThenTheLevelIsWon()
+    {
+        GameManger gameManger = World.StartLevel(0);
+        Animal boar = SideOnBoar();
+        Animal deer = Spawn("Deer", 0);
+        Program.Execute("LevelCore ChangeViewMode");
+        FireAt(boar);
+        Assert.True(SingletonUnity<PlayerCamera>.Prop_0.IsDoingLastShow());
+        Assert.True(deer.isStartLastShow);
+        Frames.Step(2.1f);
+        Assert.False(SingletonUnity<PlayerCamera>.Prop_0.IsDoingLastShow());
+        Assert.False(deer.isStartLastShow);
+        Assert.Equal(LevelManager.LevelState.Won, gameManger.LevelManager.CurrentLeveState);
+    }
+
+    [Fact]
+    public void AnyHitKillsADeerAndItGoesBackToThePoolForTheNextOne()
+    {
+        World.StartLevel(0);
+        Animal deer = Spawn("Deer", 2);
+        FireAt(deer);
+        Assert.False(deer.Boolean_6);
+        Assert.Equal(5, deer.StateMachine_0.Int32_0);
+        Frames.Step(5f);
+        Assert.False(deer.gameObject.active);
+        Assert.Empty(Nodes()[2].List_1);
+        Animal next = Spawn("Deer", 1);
+        Assert.Same(deer, next);
+        Assert.True(next.Boolean_6);
+        Assert.Equal(100f, next.Single_2);
+        Assert.Equal(0, next.StateMachine_0.Int32_0);
+    }
+
+    [Fact]
+    public void AShotThatMissesChangesNothing()
+    {
+        World.StartLevel(0);
+        Animal boar = SideOnBoar();
+        Fire(new Vector3(480f, 600f, 0f));
+        Assert.Equal(100f, boar.Single_2);
+        Assert.Null(boar.GetLastShotInfo(false));
+        Assert.Equal(0, boar.StateMachine_0.Int32_0);
+    }
+
+    [Fact]
+    public void AChargeThatReachesThePlayerStrikesAndTheLevelIsLost()
+    {
+        GameManger gameManger = World.StartLevel(0);
+        Animal boar = Spawn("Boar", 2);
+        boar.StartAttack();
+        Assert.Equal(6, boar.StateMachine_0.Int32_0);
+        Frames.Step(12f);
+        Assert.Equal(7, boar.StateMachine_0.Int32_0);
+        Assert.NotEqual(LevelManager.LevelState.Playing, gameManger.LevelManager.CurrentLeveState);
+    }
+
+    [Fact]
+    public void DamageIsTheBestPartsAndScoreFollowsTheReportedPart()
+    {
+        World.StartLevel(0);
+        Animal.ShotInfo wound = Hit(SideOnBoar(), "Leg", "Head");
+        Assert.Equal(80f, wound.float_0);
+        Assert.Equal("Head", wound.bodyData_0.BodyName);
+        Assert.Equal(300f, wound.float_2);
+        Program.Execute("LevelCore ChangeViewMode");
+        Animal.ShotInfo kill = Hit(Spawn("Boar", 0), "Heart");
+        Assert.Equal(120f, kill.float_0);
+        Assert.Equal(600f, kill.float_2);
+        Assert.True(kill.bool_1);
+    }
+
+    [Fact]
+    public void OnceTheGoalOrganIsHitOnlyAHigherPartReplacesIt()
+    {
+        World.StartLevel(0);
+        Animal boar = Spawn("Boar", 0);
+        DataManager.Levels[0].organName = "Heart";
+        try
+        {
+            Program.Execute("LevelCore ChangeViewMode");
+            Assert.Equal("Heart", Hit(boar, "Leg", "Heart", "Lung").bodyData_0.BodyName);
+        }
+        finally
+        {
+            DataManager.Levels[0].organName = "";
+        }
+    }
+
+    [Fact]
+    public void PathsTakeTheShortestWayWithinTheRegion()
+    {
+        World.Fresh();
+        Node a = MakeNode(0, 0, 0);
+        Node near = MakeNode(0, 5, 1);
+        Node far = MakeNode(0, -20, 0);
+        Node end = MakeNode(0, 0, 10);
+        Node other = MakeNode(1, 1, 5);
+        a.links = new Node[] { far, other, near };
+        far.links = new Node[] { end };
+        near.links = new Node[] { end };
+        other.links = new Node[] { end };
+        Assert.Equal(new Node[] { a, other, end }, NavPath.GetPath(a, end));
+        Assert.Equal(new Node[] { a, near, end }, NavPath.GetPath(0, a, end));
+        Assert.Null(NavPath.GetPath(end, a));
+        Node[] wander = NavPath.GetPath(a, 2);
+        Assert.Equal(3, wander.Length);
+        Assert.Same(end, wander[2]);
+    }
+
+    private static Node MakeNode(int region, float x, float z)
+    {
+        GameObject gameObject = new GameObject("Node");
+        gameObject.transform.position = new Vector3(x, 0f, z);
+        Node node = gameObject.AddComponent<Node>();
+        node.regionIndex = region;
+        node.links = new Node[0];
+        return node;
+    }
+
+    [Fact]
+    public void NoAnimalIsMadeWhileTheRegionHoldsItsFill()
+    {
+        World.StartLevel(0);
+        AnimalFactroy factory = Singleton<AnimalFactroy>.Prop_0;
+        Animal first = factory.CreateAnim(DataManager.GetAnimData("Deer"), Nodes()[0], 0, 2);
+        Assert.NotNull(factory.CreateAnim(DataManager.GetAnimData("Boar"), Nodes()[1], 0, 2));
+        Assert.Null(factory.CreateAnim(DataManager.GetAnimData("Deer"), Nodes()[2], 0, 2));
+        first.Boolean_6 = false;
+        Assert.NotNull(factory.CreateAnim(DataManager.GetAnimData("Deer"), Nodes()[2], 0, 2));
+    }
+
+    [Fact]
+    public void AttackOddsOfMinusOneNeverAttackAndOfHundredAlwaysUnlessTheAnimalCannot()
+    {
+        LevelData level = World.StartLevel(0).LevelManager.LevelData;
+        try
+        {
+            level.attackPlayerValue = 100;
+            Assert.True(Spawn("Boar", 0).AttackPlayer);
+            Assert.False(Spawn("Deer", 1).AttackPlayer);
+            level.attackPlayerValue = -1;
+            Assert.False(Spawn("Boar", 2).AttackPlayer);
+        }
+        finally
+        {
+            level.attackPlayerValue = -1;
+        }
+    }
+}
