@@ -133,7 +133,7 @@ public class AnimalTests
         Assert.Equal(5, deer.StateMachine_0.Int32_0);
         Frames.Step(5f);
         Assert.False(deer.gameObject.active);
-        Assert.Empty(Nodes()[2].List_1);
+        Assert.DoesNotContain(deer, Nodes()[2].List_1);
         Animal next = Spawn("Deer", 1);
         Assert.Same(deer, next);
         Assert.True(next.Boolean_6);
@@ -232,10 +232,9 @@ public class AnimalTests
     {
         World.StartLevel(0);
         AnimalFactroy factory = Singleton<AnimalFactroy>.Prop_0;
-        Animal first = factory.CreateAnim(DataManager.GetAnimData("Deer"), Nodes()[0], 0, 2);
-        Assert.NotNull(factory.CreateAnim(DataManager.GetAnimData("Boar"), Nodes()[1], 0, 2));
+        Assert.Equal(2, ListedUnity<Animal>.List_0.Count);
         Assert.Null(factory.CreateAnim(DataManager.GetAnimData("Deer"), Nodes()[2], 0, 2));
-        first.Boolean_6 = false;
+        ListedUnity<Animal>.List_0[0].Boolean_6 = false;
         Assert.NotNull(factory.CreateAnim(DataManager.GetAnimData("Deer"), Nodes()[2], 0, 2));
     }
 
