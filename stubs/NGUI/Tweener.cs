@@ -47,8 +47,6 @@ public class UITweener : MonoBehaviour
 
 	public void PlayForward() { Play(true); }
 
-	public void PlayReverse() { Play(false); }
-
 	public void Play(bool playForward)
 	{
 		forward = playForward;

@@ -107,14 +107,4 @@ public static class NGUITools
 {
 	public static void SetActive(GameObject go, bool state) { if (go != null) go.SetActiveRecursively(state); }
 
-	public static GameObject AddChild(GameObject parent, GameObject prefab)
-	{
-		GameObject go = (GameObject)Object.Instantiate(prefab);
-		go.transform.parent = parent.transform;
-		go.transform.localPosition = Vector3.zero;
-		go.transform.localRotation = Quaternion.identity;
-		go.transform.localScale = Vector3.one;
-		go.layer = parent.layer;
-		return go;
-	}
 }

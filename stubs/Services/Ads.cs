@@ -57,10 +57,6 @@ public class Adunion4Unity
 
 	public bool FeatureViewShown { get { return featureViewShown; } }
 
-	public bool VideoPlaying { get { return pendingVideo != null; } }
-
-	public string LastVideoResult { get { return lastVideoResult; } }
-
 	public bool IsVideoReady() { return videoReady; }
 
 	public void ShowVideo(Action<bool> onDone)

@@ -59,8 +59,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int GetClipCount() { return states.Count; }
-
 		public bool Play() { return states.Count > 0 && Play(states[0].name); }
 
 		public bool Play(string clipName)
@@ -85,12 +83,6 @@ namespace UnityEngine
 				s.enabled = false;
 				s.time = 0f;
 			}
-		}
-
-		public bool IsPlaying(string clipName)
-		{
-			AnimationState s = this[clipName];
-			return s != null && s.enabled;
 		}
 
 		public bool isPlaying

@@ -11,7 +11,6 @@ namespace UnityEngine
 		public bool orthographic;
 		public float orthographicSize = 1f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public float depth;
 
 		public float aspect { get { return (float)pixelWidth / pixelHeight; } }

@@ -187,10 +187,5 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static GameObject FindWithTag(string tag)
-		{
-			foreach (GameObject go in Engine.objects.ToArray()) { if (!go.destroyed && go.activeInHierarchy && go.tag == tag) return go; }
-			return null;
-		}
 	}
 }

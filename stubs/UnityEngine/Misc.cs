@@ -24,7 +24,6 @@ namespace UnityEngine
 			set { sharedMaterial = value; }
 		}
 
-		public bool isVisible { get { return true; } }
 	}
 
 	public class MeshRenderer : Renderer
@@ -44,19 +43,8 @@ namespace UnityEngine
 
 		public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
 
-		public Vector2 GetTextureOffset(string propertyName)
-		{
-			Vector2 v;
-			return offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero;
-		}
+		public Vector2 GetTextureOffset(string propertyName) { return offsets.ContainsKey(propertyName) ? offsets[propertyName] : Vector2.zero; }
 
-		public void SetColor(string propertyName, Color color) { colors[propertyName] = color; }
-
-		public Color GetColor(string propertyName)
-		{
-			Color c;
-			return colors.TryGetValue(propertyName, out c) ? c : Color.white;
-		}
 	}
 
 	public class ParticleSystem : Component
@@ -101,8 +89,6 @@ namespace UnityEngine
 			time = 0f;
 		}
 
-		public void Pause() { playing = false; }
-
 		public void PlayOneShot(AudioClip shot) { PlayOneShot(shot, 1f); }
 
 		public void PlayOneShot(AudioClip shot, float volumeScale)
@@ -139,11 +125,7 @@ namespace UnityEngine
 		public static string GetString(string key) { return Get<string>(key, ""); }
 		public static string GetString(string key, string defaultValue) { return Get<string>(key, defaultValue); }
 		public static void SetInt(string key, int value) { values[key] = value; }
-		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
 	}
 }

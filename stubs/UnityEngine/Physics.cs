@@ -68,7 +68,6 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public const int DefaultRaycastLayers = -5;
 		public const int AllLayers = -1;
 
 		public static bool Raycast(Ray ray)

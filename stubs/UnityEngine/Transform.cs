@@ -45,10 +45,6 @@ namespace UnityEngine
 			if (value != null) value.children.Add(this);
 		}
 
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild(int index) { return children[index]; }
-
 		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
 		public Transform Find(string path)
@@ -129,8 +125,6 @@ namespace UnityEngine
 
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 
-		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
-
 		// As in Unity, Translate(v) moves along the object's own axes; Space.World moves along the world's.
 		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 
@@ -147,6 +141,5 @@ namespace UnityEngine
 
 		public void LookAt(Transform target) { LookAt(target.position); }
 
-		public void Rotate(Vector3 eulerAngles) { localRotation = localRotation * Quaternion.Euler(eulerAngles); }
 	}
 }
