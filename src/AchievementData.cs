@@ -6,5 +6,4 @@ public class AchievementData
     public string AchievementName;
     public string Description;
     public int count;
-    public int reward;
 }

@@ -1,9 +1,7 @@
 /// <summary>
-/// One row of Data/AnimalAudios.xml: the sounds an animal makes.
+/// One row of Data/AnimalAudios.xml: an animal's sounds, by name.
 /// </summary>
 public class AnimalAudioData
 {
     public string AudioName;
-    public string alertSound;
-    public string dieSound;
 }

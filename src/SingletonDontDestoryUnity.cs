@@ -3,58 +3,16 @@ using UnityEngine;
 /// <summary>
 /// A singleton kept across scene loads; a second copy destroys itself.
 /// </summary>
-public class SingletonDontDestoryUnity<T> : MonoBehaviour where T : SingletonDontDestoryUnity<T>
+public class SingletonDontDestoryUnity<T> : SingletonUnity<T> where T : SingletonDontDestoryUnity<T>
 {
-    private static T instance;
-
-    public static T Instance
+    protected override void Awake()
     {
-        get
-        {
-            return instance;
-        }
-    }
-
-    public static T Prop_0
-    {
-        get
-        {
-            return instance;
-        }
-    }
-
-    public static bool HasInstance
-    {
-        get
-        {
-            return instance != null;
-        }
-    }
-
-    public static bool Boolean_0
-    {
-        get
-        {
-            return HasInstance;
-        }
-    }
-
-    protected virtual void Awake()
-    {
-        if (instance != null && instance != this)
+        if (HasInstance && Instance != this)
         {
             Destroy(gameObject);
             return;
         }
-        instance = (T)this;
+        base.Awake();
         DontDestroyOnLoad(gameObject);
-    }
-
-    protected virtual void OnDestroy()
-    {
-        if (instance == this)
-        {
-            instance = null;
-        }
     }
 }
