@@ -177,8 +177,27 @@ public class PopupTests
         Assert.NotNull(Find("Battery"));
         Assert.Null(Find("Drink"));
         Assert.False(Top.Boolean_1);
+        Assert.Equal(0f, Time.timeScale);
         Click("GameInBuy", "ClickClose");
         Assert.Null(Find("GameInBuy"));
         Assert.True(Top.Boolean_1);
+        Assert.Equal(GameInUIManager.State.GamePlayState, SingletonUnity<GameInUIManager>.Prop_0.State_0);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void BackPausesAndResumesALevelAndStepsBackInTheMenu()
+    {
+        World.StartLevel(0);
+        Click("TopBar", "ClickBackButton");
+        Assert.Equal(GameInUIManager.State.GamePauseState, SingletonUnity<GameInUIManager>.Prop_0.State_0);
+        Assert.Equal(0f, Time.timeScale);
+        Click("TopBar", "ClickBackButton");
+        Assert.Equal(1f, Time.timeScale);
+
+        SingletonDontDestoryUnity<GameManger>.Prop_0.ExitGamein(MenuUIManager.UIState.ShowMissionState);
+        Frames.Step(0f);
+        Click("TopBar", "ClickBackButton");
+        Assert.Equal(MenuUIManager.UIState.MainMenuState, SingletonUnity<MenuUIManager>.Prop_0.UIState_0);
     }
 }
