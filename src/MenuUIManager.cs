@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -23,7 +22,6 @@ public class MenuUIManager : SingletonUnity<MenuUIManager>
     public GameObject backButton;
 
     private UIState uiState;
-    private List<UIState> preStates = new List<UIState>();
 
     public UIState UIState_0
     {
@@ -39,26 +37,11 @@ public class MenuUIManager : SingletonUnity<MenuUIManager>
     }
 
     /// <summary>
-    /// Opens a state; BackPreState returns to the one left.
-    /// </summary>
-    public void SetUIState(UIState state)
-    {
-        this.preStates.Add(this.uiState);
-        this.ShowState(state);
-    }
-
-    /// <summary>
-    /// Back to the state before; a state entered from a level goes back to the main menu.
+    /// Every menu state goes back to the main menu.
     /// </summary>
     public void BackPreState()
     {
-        if (this.preStates.Count > 0)
-        {
-            UIState state = this.preStates[this.preStates.Count - 1];
-            this.preStates.RemoveAt(this.preStates.Count - 1);
-            this.ShowState(state);
-        }
-        else if (this.uiState != UIState.MainMenuState)
+        if (this.uiState != UIState.MainMenuState)
         {
             this.ShowState(UIState.MainMenuState);
         }

@@ -3,13 +3,11 @@
 /// </summary>
 public class StateMachine<T>
 {
-    private T owner;
     private FSMState<T>[] states;
     public int mCurrentId = -1;
 
     public StateMachine(T owner, int count)
     {
-        this.owner = owner;
         this.states = new FSMState<T>[count];
     }
 
