@@ -296,7 +296,7 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 				if (regionIndex_Nodes[i].gameObject.name == text)
 				{
 					turnNode = regionIndex_Nodes[i];
-					nodeList = regionIndex_Nodes[i].List_1;
+					nodeList = new List<Animal>(regionIndex_Nodes[i].List_1);
 					break;
 				}
 			}

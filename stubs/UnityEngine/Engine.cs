@@ -385,6 +385,7 @@ namespace UnityEngine
 					Collider a = all[i];
 					Collider b = all[j];
 					if ((!a.isTrigger && !b.isTrigger) || a.gameObject == b.gameObject || !Collider.Overlap(a, b)) continue;
+					if (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null) continue;
 					long key = ((long)a.id << 32) | (uint)b.id;
 					now.Add(key);
 					if (!touching.Contains(key))

@@ -105,6 +105,11 @@ namespace UnityEngine
 		}
 	}
 
+	// A marker: kinematic, no physics; trigger messages need one on either side of a pair.
+	public class Rigidbody : Component
+	{
+	}
+
 	public class Collider : Component
 	{
 		public bool enabled = true;

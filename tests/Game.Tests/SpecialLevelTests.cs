@@ -44,7 +44,7 @@ public class SpecialLevelTests
     }
 
     [Fact]
-    public void MotionHuntDrivesTheCurveSpawnsScattersPlaysAndEndsOnce()
+    public void MotionHuntDrivesTheCurveScattersAndSpawnsWhereTheCameraMeetsTheZonesAndEndsOnce()
     {
         int ends = 0;
         System.Action<object> count = delegate(object sender) { ends++; };
@@ -59,6 +59,11 @@ public class SpecialLevelTests
             float z = Camera().position.z;
             Frames.Step(1f);
             float slow = Camera().position.z - z;
+            // The tip zone lies on the ground from the load; only the moving camera sets it off.
+            foreach (Animal animal in animals)
+            {
+                Assert.InRange(animal.StateMachine_0.Int32_0, 0, 1);
+            }
             Frames.Step(11f);
             foreach (Animal animal in animals)
             {
