@@ -70,6 +70,15 @@ public class GameInUIManager : SingletonUnity<GameInUIManager>
     }
 
     /// <summary>
+    /// The level interface's drink (0) and battery (1) buttons: the in-game purchase of that item.
+    /// </summary>
+    public void OpenBuy(int item)
+    {
+        this.state = item;
+        this.SetState(State.GameBuyState);
+    }
+
+    /// <summary>
     /// Back to play from the pause or the in-game shop.
     /// </summary>
     public void ReturnPause()

@@ -169,12 +169,12 @@ public class PopupTests
     }
 
     [Fact]
-    public void BuyStateOpensTheStatesItem()
+    public void TheLevelsBuyButtonOpensItsItemAndOnlyItsCloseResumes()
     {
         World.StartLevel(0);
-        SingletonUnity<GameInUIManager>.Prop_0.state = 1;
-        SingletonUnity<GameInUIManager>.Prop_0.SetState(GameInUIManager.State.GameBuyState);
-        Assert.NotNull(Find("Battery"));
+        Find("GameUI").SendMessage("OpenBuy", "1");
+        Click("TopBar", "ClickBackButton");
+        Assert.Equal("Battery", Text("Battery"));
         Assert.Null(Find("Drink"));
         Assert.False(Top.Boolean_1);
         Assert.Equal(0f, Time.timeScale);
