@@ -9,7 +9,7 @@ public static class PlayerDataManager
     // A new player's starting values.
     private const int StartCoinsOne = 1000;
     private const int StartCoinsTwo = 10;
-    private const int StartSummoners = 0;
+    private const int StartSummoners = 1;
     private const int StartLevel = 1;
 
     /// <summary>

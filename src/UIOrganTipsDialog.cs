@@ -21,5 +21,6 @@ public class UIOrganTipsDialog : MonoBehaviour
     public void ClickClose()
     {
         SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<GameInUIManager>.Prop_0.SetState(GameInUIManager.State.GameOverState);
     }
 }

@@ -105,27 +105,42 @@ public class LevelTests
     }
 
     [Fact]
-    public void FailuresOfferTheOrganTipsAfterAMissedOrganElseTheRevive()
+    public void FailuresOfferTheOrganTipsAfterAMissedOrganThatLeadToTheEndScreenElseTheRevive()
     {
         World.StartLevel(0);
-        Play("Heart", 1);
+        LevelManager levelManager = Play("Heart", 1);
         Kill("Boar", "Body", false);
         // Outside a frame nothing logs what the organ tips dialog may throw.
         Record.Exception(delegate { Messager.OnLevelTimeEnd(null); });
         Assert.Equal(GameInUIManager.State.GameHelpOverState, State());
+        GameObject.Find("UIOrganTipsDialog(Clone)").SendMessage("ClickClose");
+        Frames.Step(0.5f);
+        Assert.Equal("Mission_result_Failed", Text("Result"));
+        Assert.True(levelManager.GetQualityReward() > 0);
+        Assert.Equal(1000 + levelManager.GetQualityReward(), PlayerDataManager.GetCurrentCoinsOne());
 
         Play("Heart", 1).AnimalAttackPlayer(null);
         Assert.Equal(GameInUIManager.State.GamePreOverState, State());
     }
 
     [Fact]
-    public void ReviveBuysWithDiamondsAndGoesOnWithTheKills()
+    public void ReviveUsesTheNewPlayersSummonerThenBuysWithDiamondsAndGoesOnWithTheKills()
     {
         World.StartLevel(0);
-        Play("", 2);
+        Play("", 3);
         Kill("Boar", "Body", false);
         Messager.OnLevelTimeEnd(null);
         Frames.Step(0.1f);
+        Assert.Equal("x 1 left.", Text("SummonerCount"));
+        GameObject.Find("UseSummoner").SendMessage("ClickUse");
+        Frames.Step(0.2f);
+        Assert.Equal(10, PlayerDataManager.GetCurrentCoinsTwo());
+        Assert.Equal(1, SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager.KillCount);
+        Kill("Boar", "Body", false);
+        Messager.OnLevelTimeEnd(null);
+        Frames.Step(0.1f);
+        Assert.Null(GameObject.Find("SummonerCount"));
+        Assert.Equal("10", Text("SummonerPrice"));
         GameInUIManager played = SingletonUnity<GameInUIManager>.Prop_0;
         PlayerPrefs.SetInt("CoinsTwo", 4);
         GameObject.Find("UseSummoner").SendMessage("ClickBuyUse");
@@ -138,7 +153,7 @@ public class LevelTests
         Frames.Step(0.2f);
         Assert.Equal(0, PlayerDataManager.GetCurrentCoinsTwo());
         Assert.NotSame(played, SingletonUnity<GameInUIManager>.Prop_0);
-        Assert.Equal(1, SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager.KillCount);
+        Assert.Equal(2, SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager.KillCount);
         Kill("Boar", "Body", false);
         Assert.Equal(GameInUIManager.State.GameOverState, State());
     }
