@@ -540,7 +540,7 @@ public class Animal : ListedUnity<Animal> {
 		this.isShowCaseAnimal = false;
 		this.isAlive = true;
 		this.Int32_0 = 0;
-		this.displayedHealth = -1f;
+		this.displayedHealth = 1f;
 		this.spawnTime = Time.time;
 		this.deathTime = 0f;
 		this.AttackPlayer = false;

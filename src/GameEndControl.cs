@@ -333,7 +333,7 @@ public class GameEndControl : MonoBehaviour
 					UITopMenu.Instance.ShowPlayerProgress();
 				}
 			}
-			UITopMenu.Instance.lockState = 0;
+			UITopMenu.Instance.lockState = isShowingTips ? 2 : 0;
 			GameInUIManager.Instance.isHelping = false;
 		}
 		else if(GameHelperManager.Instance.IsHelpIndexState(GameHelperManager.HELPINDEXSTATE.THERMAL_STATE_SHOT_STATE))

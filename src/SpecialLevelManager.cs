@@ -133,12 +133,11 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 		// over one or two freshly picked nodes.
 		for (;;)
 		{
-			// GetNodesLand returns null when no node is InState, and indexing nodes below would
-			// then throw.
+			// GetNodesLand returns null when no node is InState; that pass spawns nothing.
 			nodes = this.GetNodesLand(UnityEngine.Random.Range(1, 3));
 			genCount = 0;
 			waitTime = UnityEngine.Random.Range(this.MinGenInternal, this.MaxGenInternal);
-			while (genCount < waveMax)
+			while (nodes != null && genCount < waveMax)
 			{
 				genCount++;
 				// adTimer is reduced by real elapsed time measured between spawns, not by

@@ -92,11 +92,14 @@ public class AnimalTests
     public void AChestShotHurtsByTheBodyAndInThermalViewKillsByTheHeart()
     {
         World.StartLevel(0);
+        Singleton<AnimalFactroy>.Prop_0.DestroyAnimal(Spawn("Boar", 2), false);
         Animal boar = SideOnBoar();
         FireAt(boar);
         Assert.Equal(60f, boar.Single_2);
         Assert.Equal("Body", GameObject.Find("AnimBodyText").GetComponent<UILabel>().text);
         Assert.Equal(0.6f, GameObject.Find("AnimHealthFgOne").GetComponent<UISlider>().value, 3);
+        // A pooled boar's trail bar starts full again and drains toward its health.
+        Assert.InRange(GameObject.Find("AnimHealthFgTwo").GetComponent<UISlider>().value, 0.98f, 0.995f);
         Program.Execute("LevelCore ChangeViewMode");
         FireAt(boar);
         Assert.Equal(0f, boar.Single_2);

@@ -41,6 +41,22 @@ public class SpecialLevelTests
         }
         Assert.NotEmpty(seen);
         Assert.Equal(LevelManager.LevelState.Playing, gameManger.LevelManager.CurrentLeveState);
+        // A pass that finds no InState node spawns nothing, and the waves go on once one is back.
+        Node[] nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(0);
+        nodes[0].levelState_0 = nodes[1].levelState_0 = Node.LevelState.OutState;
+        Frames.Step(20f);
+        foreach (Animal animal in ListedUnity<Animal>.List_0.ToArray())
+        {
+            Singleton<AnimalFactroy>.Prop_0.DestroyAnimal(animal, true);
+        }
+        nodes[0].levelState_0 = nodes[1].levelState_0 = Node.LevelState.InState;
+        bool back = false;
+        for (int frame = 0; frame < 300 && !back; frame++)
+        {
+            Frames.Step(0f);
+            back = ListedUnity<Animal>.List_0.Exists(delegate(Animal animal) { return animal.gameObject.active; });
+        }
+        Assert.True(back);
     }
 
     [Fact]
