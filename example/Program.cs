@@ -12,7 +12,7 @@ public static class Program
     public static void Main(string[] args)
     {
         SceneLoader.Boot();
-        SingletonDontDestoryUnity<GameManger>.Prop_0.StartLevel(DataManager.Levels[0]);
+        SingletonDontDestoryUnity<GameManger>.Instance.StartLevel(DataManager.Levels[0]);
         Frames.Step(0.1f);
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -75,12 +75,12 @@ public static class Program
         {
             text.Append(PathOf(slider.transform) + ": " + slider.value.ToString("0.00") + "\n");
         }
-        foreach (Animal animal in ListedUnity<Animal>.List_0)
+        foreach (Animal animal in ListedUnity<Animal>.Instances)
         {
             if (animal.gameObject.activeInHierarchy && SingletonUnity<PlayerCamera>.HasInstance)
             {
-                Vector3 point = SingletonUnity<PlayerCamera>.Prop_0.camera.WorldToScreenPoint(animal.Vector3_2);
-                text.Append(animal.name + ": " + (Animal.AnimalState)animal.StateMachine_0.Int32_0 + " at " + point.x.ToString("0") + "," + point.y.ToString("0") + "\n");
+                Vector3 point = SingletonUnity<PlayerCamera>.Instance.camera.WorldToScreenPoint(animal.ChestPosition);
+                text.Append(animal.name + ": " + (Animal.AnimalState)animal.StateMachine.mCurrentId + " at " + point.x.ToString("0") + "," + point.y.ToString("0") + "\n");
             }
         }
         return text.ToString();

@@ -24,7 +24,7 @@ public class AchievementManager : Singleton<AchievementManager>
             if (summoners >= achievement.count && PlayerPrefs.GetInt("Achievement" + achievement.AchievementName, 0) == 0)
             {
                 PlayerPrefs.SetInt("Achievement" + achievement.AchievementName, 1);
-                SingletonUnity<UITopMenu>.Prop_0.Toast(achievement, ToastTime);
+                SingletonUnity<UITopMenu>.Instance.Toast(achievement, ToastTime);
                 return;
             }
         }

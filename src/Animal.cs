@@ -33,7 +33,7 @@ public class Animal : ListedUnity<Animal> {
 	[SerializeField]
 	private bool bool_3;
 	[SerializeField]
-	private Node node_0;
+	private Node currentNode;
 	[SerializeField]
 	private float float_3;
 	[SerializeField]
@@ -59,14 +59,14 @@ public class Animal : ListedUnity<Animal> {
 	private float deathTime;
 	private float health;
 	private float maxHealth;
-	public Renderer Renderer_0
+	public Renderer BodyRenderer
 	{
 		get
 		{
 			return this.BodyRender;
 		}
 	}
-	public StateMachine<Animal> StateMachine_0
+	public StateMachine<Animal> StateMachine
 	{
 		get
 		{
@@ -74,7 +74,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private int counter;
-	public int Int32_0
+	public int Counter
 	{
 		get
 		{
@@ -85,7 +85,7 @@ public class Animal : ListedUnity<Animal> {
 			this.counter = value;
 		}
 	}
-	public Vector3 Vector3_0
+	public Vector3 Velocity
 	{
 		get
 		{
@@ -98,13 +98,13 @@ public class Animal : ListedUnity<Animal> {
 	private float savedAnimSpeed;
 	private float pitchVelocity;
 	private InfraredManager infraredManager;
-	public bool Boolean_0
+	public bool IsLegHit
 	{
 		get
 		{
 			for (int i = 0; i < this.shotInfoList.Count; i++)
 			{
-				if ((this.shotInfoList[i].bodyData_0.BodyName.CompareTo ("Leg") == 0)) {
+				if ((this.shotInfoList[i].bodyData.BodyName.CompareTo ("Leg") == 0)) {
 					return true;
 				}
 			}
@@ -112,7 +112,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private bool syncAnimSpeed;
-	public bool Boolean_1
+	public bool SyncAnimSpeed
 	{
 		get
 		{
@@ -124,7 +124,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private AnimalAudioData animalAudioData;
-	public AnimalAudioData AnimalAudioData_0
+	public AnimalAudioData AnimalAudioData
 	{
 		get
 		{
@@ -135,60 +135,60 @@ public class Animal : ListedUnity<Animal> {
 			this.animalAudioData = value;
 		}
 	}
-	public Node Node_0
+	public Node NavigationNode
 	{
 		get
 		{
-			if (this.Navigation_0 != null)
+			if (this.Navigation != null)
 			{
-				return this.Navigation_0.Node_0;
+				return this.Navigation.CurrentNode;
 			}
 			return null;
 		}
 	}
-	public AnimalData AnimalData_0
+	public AnimalData AnimalData
 	{
 		get
 		{
 			return this.animalData;
 		}
 	}
-	public FSMState<Animal> FSMState_0
+	public FSMState<Animal> CurrentState
 	{
 		get
 		{
-			return this.stateMachine.FSMState_0;
+			return this.stateMachine.CurrentState;
 		}
 	}
-	public AnimationType AnimationType_0
+	public AnimationType CurrentAnimType
 	{
 		get
 		{
 			return this.currentAnimType;
 		}
 	}
-	public float Single_0
+	public float SpawnTime
 	{
 		get
 		{
 			return this.spawnTime;
 		}
 	}
-	public float Single_1
+	public float DeathTime
 	{
 		get
 		{
 			return this.deathTime;
 		}
 	}
-	public float Single_2
+	public float Health
 	{
 		get
 		{
 			return this.health;
 		}
 	}
-	public float Single_3
+	public float MaxHealth
 	{
 		get
 		{
@@ -202,7 +202,7 @@ public class Animal : ListedUnity<Animal> {
 	/// <summary>
 	/// Health fraction is clamped to 0..1. It is not finite when maxHealth is 0.
 	/// </summary>
-	public float Single_4
+	public float HealthFraction
 	{
 		get
 		{
@@ -213,49 +213,49 @@ public class Animal : ListedUnity<Animal> {
 	{
 		get
 		{
-			if (SingletonDontDestoryUnity<GameManger>.Boolean_0) {
-				Weapon weapon = SingletonDontDestoryUnity<GameManger>.Prop_0.Player_0.Weapon_0;
+			if (SingletonDontDestoryUnity<GameManger>.HasInstance) {
+				Weapon weapon = SingletonDontDestoryUnity<GameManger>.Instance.Player.Weapon;
 				return weapon.Boolean_0;
 			}
 			return false;
 		}
 	}
-	public bool Boolean_3
+	public bool IsAttackingOrGameOver
 	{
 		get
 		{
-			return this.Boolean_5 || this.stateMachine.Int32_0 == 6;
+			return this.IsStrikingOrGameOver || this.stateMachine.mCurrentId == 6;
 		}
 	}
-	public bool Boolean_4
+	public bool IsFleeing
 	{
 		get
 		{
-			return this.stateMachine.Int32_0 == 3;
+			return this.stateMachine.mCurrentId == 3;
 		}
 	}
-	public bool Boolean_5
+	public bool IsStrikingOrGameOver
 	{
 		get
 		{
-			return this.stateMachine.Int32_0 == 7 || this.isGameEnd;
+			return this.stateMachine.mCurrentId == 7 || this.isGameEnd;
 		}
 	}
-	public Collider Collider_0
+	public Collider BoundCollider
 	{
 		get
 		{
 			return this.boundCollider;
 		}
 	}
-	public float Single_5
+	public float CurrentAnimLength
 	{
 		get
 		{
 			return this.currentAnimState.length;
 		}
 	}
-	public AnimationState AnimationState_0
+	public AnimationState CurrentAnimState
 	{
 		get
 		{
@@ -263,7 +263,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private bool extraFlag;
-	public bool Boolean_6
+	public bool IsAlive
 	{
 		get
 		{
@@ -285,7 +285,7 @@ public class Animal : ListedUnity<Animal> {
 			this.float_5 = value;
 		}
 	}
-	public float Single_7
+	public float ChestHeight
 	{
 		get
 		{
@@ -296,7 +296,7 @@ public class Animal : ListedUnity<Animal> {
 			this.float_4 = value;
 		}
 	}
-	public bool Boolean_7
+	public bool IsMoveStopped
 	{
 		get
 		{
@@ -318,14 +318,14 @@ public class Animal : ListedUnity<Animal> {
 			this.bool_3 = value;
 		}
 	}
-	public Node Node_1
+	public Node CurrentNode
 	{
 		get
 		{
-			return this.node_0;
+			return this.currentNode;
 		}
 	}
-	public float Single_8
+	public float BodyRadius
 	{
 		get
 		{
@@ -337,7 +337,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private bool isBraking;
-	public bool Boolean_9
+	public bool ExtraFlag
 	{
 		get
 		{
@@ -348,7 +348,7 @@ public class Animal : ListedUnity<Animal> {
 			this.extraFlag = value;
 		}
 	}
-	public bool Boolean_10
+	public bool IsBraking
 	{
 		get
 		{
@@ -360,7 +360,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private float currentSpeed;
-	public float Single_9
+	public float CurrentSpeed
 	{
 		get
 		{
@@ -372,7 +372,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private float animBaseSpeed;
-	public float Single_10
+	public float AnimBaseSpeed
 	{
 		get
 		{
@@ -384,7 +384,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private float acceleration;
-	public float Single_11
+	public float Acceleration
 	{
 		get
 		{
@@ -396,7 +396,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private float deceleration;
-	public float Single_12
+	public float Deceleration
 	{
 		get
 		{
@@ -408,7 +408,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private float maxSpeed;
-	public float Single_13
+	public float MaxSpeed
 	{
 		get
 		{
@@ -420,7 +420,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private float minSpeed;
-	public float Single_14
+	public float MinSpeed
 	{
 		get
 		{
@@ -432,7 +432,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private float turnSpeed;
-	public float Single_15
+	public float TurnSpeed
 	{
 		get
 		{
@@ -443,7 +443,7 @@ public class Animal : ListedUnity<Animal> {
 			this.turnSpeed = value;
 		}
 	}
-	public float Single_16
+	public float Heading
 	{
 		get
 		{
@@ -457,7 +457,7 @@ public class Animal : ListedUnity<Animal> {
 		}
 	}
 	private float turnAcceleration;
-	public float Single_17
+	public float TurnAcceleration
 	{
 		get
 		{
@@ -468,7 +468,7 @@ public class Animal : ListedUnity<Animal> {
 			this.turnAcceleration = value;
 		}
 	}
-	public VectorXZ VectorXZ_0
+	public VectorXZ ForwardXZ
 	{
 		#region NodePathType
 		get
@@ -481,14 +481,14 @@ public class Animal : ListedUnity<Animal> {
 		}
 		#endregion
 	}
-	public Navigation Navigation_0
+	public Navigation Navigation
 	{
 		get
 		{
 			return this.navigation;
 		}
 	}
-	public Vector3 Vector3_1
+	public Vector3 Position
 	{
 		get
 		{
@@ -499,7 +499,7 @@ public class Animal : ListedUnity<Animal> {
 			base.transform.position = value;
 		}
 	}
-	public Vector3 Vector3_2
+	public Vector3 ChestPosition
 	{
 		get
 		{
@@ -510,7 +510,7 @@ public class Animal : ListedUnity<Animal> {
 	{
 		return 0;
 	}
-	public Animation Animation_0
+	public Animation AnimationComponent
 	{
 		get
 		{
@@ -529,7 +529,7 @@ public class Animal : ListedUnity<Animal> {
 		this.boundCollider.isTrigger = true;
 		this.boundCollider.enabled = false;
 		#region NodePathType
-		this.lastDirection = VectorXZ.VectorXZ_1;
+		this.lastDirection = VectorXZ.zero;
 		#endregion
 		this.groundPitch = 3.40282347E+38f;
 		this.moveTimer = 0f;
@@ -539,19 +539,19 @@ public class Animal : ListedUnity<Animal> {
 		this.prePosition = Vector3.zero;
 		this.isShowCaseAnimal = false;
 		this.isAlive = true;
-		this.Int32_0 = 0;
+		this.Counter = 0;
 		this.displayedHealth = 1f;
 		this.spawnTime = Time.time;
 		this.deathTime = 0f;
 		this.AttackPlayer = false;
-		this.Boolean_10 = false;
+		this.IsBraking = false;
 		this.isGameEnd = false;
 		this.isStartLastShow = false;
-		this.Boolean_1 = false;
+		this.SyncAnimSpeed = false;
 		this.shotInfoList.Clear ();
 		base.gameObject.active = true;
 		this.InitView ();
-		if (this.AnimalData_0.animalType == AnimalData.AnimalType.Deer) {
+		if (this.AnimalData.animalType == AnimalData.AnimalType.Deer) {
 			this.InitGround ();
 			this.stateMachine.SetState (0);
 		}
@@ -559,7 +559,7 @@ public class Animal : ListedUnity<Animal> {
 			this.DisplayGameObject.active = true;
 		}
 		this.prePosition = Vector3.zero;
-		if (SingletonUnity<ViewManager>.Boolean_0 && SingletonUnity<ViewManager>.Prop_0.ViewMode_0 == InfraredManager.ViewMode.Infrared) {
+		if (SingletonUnity<ViewManager>.HasInstance && SingletonUnity<ViewManager>.Instance.ViewMode == InfraredManager.ViewMode.Infrared) {
 			InfraredManager component = base.GetComponent<InfraredManager>();
 			if (component != null) {
 				component.SetInfrared(true);
@@ -570,19 +570,19 @@ public class Animal : ListedUnity<Animal> {
 	/// Health restarts at full for the level's organ. Scale also multiplies the three serialized
 	/// sizes, so this must be called once per instance or they grow each time.
 	/// </summary>
-	public void SetAnimalData(AnimalData animalData_1)
+	public void SetAnimalData(AnimalData data)
 	{
-		this.animalData = animalData_1;
-		this.AnimalAudioData_0 = DataManager.GetAnimalAudioData (animalData_1.AnimalAudioName);
-		LevelData levelData = SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0.LevelData_0;
+		this.animalData = data;
+		this.AnimalAudioData = DataManager.GetAnimalAudioData (data.AnimalAudioName);
+		LevelData levelData = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager.LevelData;
 		this.health = (this.maxHealth = this.animalData.GetAnimalHealth (levelData.organName));
-		this.Int32_0 = 0;
-		float num = this.animalData.scale;
-		if (num != 1f) {
-			base.transform.localScale = new Vector3 (num, num, num);
-			this.float_3 *= num;
-			this.float_4 *= num;
-			this.float_5 *= num;
+		this.Counter = 0;
+		float scale = this.animalData.scale;
+		if (scale != 1f) {
+			base.transform.localScale = new Vector3 (scale, scale, scale);
+			this.float_3 *= scale;
+			this.float_4 *= scale;
+			this.float_5 *= scale;
 		}
 	}
 	/// <summary>
@@ -592,21 +592,21 @@ public class Animal : ListedUnity<Animal> {
 	/// </summary>
 	public void InitAttackPlayer ()
 	{
-		int num = UnityEngine.Random.Range (0, 100);
+		int unusedRoll = UnityEngine.Random.Range (0, 100);
 		this.AttackPlayer = false;
-		if (this.levelManager.LevelData_0.attackPlayerValue > -1 && this.AnimalData_0.attackChance > -1) {
-			if (this.levelManager.LevelData_0.attackPlayerValue == 100 || UnityEngine.Random.Range (0, 10000) < this.levelManager.LevelData_0.attackPlayerValue * this.AnimalData_0.attackChance) {
+		if (this.levelManager.LevelData.attackPlayerValue > -1 && this.AnimalData.attackChance > -1) {
+			if (this.levelManager.LevelData.attackPlayerValue == 100 || UnityEngine.Random.Range (0, 10000) < this.levelManager.LevelData.attackPlayerValue * this.AnimalData.attackChance) {
 				this.AttackPlayer = true;
 			}
 		}
 	}
-	public void SetAnimaPlay (GameObject gameObject_2)
+	public void SetAnimaPlay (GameObject displayObject)
 	{
-		if (gameObject_2 != null) {
-			this.displayTransform = gameObject_2.transform;
-			this.healthTransform = gameObject_2.transform.Find ("AnimHealth");
+		if (displayObject != null) {
+			this.displayTransform = displayObject.transform;
+			this.healthTransform = displayObject.transform.Find ("AnimHealth");
 			this.healthObject = this.healthTransform.gameObject;
-			this.textTransform = gameObject_2.transform.Find ("AnimText");
+			this.textTransform = displayObject.transform.Find ("AnimText");
 			this.textObject = this.textTransform.gameObject;
 			this.healthSlider = this.healthTransform.FindChild ("AnimHealthFgOne").GetComponent<UISlider> ();
 			this.healthTrailSlider = this.healthTransform.FindChild ("AnimHealthFgTwo").GetComponent<UISlider> ();
@@ -624,30 +624,30 @@ public class Animal : ListedUnity<Animal> {
 	/// </summary>
 	public void UpdateAnimInfo ()
 	{
-		ShotInfo lastShotInfo = this.GetLastShotInfo (this.Boolean_6);
-		if (lastShotInfo != null && lastShotInfo.float_1 + 3f > Time.time) {
-			if (this.Boolean_6) {
+		ShotInfo lastShotInfo = this.GetLastShotInfo (this.IsAlive);
+		if (lastShotInfo != null && lastShotInfo.shotTime + 3f > Time.time) {
+			if (this.IsAlive) {
 				if (!this.healthObject.active) {
 					this.healthObject.SetActiveRecursively (true);
 				}
 			} else if (this.healthObject.active) {
 				this.healthObject.SetActiveRecursively (false);
 			}
-			if (this.health != this.maxHealth && this.Boolean_6) {
-				float num = Mathf.Clamp01 (this.health / this.maxHealth);
-				this.healthSlider.Single_0 = num;
-				if (num < this.displayedHealth) {
+			if (this.health != this.maxHealth && this.IsAlive) {
+				float healthFraction = Mathf.Clamp01 (this.health / this.maxHealth);
+				this.healthSlider.value = healthFraction;
+				if (healthFraction < this.displayedHealth) {
 					this.displayedHealth -= Time.deltaTime * 0.25f;
-					if (this.displayedHealth < num) {
-						this.displayedHealth = num;
+					if (this.displayedHealth < healthFraction) {
+						this.displayedHealth = healthFraction;
 					}
-					this.healthTrailSlider.Single_0 = this.displayedHealth;
+					this.healthTrailSlider.value = this.displayedHealth;
 				}
 			}
 			if (!this.textObject.active) {
 				this.textObject.SetActiveRecursively (true);
 			}
-			this.bodyNameLabel.String_0 = lastShotInfo.bodyData_0.BodyName;
+			this.bodyNameLabel.text = lastShotInfo.bodyData.BodyName;
 			this.UpdateDisplayPosition ();
 		} else {
 			if (this.textObject.active) {
@@ -665,17 +665,17 @@ public class Animal : ListedUnity<Animal> {
 	/// </summary>
 	public void UpdateDisplayPosition ()
 	{
-		Vector3 position = this.Vector3_1;
+		Vector3 position = this.Position;
 		position.y += this.float_4 * 2f;
-		Camera camera = SingletonUnity<PlayerCamera>.Prop_0.camera;
-		Vector3 vector = camera.WorldToScreenPoint (position);
-		float t = Mathf.Clamp01 (6f / vector.z);
-		float num = camera.pixelWidth / 2f;
-		float num2 = camera.pixelHeight / 2f;
-		Vector2 vector2 = new Vector2 (vector.x / num - 1f, vector.y / num2 - 1f);
-		Vector2 vector3 = new Vector2 (vector2.x * UICamera.Camera_1.orthographicSize * UICamera.Camera_1.aspect, vector2.y * UICamera.Camera_1.orthographicSize);
-		this.displayTransform.position = new Vector3 (vector3.x, vector3.y, -4f);
-		this.healthTransform.localScale = Vector3.one * t;
+		Camera camera = SingletonUnity<PlayerCamera>.Instance.camera;
+		Vector3 screenPoint = camera.WorldToScreenPoint (position);
+		float barScale = Mathf.Clamp01 (6f / screenPoint.z);
+		float halfWidth = camera.pixelWidth / 2f;
+		float halfHeight = camera.pixelHeight / 2f;
+		Vector2 normalizedPoint = new Vector2 (screenPoint.x / halfWidth - 1f, screenPoint.y / halfHeight - 1f);
+		Vector2 uiPoint = new Vector2 (normalizedPoint.x * UICamera.mainCamera.orthographicSize * UICamera.mainCamera.aspect, normalizedPoint.y * UICamera.mainCamera.orthographicSize);
+		this.displayTransform.position = new Vector3 (uiPoint.x, uiPoint.y, -4f);
+		this.healthTransform.localScale = Vector3.one * barScale;
 	}
 	/// <summary>
 	/// State ids added here must match the numbers used elsewhere, for example 3 for flee, 5 for
@@ -702,7 +702,7 @@ public class Animal : ListedUnity<Animal> {
 		this.stateMachine.AddState (new global::BirdDie (this), 9);
 		this.stateMachine.AddState (new global::Stun (this), 10);
 		this.spawnTime = Time.time;
-		this.levelManager = SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0;
+		this.levelManager = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager;
 		this.skinnedCollisionHelpers = base.GetComponentsInChildren<SkinnedCollisionHelper> ();
 	}
 	public void InitBodyRender ()
@@ -710,11 +710,11 @@ public class Animal : ListedUnity<Animal> {
 	}
 	public void InitView ()
 	{
-		if (Singleton<PerformanceManager>.Prop_0.GetCurrentPerFormanceLevel () == PerformanceManager.LevelType.LowLevel) {
+		if (Singleton<PerformanceManager>.Instance.GetCurrentPerFormanceLevel () == PerformanceManager.LevelType.LowLevel) {
 			return;
 		}
-		if (SingletonUnity<ViewManager>.Boolean_0 && this.animalData.animalType != AnimalData.AnimalType.Deer) {
-			SingletonUnity<ViewManager>.Prop_0.RegisterAnimalShadow (this);
+		if (SingletonUnity<ViewManager>.HasInstance && this.animalData.animalType != AnimalData.AnimalType.Deer) {
+			SingletonUnity<ViewManager>.Instance.RegisterAnimalShadow (this);
 		}
 		if (this.animalData.animalType != AnimalData.AnimalType.Deer) {
 			AnimationState animationState = base.animation ["Breathe_Heartbeat"];
@@ -750,8 +750,8 @@ public class Animal : ListedUnity<Animal> {
 	public void InitDisplay ()
 	{
 		this.DisplayGameObject = (UnityEngine.Object.Instantiate (Resources.Load ("AnimDisplay")) as GameObject);
-		GameObject gameObject = UIRoot.list_0 [0].gameObject;
-		this.DisplayGameObject.transform.parent = gameObject.transform;
+		GameObject uiRootObject = UIRoot.list [0].gameObject;
+		this.DisplayGameObject.transform.parent = uiRootObject.transform;
 		this.DisplayGameObject.transform.localScale = Vector3.one;
 		if (this.DisplayGameObject != null) {
 			this.SetAnimaPlay (this.DisplayGameObject);
@@ -759,7 +759,7 @@ public class Animal : ListedUnity<Animal> {
 	}
 	public void StartAttack ()
 	{
-		if (this.Boolean_0 || !this.Boolean_6 || this.isGameEnd)
+		if (this.IsLegHit || !this.IsAlive || this.isGameEnd)
         {
 			return;
 		}
@@ -767,18 +767,18 @@ public class Animal : ListedUnity<Animal> {
     }
 	public void SetGameEnd ()
 	{
-		if (!this.Boolean_6)
+		if (!this.IsAlive)
         {
 			return;
 		}
 		this.isGameEnd = true;
 	}
-	public void Flee (int int_1, VectorXZ vectorXZ_1)
+	public void Flee (int moveMode, VectorXZ direction)
 	{
 		this.stateMachine.SetState (3, new object[]
 		{
-			int_1,
-			vectorXZ_1
+			moveMode,
+			direction
 		});
 	}
 	public void Fly ()
@@ -786,48 +786,48 @@ public class Animal : ListedUnity<Animal> {
 		this.stateMachine.SetState (8, new object[0]);
 	}
     /// <summary>
-    /// Events 0 and 2 switch hunt-mode music once per level, since Single_1 is set to 1 afterwards.
+    /// Events 0 and 2 switch hunt-mode music once per level, since MusicState is set to 1 afterwards.
     /// Music is skipped during the last-shot camera.
     /// </summary>
-    public void Notify(int int_1, params object[] object_0)
+    public void Notify(int eventId, params object[] args)
     {
-        if (int_1 == 0 || int_1 == 2)
+        if (eventId == 0 || eventId == 2)
         {
-            if (this.levelManager.Single_1 != 1f && this.levelManager.LevelData_0.gameMode == LevelData.GameMode.Hunt_Mode)
+            if (this.levelManager.MusicState != 1f && this.levelManager.LevelData.gameMode == LevelData.GameMode.Hunt_Mode)
             {
-                if (!SingletonUnity<PlayerCamera>.Prop_0.IsDoingLastShow())
+                if (!SingletonUnity<PlayerCamera>.Instance.IsDoingLastShow())
                 {
-                    SingletonDontDestoryUnity<AudioManager>.Prop_0.PlayMusic(AudioManager.string_15, true, 1f, 0f, 0f);
+                    SingletonDontDestoryUnity<AudioManager>.Instance.PlayMusic(AudioManager.string_15, true, 1f, 0f, 0f);
                 }
-                this.levelManager.Single_1 = 1f;
+                this.levelManager.MusicState = 1f;
             }
         }
-        this.stateMachine.Notify(int_1, object_0);
+        this.stateMachine.Notify(eventId, args);
     }
     /// <summary>
     /// Clip names are indexed by the animation type value; types past the table report no
     /// animation.
     /// </summary>
-    public bool HasAnim(AnimationType animationType_1)
+    public bool HasAnim(AnimationType animType)
     {
-        int num = (int)animationType_1;
-        if (num < this.animNames.Length)
+        int index = (int)animType;
+        if (index < this.animNames.Length)
         {
-            return this.animationComponent[this.animNames[num]] != null;
+            return this.animationComponent[this.animNames[index]] != null;
         }
         return false;
     }
-	public AnimationState PlayAnim (AnimationType animationType_1)
+	public AnimationState PlayAnim (AnimationType animType)
 	{
-        return this.PlayAnim(animationType_1, WrapMode.ClampForever, -1f);
+        return this.PlayAnim(animType, WrapMode.ClampForever, -1f);
     }
-    public AnimationState PlayAnim(AnimationType animationType_1, WrapMode wrapMode_0)
+    public AnimationState PlayAnim(AnimationType animType, WrapMode wrapMode)
     {
-        return this.PlayAnim(animationType_1, wrapMode_0, -1f);
+        return this.PlayAnim(animType, wrapMode, -1f);
     }
-    public AnimationState PlayAnim(AnimationType animationType_1, float float_21)
+    public AnimationState PlayAnim(AnimationType animType, float fadeTime)
     {
-        return this.PlayAnim(animationType_1, WrapMode.ClampForever, float_21);
+        return this.PlayAnim(animType, WrapMode.ClampForever, fadeTime);
     }
 	public bool IsAnimDone ()
 	{
@@ -836,11 +836,11 @@ public class Animal : ListedUnity<Animal> {
 	/// <summary>
 	/// This indexes the name table directly, so a type past its end throws instead of returning 0.
 	/// </summary>
-	public float GetAnimLength (AnimationType animationType_1)
+	public float GetAnimLength (AnimationType animType)
 	{
-		string text = this.animNames [(int)animationType_1];
-		if (!(this.animationComponent == null) && !string.IsNullOrEmpty (text)) {
-			AnimationState animationState = this.animationComponent [text];
+		string clipName = this.animNames [(int)animType];
+		if (!(this.animationComponent == null) && !string.IsNullOrEmpty (clipName)) {
+			AnimationState animationState = this.animationComponent [clipName];
 			if (animationState == null) {
 				return 0f;
 			}
@@ -861,109 +861,109 @@ public class Animal : ListedUnity<Animal> {
 		float length = this.currentAnimState.length;
 		return length / Mathf.Abs (this.currentAnimState.speed);
 	}
-	public void SetPlayAnimSpeed (float float_21)
+	public void SetPlayAnimSpeed (float speed)
 	{
 		if (this.currentAnimState != null) {
-			this.currentAnimState.speed = float_21;
+			this.currentAnimState.speed = speed;
 		}
 	}
     /// <summary>
     /// Always restarts the clip from time 0 at speed 1, even when it is already playing. A fade
     /// time of 0 or less means play at once.
     /// </summary>
-    public AnimationState PlayAnim(AnimationType animationType_1, WrapMode wrapMode_0, float float_21)
+    public AnimationState PlayAnim(AnimationType animType, WrapMode wrapMode, float fadeTime)
     {
-        int num = (int)animationType_1;
-        string text = this.animNames[num];
+        int index = (int)animType;
+        string clipName = this.animNames[index];
         if (this.animationComponent == null)
         {
             return null;
         }
-        AnimationState animationState = this.animationComponent[text];
+        AnimationState animationState = this.animationComponent[clipName];
         if (animationState != null)
         {
-            if (float_21 > 0f)
+            if (fadeTime > 0f)
             {
-                this.animationComponent.CrossFade(text, float_21);
+                this.animationComponent.CrossFade(clipName, fadeTime);
             }
             else
             {
-                this.animationComponent.Play(text);
+                this.animationComponent.Play(clipName);
             }
-            animationState.wrapMode = wrapMode_0;
+            animationState.wrapMode = wrapMode;
             animationState.speed = 1f;
             animationState.time = 0f;
             this.currentAnimState = animationState;
-            this.currentAnimName = text;
-            this.currentAnimType = animationType_1;
+            this.currentAnimName = clipName;
+            this.currentAnimType = animType;
         }
         else
         {
-            Debug.LogError("no Animal animation " + this.animNames[num]);
+            Debug.LogError("no Animal animation " + this.animNames[index]);
         }
         return animationState;
     }
-	public bool AnimGo (int int_1, int int_2)
+	public bool AnimGo (int moveMode, int steps)
 	{
-		VectorXZ direction = VectorXZ.VectorXZ_1;
-		return this.AnimGo (int_1, int_2, direction);
+		VectorXZ direction = VectorXZ.zero;
+		return this.AnimGo (moveMode, steps, direction);
 	}
-	public bool AnimGo (int int_1, int int_2, int int_3)
+	public bool AnimGo (int region, int moveMode, int steps)
 	{
-		VectorXZ direction = VectorXZ.VectorXZ_1;
-		return this.AnimGo (int_1, int_2, int_3, direction);
+		VectorXZ direction = VectorXZ.zero;
+		return this.AnimGo (region, moveMode, steps, direction);
 	}
 	/// <summary>
 	/// The move target is the last node of the found path. It returns false and leaves movement
 	/// unchanged when no path exists.
 	/// </summary>
-	public bool AnimGo (int int_1, int int_2, int int_3, VectorXZ vectorXZ_1)
+	public bool AnimGo (int region, int moveMode, int steps, VectorXZ direction)
 	{
-		Node[] path = NavPath.GetPath (int_1, this.node_0, int_3);
+		Node[] path = NavPath.GetPath (region, this.currentNode, steps);
 		if (path == null) {
 			return false;
 		}
-		this.SettingMovePar (int_2, new NodeNavigation (this, path, path [path.Length - 1], vectorXZ_1));
+		this.SettingMovePar (moveMode, new NodeNavigation (this, path, path [path.Length - 1], direction));
 		return true;
 	}
-	public bool AnimGo (int int_1, int int_2, VectorXZ vectorXZ_1)
+	public bool AnimGo (int moveMode, int steps, VectorXZ direction)
 	{
-		Node[] path = NavPath.GetPath (this.node_0, int_2);
+		Node[] path = NavPath.GetPath (this.currentNode, steps);
 		if (path == null) {
 			Debug.LogError ("No Path!!!!!!!");
 			return false;
 		}
-		this.SettingMovePar (int_1, new NodeNavigation (this, path, path [path.Length - 1], vectorXZ_1));
+		this.SettingMovePar (moveMode, new NodeNavigation (this, path, path [path.Length - 1], direction));
 		return true;
 	}
-	public bool AnimGo (int int_1, Node node_1)
+	public bool AnimGo (int moveMode, Node target)
 	{
-		VectorXZ direction = VectorXZ.VectorXZ_1;
-		return this.AnimGo (int_1, node_1, direction);
+		VectorXZ direction = VectorXZ.zero;
+		return this.AnimGo (moveMode, target, direction);
 	}
-	public bool AnimGo (int int_1, int int_2, Node node_1)
+	public bool AnimGo (int region, int moveMode, Node target)
 	{
-		VectorXZ direction = VectorXZ.VectorXZ_1;
-		return this.AnimGo (int_1, int_2, node_1, direction);
+		VectorXZ direction = VectorXZ.zero;
+		return this.AnimGo (region, moveMode, target, direction);
 	}
-	public bool AnimGo (int int_1, int int_2, Node node_1, VectorXZ vectorXZ_1)
+	public bool AnimGo (int region, int moveMode, Node target, VectorXZ direction)
 	{
-		Node[] path = NavPath.GetPath (int_1, this.node_0, node_1);
+		Node[] path = NavPath.GetPath (region, this.currentNode, target);
 		if (path == null) {
 			Debug.LogWarning (" Set Node No Path!!!!!!!");
 			return false;
 		}
-		this.SettingMovePar (int_2, new NodeNavigation (this, path, node_1, vectorXZ_1));
+		this.SettingMovePar (moveMode, new NodeNavigation (this, path, target, direction));
 		return true;
 	}
-	public bool AnimGo (int int_1, Node node_1, VectorXZ vectorXZ_1)
+	public bool AnimGo (int moveMode, Node target, VectorXZ direction)
 	{
-		Node[] path = NavPath.GetPath (this.node_0, node_1);
+		Node[] path = NavPath.GetPath (this.currentNode, target);
 		if (path == null) {
 			Debug.LogWarning (" level Node No Path!!!!!!!");
 			return false;
 		}
-		this.SettingMovePar (int_1, new NodeNavigation (this, path, node_1, vectorXZ_1));
+		this.SettingMovePar (moveMode, new NodeNavigation (this, path, target, direction));
 		return true;
 	}
 	public void SetAdjustorNull ()
@@ -972,10 +972,10 @@ public class Animal : ListedUnity<Animal> {
 			this.adjustors [i] = null;
 		}
 	}
-	public void SetAdjustor (Adjustor[] adjustor_0)
+	public void SetAdjustor (Adjustor[] newAdjustors)
 	{
-		for (int i = 0; i < adjustor_0.Length; i++) {
-			this.adjustors [i] = adjustor_0 [i];
+		for (int i = 0; i < newAdjustors.Length; i++) {
+			this.adjustors [i] = newAdjustors [i];
 		}
 	}
 	/// <summary>
@@ -983,62 +983,62 @@ public class Animal : ListedUnity<Animal> {
 	/// run at 0.6. In that last mode the start speed is scaled by 0.6 twice. Animation base speed
 	/// equals the top speed, so the animation plays at 1 at top speed.
 	/// </summary>
-	public void SettingMovePar (int int_1, Navigation navigation_1)
+	public void SettingMovePar (int moveMode, Navigation newNavigation)
 	{
-		this.navigation = navigation_1;
-		if (int_1 == 0) {
-			this.Single_13 = this.animalData.maxSpeedRun * UnityEngine.Random.Range (0.9f, 1.1f);
-			this.Single_14 = this.animalData.minSpeedRun;
-			this.Single_9 = this.Single_14;
-			this.Single_11 = this.animalData.accSpeedRun;
-			this.Single_12 = this.animalData.deccSpeedRun;
-			this.Single_17 = this.animalData.turnAccRun;
-			this.Single_10 = this.Single_13;
-		} else if (int_1 == 1) {
-			this.Single_13 = this.animalData.maxSpeedWalk;
-			this.Single_14 = this.animalData.minSpeedWalk;
-			this.Single_9 = this.Single_14;
-			this.Single_11 = this.animalData.accSpeedWalk;
-			this.Single_12 = this.animalData.deccSpeedWalk;
-			this.Single_17 = this.animalData.turnAccWalk;
-			this.Single_10 = this.Single_13;
+		this.navigation = newNavigation;
+		if (moveMode == 0) {
+			this.MaxSpeed = this.animalData.maxSpeedRun * UnityEngine.Random.Range (0.9f, 1.1f);
+			this.MinSpeed = this.animalData.minSpeedRun;
+			this.CurrentSpeed = this.MinSpeed;
+			this.Acceleration = this.animalData.accSpeedRun;
+			this.Deceleration = this.animalData.deccSpeedRun;
+			this.TurnAcceleration = this.animalData.turnAccRun;
+			this.AnimBaseSpeed = this.MaxSpeed;
+		} else if (moveMode == 1) {
+			this.MaxSpeed = this.animalData.maxSpeedWalk;
+			this.MinSpeed = this.animalData.minSpeedWalk;
+			this.CurrentSpeed = this.MinSpeed;
+			this.Acceleration = this.animalData.accSpeedWalk;
+			this.Deceleration = this.animalData.deccSpeedWalk;
+			this.TurnAcceleration = this.animalData.turnAccWalk;
+			this.AnimBaseSpeed = this.MaxSpeed;
 		} else {
-			this.Single_13 = this.animalData.maxSpeedRun * UnityEngine.Random.Range (0.95f, 1.05f) * 0.6f;
-			this.Single_14 = this.animalData.minSpeedRun * 0.6f;
-			this.Single_9 = this.Single_14 * 0.6f;
-			this.Single_11 = this.animalData.accSpeedRun * 0.6f;
-			this.Single_12 = this.animalData.deccSpeedRun * 0.6f;
-			this.Single_17 = this.animalData.turnAccRun * 0.6f;
-			this.Single_10 = this.Single_13;
+			this.MaxSpeed = this.animalData.maxSpeedRun * UnityEngine.Random.Range (0.95f, 1.05f) * 0.6f;
+			this.MinSpeed = this.animalData.minSpeedRun * 0.6f;
+			this.CurrentSpeed = this.MinSpeed * 0.6f;
+			this.Acceleration = this.animalData.accSpeedRun * 0.6f;
+			this.Deceleration = this.animalData.deccSpeedRun * 0.6f;
+			this.TurnAcceleration = this.animalData.turnAccRun * 0.6f;
+			this.AnimBaseSpeed = this.MaxSpeed;
 		}
 		this.isMoveStopped = false;
 	}
-	public void SettingMovePar (int int_1)
+	public void SettingMovePar (int moveMode)
 	{
-		if (int_1 == 0) {
-			this.Single_13 = this.animalData.maxSpeedRun * UnityEngine.Random.Range (0.9f, 1.1f);
-			this.Single_14 = this.animalData.minSpeedRun;
-			this.Single_9 = this.Single_14;
-			this.Single_11 = this.animalData.accSpeedRun;
-			this.Single_12 = this.animalData.deccSpeedRun;
-			this.Single_17 = this.animalData.turnAccRun;
-			this.Single_10 = this.Single_13;
-		} else if (int_1 == 1) {
-			this.Single_13 = this.animalData.maxSpeedWalk;
-			this.Single_14 = this.animalData.minSpeedWalk;
-			this.Single_9 = this.Single_14;
-			this.Single_11 = this.animalData.accSpeedWalk;
-			this.Single_12 = this.animalData.deccSpeedWalk;
-			this.Single_17 = this.animalData.turnAccWalk;
-			this.Single_10 = this.Single_13;
+		if (moveMode == 0) {
+			this.MaxSpeed = this.animalData.maxSpeedRun * UnityEngine.Random.Range (0.9f, 1.1f);
+			this.MinSpeed = this.animalData.minSpeedRun;
+			this.CurrentSpeed = this.MinSpeed;
+			this.Acceleration = this.animalData.accSpeedRun;
+			this.Deceleration = this.animalData.deccSpeedRun;
+			this.TurnAcceleration = this.animalData.turnAccRun;
+			this.AnimBaseSpeed = this.MaxSpeed;
+		} else if (moveMode == 1) {
+			this.MaxSpeed = this.animalData.maxSpeedWalk;
+			this.MinSpeed = this.animalData.minSpeedWalk;
+			this.CurrentSpeed = this.MinSpeed;
+			this.Acceleration = this.animalData.accSpeedWalk;
+			this.Deceleration = this.animalData.deccSpeedWalk;
+			this.TurnAcceleration = this.animalData.turnAccWalk;
+			this.AnimBaseSpeed = this.MaxSpeed;
 		} else {
-			this.Single_13 = this.animalData.maxSpeedRun * UnityEngine.Random.Range (0.95f, 1.05f) * 0.6f;
-			this.Single_14 = this.animalData.minSpeedRun * 0.6f;
-			this.Single_9 = this.Single_14 * 0.6f;
-			this.Single_11 = this.animalData.accSpeedRun * 0.6f;
-			this.Single_12 = this.animalData.deccSpeedRun * 0.6f;
-			this.Single_17 = this.animalData.turnAccRun * 0.6f;
-			this.Single_10 = this.Single_13;
+			this.MaxSpeed = this.animalData.maxSpeedRun * UnityEngine.Random.Range (0.95f, 1.05f) * 0.6f;
+			this.MinSpeed = this.animalData.minSpeedRun * 0.6f;
+			this.CurrentSpeed = this.MinSpeed * 0.6f;
+			this.Acceleration = this.animalData.accSpeedRun * 0.6f;
+			this.Deceleration = this.animalData.deccSpeedRun * 0.6f;
+			this.TurnAcceleration = this.animalData.turnAccRun * 0.6f;
+			this.AnimBaseSpeed = this.MaxSpeed;
 		}
 		this.isMoveStopped = false;
 	}
@@ -1048,35 +1048,35 @@ public class Animal : ListedUnity<Animal> {
 	/// </summary>
 	private VectorXZ CalcuDirection ()
 	{
-		VectorXZ vectorXZ = this.navigation.CalculateDirection (this);
+		VectorXZ direction = this.navigation.CalculateDirection (this);
 		for (int i = 0; i < this.adjustors.Length; i++)
         {
             if (this.adjustors[i] != null)
             {
-				vectorXZ += this.adjustors [i].CalculateDirection (this);
+				direction += this.adjustors [i].CalculateDirection (this);
 			}
 		}
-		if (vectorXZ.Single_1 > 1f)
+		if (direction.magnitude > 1f)
         {
-			vectorXZ.Normalize ();
+			direction.Normalize ();
 		}
-		return vectorXZ;
+		return direction;
 	}
 	/// <summary>
-	/// Moves current speed toward the target, accelerating with Single_11 and decelerating with the
+	/// Moves current speed toward the target, accelerating with Acceleration and decelerating with the
 	/// given rate, without overshooting.
 	/// </summary>
-	private void UpdateSpeed (float float_21, float float_22)
+	private void UpdateSpeed (float targetSpeed, float decelerationRate)
 	{
-		if (float_21 > this.Single_9) {
-			this.Single_9 += this.Single_11 * Time.deltaTime;
-			if (this.Single_9 > float_21) {
-				this.Single_9 = float_21;
+		if (targetSpeed > this.CurrentSpeed) {
+			this.CurrentSpeed += this.Acceleration * Time.deltaTime;
+			if (this.CurrentSpeed > targetSpeed) {
+				this.CurrentSpeed = targetSpeed;
 			}
 		} else {
-			this.Single_9 -= float_22 * Time.deltaTime;
-			if (this.Single_9 < float_21) {
-				this.Single_9 = float_21;
+			this.CurrentSpeed -= decelerationRate * Time.deltaTime;
+			if (this.CurrentSpeed < targetSpeed) {
+				this.CurrentSpeed = targetSpeed;
 			}
 		}
 	}
@@ -1085,18 +1085,18 @@ public class Animal : ListedUnity<Animal> {
 	/// turn acceleration a, stopping takes w*w/(2a) degrees, so once w*w &gt; 2*a*d it brakes.
 	/// Example: w 90, a 180 gives 22.5 degrees. A zero angle always asks for braking.
 	/// </summary>
-	private bool IsNeedChangeTurnAcc (float float_21, float float_22, float float_23, bool bool_9)
+	private bool IsNeedChangeTurnAcc (float remainingAngle, float angularSpeed, float angularAcceleration, bool forceBrake)
 	{
-		if (float_21 > 0f) {
-			if (float_22 > 0f) {
-				if (float_22 * float_22 > 2f * float_23 * float_21 || bool_9) {
+		if (remainingAngle > 0f) {
+			if (angularSpeed > 0f) {
+				if (angularSpeed * angularSpeed > 2f * angularAcceleration * remainingAngle || forceBrake) {
 					return true;
 				}
 				return false;
 			}
-		} else if (float_21 < 0f) {
-			if (float_22 < 0f) {
-				if (float_22 * float_22 > 2f * float_23 * -float_21 || bool_9) {
+		} else if (remainingAngle < 0f) {
+			if (angularSpeed < 0f) {
+				if (angularSpeed * angularSpeed > 2f * angularAcceleration * -remainingAngle || forceBrake) {
 					return true;
 				}
 				return false;
@@ -1113,19 +1113,19 @@ public class Animal : ListedUnity<Animal> {
 	/// Freezes movement and animation for the given seconds, then restores the earlier stopped flag
 	/// and animation speed.
 	/// </summary>
-	private IEnumerator Stop1 (float float_21)
+	private IEnumerator Stop1 (float duration)
 	{
-		bool wasStopped = this.Boolean_7;
-		this.Boolean_7 = true;
-		float f = 0f;
-		if (this.AnimationState_0 != null) {
-			f = this.AnimationState_0.speed;
-			this.AnimationState_0.speed = 0f;
+		bool wasStopped = this.IsMoveStopped;
+		this.IsMoveStopped = true;
+		float savedSpeed = 0f;
+		if (this.CurrentAnimState != null) {
+			savedSpeed = this.CurrentAnimState.speed;
+			this.CurrentAnimState.speed = 0f;
 		}
-		yield return new WaitForSeconds(float_21);
-		this.Boolean_7 = wasStopped;
-		if (this.AnimationState_0 != null) {
-			this.AnimationState_0.speed = f;
+		yield return new WaitForSeconds(duration);
+		this.IsMoveStopped = wasStopped;
+		if (this.CurrentAnimState != null) {
+			this.CurrentAnimState.speed = savedSpeed;
 		}
         yield break;
 	}
@@ -1134,98 +1134,98 @@ public class Animal : ListedUnity<Animal> {
 	/// acceleration. When a step passes the target, the rotation direction flips sign, so the
 	/// heading snaps to the target and the turn speed resets.
 	/// </summary>
-	private void AnimTurn (float float_21, float float_22, bool bool_9)
+	private void AnimTurn (float currentHeading, float targetHeading, bool forceBrake)
 	{
-		float num = MathUtil.WrapDegrees (float_22 - float_21);
+		float angleToTarget = MathUtil.WrapDegrees (targetHeading - currentHeading);
 		// This threshold is the smallest positive float, so only an exact match counts as aligned.
-		if (Mathf.Abs (num) < 1.401298E-45f) {
-			this.Single_15 = 0f;
-		} else if (num > 0f) {
-			if (this.IsNeedChangeTurnAcc (num, this.Single_15, this.Single_17, bool_9)) {
-				this.Single_15 -= this.Single_17 * Time.deltaTime * 0.9f;
+		if (Mathf.Abs (angleToTarget) < 1.401298E-45f) {
+			this.TurnSpeed = 0f;
+		} else if (angleToTarget > 0f) {
+			if (this.IsNeedChangeTurnAcc (angleToTarget, this.TurnSpeed, this.TurnAcceleration, forceBrake)) {
+				this.TurnSpeed -= this.TurnAcceleration * Time.deltaTime * 0.9f;
 			} else {
-				this.Single_15 += this.Single_17 * Time.deltaTime;
+				this.TurnSpeed += this.TurnAcceleration * Time.deltaTime;
 			}
-		} else if (!this.IsNeedChangeTurnAcc (num, this.Single_15, this.Single_17, bool_9)) {
-			this.Single_15 -= this.Single_17 * Time.deltaTime;
+		} else if (!this.IsNeedChangeTurnAcc (angleToTarget, this.TurnSpeed, this.TurnAcceleration, forceBrake)) {
+			this.TurnSpeed -= this.TurnAcceleration * Time.deltaTime;
 		} else {
-			this.Single_15 += this.Single_17 * Time.deltaTime * 0.9f;
+			this.TurnSpeed += this.TurnAcceleration * Time.deltaTime * 0.9f;
 		}
-		float num2 = MathUtil.RotationDir (float_21, float_22);
-		float_21 += this.Single_15 * Time.deltaTime;
-		if (MathUtil.RotationDir (float_21, float_22) * num2 <= 0f) {
-			float_21 = float_22;
-			this.Single_15 = 0f;
+		float initialRotationDir = MathUtil.RotationDir (currentHeading, targetHeading);
+		currentHeading += this.TurnSpeed * Time.deltaTime;
+		if (MathUtil.RotationDir (currentHeading, targetHeading) * initialRotationDir <= 0f) {
+			currentHeading = targetHeading;
+			this.TurnSpeed = 0f;
 		}
-		this.Single_16 = float_21;
+		this.Heading = currentHeading;
 	}
 	/// <summary>
-	/// Fills list_1 with the body regions the ray crosses, with at most one entry per region name.
-	/// Deer skip mesh testing and always report "Body", added to whatever list_1 already holds
+	/// Fills hitResults with the body regions the ray crosses, with at most one entry per region name.
+	/// Deer skip mesh testing and always report "Body", added to whatever hitResults already holds
 	/// rather than replacing it.
 	/// </summary>
-	public bool DoMoreDetect (Ray ray_0, ref List<HitResult> list_1)
+	public bool DoMoreDetect (Ray ray, ref List<HitResult> hitResults)
 	{
-		int num = this.skinnedCollisionHelpers.Length;
-		List<SkinnedCollisionHelper.HitInfo> list = new List<SkinnedCollisionHelper.HitInfo> ();
-		if (this.AnimalData_0.animalType == AnimalData.AnimalType.Deer) {
+		int helperCount = this.skinnedCollisionHelpers.Length;
+		List<SkinnedCollisionHelper.HitInfo> meshHits = new List<SkinnedCollisionHelper.HitInfo> ();
+		if (this.AnimalData.animalType == AnimalData.AnimalType.Deer) {
 			Animal.HitResult hitResult = new Animal.HitResult ();
-			hitResult.string_0 = "Body";
-			this.AddUniqList (list_1, hitResult);
+			hitResult.partName = "Body";
+			this.AddUniqList (hitResults, hitResult);
 			return true;
 		}
-		list_1.Clear ();
-		for (int i = 0; i < num; i++) {
+		hitResults.Clear ();
+		for (int i = 0; i < helperCount; i++) {
 			SkinnedCollisionHelper skinnedCollisionHelper = this.skinnedCollisionHelpers [i];
-			list.Clear ();
-			if (skinnedCollisionHelper.RayCast (ray_0, ref list)) {
-				int count = list.Count;
+			meshHits.Clear ();
+			if (skinnedCollisionHelper.RayCast (ray, ref meshHits)) {
+				int count = meshHits.Count;
 				for (int j = 0; j < count; j++) {
-					Animal.HitResult hitResult2 = new Animal.HitResult ();
-					string text = skinnedCollisionHelper.FindRegionByTextureCoordinate (list [j].vector2_0);
-					hitResult2.hitInfo_0 = list [j];
-					hitResult2.string_0 = text;
-					this.AddUniqList (list_1, hitResult2);
+					Animal.HitResult regionResult = new Animal.HitResult ();
+					string regionName = skinnedCollisionHelper.FindRegionByTextureCoordinate (meshHits [j].textureCoord);
+					regionResult.hitInfo = meshHits [j];
+					regionResult.partName = regionName;
+					this.AddUniqList (hitResults, regionResult);
 				}
 			}
 		}
 		// Antlers are tested only when no skinned region was hit. A single antler hit is reported,
 		// with the point and distance from the first collider that reports a hit.
-		if (list_1.Count == 0 && this.antlerColliderArray != null) {
+		if (hitResults.Count == 0 && this.antlerColliderArray != null) {
 			RaycastHit raycastHit = default(RaycastHit);
 			bool hitAntler = false;
 			for (int k = 0; k < this.antlerColliderArray.Length; k++) {
-				if (this.antlerColliderArray [k].Raycast (ray_0, out raycastHit, 3.40282347E+38f)) {
+				if (this.antlerColliderArray [k].Raycast (ray, out raycastHit, 3.40282347E+38f)) {
 					hitAntler = true;
 					break;
 				}
 			}
 			if (hitAntler) {
-				Animal.HitResult hitResult3 = new Animal.HitResult ();
-				hitResult3.string_0 = "Anlter";
+				Animal.HitResult antlerResult = new Animal.HitResult ();
+				antlerResult.partName = "Anlter";
 				SkinnedCollisionHelper.HitInfo hitInfo = new SkinnedCollisionHelper.HitInfo ();
-				hitInfo.float_0 = raycastHit.distance;
-				hitInfo.vector3_0 = raycastHit.point;
-				hitResult3.hitInfo_0 = hitInfo;
-				this.AddUniqList (list_1, hitResult3);
+				hitInfo.distance = raycastHit.distance;
+				hitInfo.point = raycastHit.point;
+				antlerResult.hitInfo = hitInfo;
+				this.AddUniqList (hitResults, antlerResult);
 			}
 		}
-		return list_1.Count != 0;
+		return hitResults.Count != 0;
 	}
 	/// <summary>
 	/// Keeps the first result for each region name; later duplicates are dropped.
 	/// </summary>
-	private void AddUniqList (List<HitResult> list_1, HitResult hitResult_0)
+	private void AddUniqList (List<HitResult> hitResults, HitResult hitResult)
 	{
 		int i = 0;
-		int count = list_1.Count;
+		int count = hitResults.Count;
 		for (i = 0; i < count; i++) {
-			if (list_1 [i].string_0.Equals (hitResult_0.string_0)) {
+			if (hitResults [i].partName.Equals (hitResult.partName)) {
 				break;
 			}
 		}
 		if (i == count) {
-			list_1.Add (hitResult_0);
+			hitResults.Add (hitResult);
 		}
 	}
 	/// <summary>
@@ -1234,9 +1234,9 @@ public class Animal : ListedUnity<Animal> {
 	/// </summary>
 	private void UpdateAnimSpeed ()
 	{
-		if (this.Boolean_1) {
-			float num = this.Single_9 / this.Single_10;
-			this.SetPlayAnimSpeed (num);
+		if (this.SyncAnimSpeed) {
+			float speedRatio = this.CurrentSpeed / this.AnimBaseSpeed;
+			this.SetPlayAnimSpeed (speedRatio);
 		}
 	}
 	/// <summary>
@@ -1246,8 +1246,8 @@ public class Animal : ListedUnity<Animal> {
 	public void StartLastShow ()
 	{
 		this.savedAnimSpeed = -1f;
-		if (this.AnimationState_0 != null) {
-			this.savedAnimSpeed = this.AnimationState_0.speed;
+		if (this.CurrentAnimState != null) {
+			this.savedAnimSpeed = this.CurrentAnimState.speed;
 		}
 		this.isStartLastShow = true;
 		this.SetPlayAnimSpeed (0.0001f);
@@ -1255,8 +1255,8 @@ public class Animal : ListedUnity<Animal> {
 	public void EndLastShow ()
 	{
 		this.isStartLastShow = false;
-		if (this.AnimationState_0 != null && this.savedAnimSpeed >= 0f) {
-			this.AnimationState_0.speed = this.savedAnimSpeed;
+		if (this.CurrentAnimState != null && this.savedAnimSpeed >= 0f) {
+			this.CurrentAnimState.speed = this.savedAnimSpeed;
 		}
 	}
 	/// <summary>
@@ -1265,21 +1265,21 @@ public class Animal : ListedUnity<Animal> {
 	/// </summary>
 	private void UpdateAnimPositon ()
 	{
-		if (this.Boolean_7 || this.isStartLastShow) {
+		if (this.IsMoveStopped || this.isStartLastShow) {
 			return;
 		}
-		VectorXZ vectorXZ = this.CalcuDirection ();
-		float num = MathUtil.Heading (vectorXZ);
-		this.AnimTurn (this.Single_16, num, this.Boolean_10);
+		VectorXZ direction = this.CalcuDirection ();
+		float targetHeading = MathUtil.Heading (direction);
+		this.AnimTurn (this.Heading, targetHeading, this.IsBraking);
 		float targetSpeed;
-		if (this.Boolean_10) {
+		if (this.IsBraking) {
 			targetSpeed = 0f;
 		} else {
-			targetSpeed = this.Single_13;
+			targetSpeed = this.MaxSpeed;
 		}
-		this.UpdateSpeed (targetSpeed, this.Single_12);
-		VectorXZ vectorXZ2 = this.VectorXZ_0 * this.Single_9 * Time.deltaTime;
-		this.Vector3_1 += vectorXZ2.toVector3 (0f);
+		this.UpdateSpeed (targetSpeed, this.Deceleration);
+		VectorXZ step = this.ForwardXZ * this.CurrentSpeed * Time.deltaTime;
+		this.Position += step.toVector3 (0f);
 		this.UpdateAnimSpeed ();
 		this.UpdateGround ();
 		this.UpdateSpeed ();
@@ -1291,31 +1291,31 @@ public class Animal : ListedUnity<Animal> {
     void UpdateSpeed()
     {
 
-        Vector3 empty;
+        Vector3 previousPosition;
         if (this.prePosition == Vector3.zero)
         {
 
-            empty = this.Vector3_1;
+            previousPosition = this.Position;
         }
         else
         {
-            empty = this.prePosition;
+            previousPosition = this.prePosition;
         }
 
-        Vector3 vector = empty;
-        Vector3 vector2 = (this.Vector3_1 - vector) / Time.deltaTime;
-        vector2.y = 0f;
-        this.velocity = vector2;
-        this.prePosition = this.Vector3_1;
+        Vector3 startPosition = previousPosition;
+        Vector3 newVelocity = (this.Position - startPosition) / Time.deltaTime;
+        newVelocity.y = 0f;
+        this.velocity = newVelocity;
+        this.prePosition = this.Position;
     }
 	/// <summary>
 	/// Casts straight down from height 50 over the XZ point, for up to 200 units, against the given
 	/// layer mask.
 	/// </summary>
-	public static bool GetGroundPointInfo (VectorXZ vectorXZ_1, int int_1, out RaycastHit raycastHit_0)
+	public static bool GetGroundPointInfo (VectorXZ position, int layerMask, out RaycastHit groundHit)
 	{
-		Ray ray = new Ray (vectorXZ_1.toVector3 (50f), Vector3.down);
-		return Physics.Raycast (ray, out raycastHit_0, 200f, int_1);
+		Ray ray = new Ray (position.toVector3 (50f), Vector3.down);
+		return Physics.Raycast (ray, out groundHit, 200f, layerMask);
 	}
 	/// <summary>
 	/// Places the animal on the ground and pitches it to the slope along its heading. The roll part
@@ -1325,34 +1325,34 @@ public class Animal : ListedUnity<Animal> {
 	public void InitGround ()
     {
 		RaycastHit raycastHit;
-		if (!Animal.GetGroundPointInfo (this.Vector3_1, 2048, out raycastHit))
+		if (!Animal.GetGroundPointInfo (this.Position, 2048, out raycastHit))
         {
 			return;
 		}
-		this.Vector3_1 = raycastHit.point;
-        float y = MathUtil.WrapDegrees(base.transform.eulerAngles.y);
-        Vector3 vector3 = MathUtil.HeadingToVector3(y);
-        Vector3 normalized = (raycastHit.normal - Vector3.Project(raycastHit.normal, base.transform.right)).normalized;
-        float num = MathUtil.Pitch(normalized);
-        float num2;
-        if (Vector3.Dot(vector3, normalized) > 0f)
+		this.Position = raycastHit.point;
+        float headingDegrees = MathUtil.WrapDegrees(base.transform.eulerAngles.y);
+        Vector3 headingDir = MathUtil.HeadingToVector3(headingDegrees);
+        Vector3 slopeNormal = (raycastHit.normal - Vector3.Project(raycastHit.normal, base.transform.right)).normalized;
+        float normalPitch = MathUtil.Pitch(slopeNormal);
+        float slopePitch;
+        if (Vector3.Dot(headingDir, slopeNormal) > 0f)
         {
-            num2 = 90f - num;
+            slopePitch = 90f - normalPitch;
         }
         else
         {
-            num2 = num - 90f;
+            slopePitch = normalPitch - 90f;
         }
-        float num3 = num2;
+        float targetPitch = slopePitch;
         // Recycle resets groundPitch to this value so a reused animal does not blend from its old
         // pitch.
         if (this.groundPitch == 3.40282347E+38f)
         {
-            this.groundPitch = num3;
+            this.groundPitch = targetPitch;
         }
         else
         {
-            this.groundPitch = Mathf.SmoothDamp(this.groundPitch, num3, ref this.pitchVelocity, 0.1f);
+            this.groundPitch = Mathf.SmoothDamp(this.groundPitch, targetPitch, ref this.pitchVelocity, 0.1f);
         }
         Vector3 localEulerAngles = base.transform.localEulerAngles;
         localEulerAngles.x = this.groundPitch;
@@ -1361,33 +1361,33 @@ public class Animal : ListedUnity<Animal> {
     public void UpdateGround()
     {
         RaycastHit raycastHit;
-        if (!Animal.GetGroundPointInfo(this.Vector3_1, 2048, out raycastHit))
+        if (!Animal.GetGroundPointInfo(this.Position, 2048, out raycastHit))
         {
             return;
         }
-        Vector3 vector = raycastHit.point;
-        this.Vector3_1 = vector;
-        float y = MathUtil.WrapDegrees(base.transform.eulerAngles.y);
-        Vector3 vector2 = MathUtil.HeadingToVector3(y);
-        Vector3 normalized = (raycastHit.normal - Vector3.Project(raycastHit.normal, base.transform.right)).normalized;
-        float num = MathUtil.Pitch(normalized);
-        float num2;
-        if (Vector3.Dot(vector2, normalized) > 0f)
+        Vector3 groundPoint = raycastHit.point;
+        this.Position = groundPoint;
+        float headingDegrees = MathUtil.WrapDegrees(base.transform.eulerAngles.y);
+        Vector3 headingDir = MathUtil.HeadingToVector3(headingDegrees);
+        Vector3 slopeNormal = (raycastHit.normal - Vector3.Project(raycastHit.normal, base.transform.right)).normalized;
+        float normalPitch = MathUtil.Pitch(slopeNormal);
+        float slopePitch;
+        if (Vector3.Dot(headingDir, slopeNormal) > 0f)
         {
-            num2 = 90f - num;
+            slopePitch = 90f - normalPitch;
         }
         else
         {
-            num2 = num - 90f;
+            slopePitch = normalPitch - 90f;
         }
-        float num3 = num2;
+        float targetPitch = slopePitch;
         if (this.groundPitch == 3.40282347E+38f)
         {
-            this.groundPitch = num3;
+            this.groundPitch = targetPitch;
         }
         else
         {
-            this.groundPitch = Mathf.SmoothDamp(this.groundPitch, num3, ref this.pitchVelocity, 0.1f);
+            this.groundPitch = Mathf.SmoothDamp(this.groundPitch, targetPitch, ref this.pitchVelocity, 0.1f);
         }
         Vector3 localEulerAngles = base.transform.localEulerAngles;
         localEulerAngles.x = this.groundPitch;
@@ -1397,22 +1397,22 @@ public class Animal : ListedUnity<Animal> {
 	/// An animal may start attacking only when no other animal is already attacking or in attack
 	/// run, and no closer living animal is flagged to attack the player.
 	/// </summary>
-	public static bool isCanStartAttack (Animal animal_0)
+	public static bool isCanStartAttack (Animal attacker)
     {
-		Vector3 position = SingletonUnity<PlayerCamera>.Prop_0.transform.position;
-		float num = (position - animal_0.Vector3_1).sqrMagnitude;
-		List<Animal> animals = ListedUnity<Animal>.List_0;
+		Vector3 position = SingletonUnity<PlayerCamera>.Instance.transform.position;
+		float attackerSqrDistance = (position - attacker.Position).sqrMagnitude;
+		List<Animal> animals = ListedUnity<Animal>.Instances;
 		for (int i = 0; i < animals.Count; i++)
         {
 			Animal animal = animals[i];
-            if (animal_0 != animal)
+            if (attacker != animal)
             {
-                if (animal.Boolean_3)
+                if (animal.IsAttackingOrGameOver)
                 {
                     return false;
                 }
-                float sqrMagnitude = (position - animal.Vector3_1).sqrMagnitude;
-				if (num > sqrMagnitude && animal.AttackPlayer && animal.Boolean_6)
+                float sqrMagnitude = (position - animal.Position).sqrMagnitude;
+				if (attackerSqrDistance > sqrMagnitude && animal.AttackPlayer && animal.IsAlive)
                 {
 					return false;
 				}
@@ -1426,25 +1426,25 @@ public class Animal : ListedUnity<Animal> {
 		this.stateMachine.Update ();
 		this.UpdateAnimPositon ();
 	}
-	public static void SettingBoundEnable (bool bool_9)
+	public static void SettingBoundEnable (bool enable)
 	{
-		List<Animal> animals = ListedUnity<Animal>.List_0;
+		List<Animal> animals = ListedUnity<Animal>.Instances;
 		int i = 0;
 		int count = animals.Count;
 		while (i < count) {
-			if (animals [i].Collider_0 != null && animals [i].Collider_0.enabled != bool_9) {
-				animals [i].Collider_0.enabled = bool_9;
+			if (animals [i].BoundCollider != null && animals [i].BoundCollider.enabled != enable) {
+				animals [i].BoundCollider.enabled = enable;
 			}
 			i++;
 		}
 	}
 	/// <summary>
-	/// Searches newest first. When bool_9 is true, killing shots are skipped.
+	/// Searches newest first. When skipKillingShots is true, killing shots are skipped.
 	/// </summary>
-	public Animal.ShotInfo GetLastShotInfo (bool bool_9)
+	public Animal.ShotInfo GetLastShotInfo (bool skipKillingShots)
 	{
 		for (int i = this.shotInfoList.Count - 1; i > -1; i--) {
-			if (!bool_9 || !this.shotInfoList [i].bool_1) {
+			if (!skipKillingShots || !this.shotInfoList [i].isKill) {
 				return this.shotInfoList [i];
 			}
 		}
@@ -1454,92 +1454,92 @@ public class Animal : ListedUnity<Animal> {
 	/// Maps organ names to the visible part that holds them: brain to head, heart to body, and an
 	/// empty name to body.
 	/// </summary>
-	public BodyData GetOrganBodyData (string string_2)
+	public BodyData GetOrganBodyData (string partName)
 	{
 		string bodyName;
-		if (string.IsNullOrEmpty (string_2)) {
+		if (string.IsNullOrEmpty (partName)) {
 			bodyName = "Body";
-		} else if (string_2.Contains("Brain")) {
+		} else if (partName.Contains("Brain")) {
 			bodyName = "Head";
-		} else if (string_2.Contains("Heart")) {
+		} else if (partName.Contains("Heart")) {
 			bodyName = "Body";
 		} else {
-			bodyName = string_2;
+			bodyName = partName;
 		}
 		return DataManager.GetBodyData (bodyName);
 	}
-	public BodyData GetTargetBodyData (string string_2)
+	public BodyData GetTargetBodyData (string organName)
 	{
 		string bodyName = "Body";
 		return DataManager.GetBodyData (bodyName);
 	}
 	/// <summary>
-	/// Returns true when part bodyData_1 should replace bodyData_0 as the reported part. The order
+	/// Returns true when part newPart should replace currentPart as the reported part. The order
 	/// is brain over body parts, then heart and lung over each other's rivals, and body, neck and
 	/// head over leg, tail and antler.
 	/// </summary>
-	public bool isContainsBodyData (BodyData bodyData_0, BodyData bodyData_1)
+	public bool isContainsBodyData (BodyData currentPart, BodyData newPart)
 	{
-		if (bodyData_1.BodyName.Contains ("Brain")) {
-			return !bodyData_0.BodyName.Contains("Heart") && !bodyData_0.BodyName.Contains("Lung");
+		if (newPart.BodyName.Contains ("Brain")) {
+			return !currentPart.BodyName.Contains("Heart") && !currentPart.BodyName.Contains("Lung");
 		}
-		if (bodyData_1.BodyName.Contains ("Heart")) {
-			return !bodyData_0.BodyName.Contains("Head") && !bodyData_0.BodyName.Contains("Brain") && !bodyData_0.BodyName.Contains("Lung");
+		if (newPart.BodyName.Contains ("Heart")) {
+			return !currentPart.BodyName.Contains("Head") && !currentPart.BodyName.Contains("Brain") && !currentPart.BodyName.Contains("Lung");
 		}
-		if (bodyData_1.BodyName.Contains ("Lung")) {
-			return !bodyData_0.BodyName.Contains("Head") && !bodyData_0.BodyName.Contains("Brain") && !bodyData_0.BodyName.Contains("Heart");
+		if (newPart.BodyName.Contains ("Lung")) {
+			return !currentPart.BodyName.Contains("Head") && !currentPart.BodyName.Contains("Brain") && !currentPart.BodyName.Contains("Heart");
 		}
-		return (bodyData_1.BodyName.Contains ("Body") || bodyData_1.BodyName.Contains ("Neck") || bodyData_1.BodyName.Contains ("Head")) && (bodyData_0.BodyName.Contains ("Leg") || bodyData_0.BodyName.Contains ("Tail") || bodyData_0.BodyName.Contains ("Antler"));
+		return (newPart.BodyName.Contains ("Body") || newPart.BodyName.Contains ("Neck") || newPart.BodyName.Contains ("Head")) && (currentPart.BodyName.Contains ("Leg") || currentPart.BodyName.Contains ("Tail") || currentPart.BodyName.Contains ("Antler"));
 	}
 	/// <summary>
 	/// Chooses the blood point nearest the camera, preferring body, neck or head hits. When none of
 	/// those was hit, any non-organ hit is used instead. It returns Vector3.zero when nothing
 	/// qualifies.
 	/// </summary>
-	public static Vector3 GetShowBloodHitPoint (List<Animal.HitResult> list_1)
+	public static Vector3 GetShowBloodHitPoint (List<Animal.HitResult> hitResults)
 	{
 		Vector3 result = Vector3.zero;
-		float num = 3.40282347E+38f;
-		Vector3 cameraPosition = SingletonUnity<PlayerCamera>.Prop_0.Vector3_1;
+		float bestSqrDistance = 3.40282347E+38f;
+		Vector3 cameraPosition = SingletonUnity<PlayerCamera>.Instance.Position;
 		int i = 0;
-		List<Animal.HitResult> list = new List<Animal.HitResult> ();
-		for (i = 0; i < list_1.Count; i++) {
-			if (Animal.isUseBodyPart (list_1 [i].string_0)) {
-				list.Add (list_1 [i]);
+		List<Animal.HitResult> candidates = new List<Animal.HitResult> ();
+		for (i = 0; i < hitResults.Count; i++) {
+			if (Animal.isUseBodyPart (hitResults [i].partName)) {
+				candidates.Add (hitResults [i]);
 			}
 		}
-		if (list.Count == 0) {
-			list = list_1;
-			for (i = 0; i < list.Count; i++) {
-				if (Animal.isUseBodyPart1 (list [i].string_0)) {
-					float num2 = Vector3.SqrMagnitude (cameraPosition - list [i].hitInfo_0.vector3_0);
-					if (num2 < num) {
-						num = num2;
-						result = list [i].hitInfo_0.vector3_0;
+		if (candidates.Count == 0) {
+			candidates = hitResults;
+			for (i = 0; i < candidates.Count; i++) {
+				if (Animal.isUseBodyPart1 (candidates [i].partName)) {
+					float sqrDistance = Vector3.SqrMagnitude (cameraPosition - candidates [i].hitInfo.point);
+					if (sqrDistance < bestSqrDistance) {
+						bestSqrDistance = sqrDistance;
+						result = candidates [i].hitInfo.point;
 					}
 				}
 			}
 		} else {
-			for (i = 0; i < list.Count; i++) {
-				float num2 = Vector3.SqrMagnitude (cameraPosition - list [i].hitInfo_0.vector3_0);
-				if (num2 < num) {
-					num = num2;
-					result = list [i].hitInfo_0.vector3_0;
+			for (i = 0; i < candidates.Count; i++) {
+				float sqrDistance = Vector3.SqrMagnitude (cameraPosition - candidates [i].hitInfo.point);
+				if (sqrDistance < bestSqrDistance) {
+					bestSqrDistance = sqrDistance;
+					result = candidates [i].hitInfo.point;
 				}
 			}
 		}
 		return result;
 	}
-	public static bool isUseBodyPart (string string_2)
+	public static bool isUseBodyPart (string partName)
 	{
-		return string_2.Contains ("Body") || string_2.Contains ("Neck") || string_2.Contains ("Head");
+		return partName.Contains ("Body") || partName.Contains ("Neck") || partName.Contains ("Head");
 	}
-	public static bool isUseBodyPart1 (string string_2)
+	public static bool isUseBodyPart1 (string partName)
 	{
-		return !string_2.Contains ("Heart") && !string_2.Contains ("Lung") && !string_2.Contains ("Brain");
+		return !partName.Contains ("Heart") && !partName.Contains ("Lung") && !partName.Contains ("Brain");
 	}
 	/// <summary>
-	/// Records a forced kill with no hit parts: list_0 stays null, so readers of the last shot must
+	/// Records a forced kill with no hit parts: hitResults stays null, so readers of the last shot must
 	/// accept a null hit list.
 	/// </summary>
 	public void NotifyHit ()
@@ -1548,14 +1548,14 @@ public class Animal : ListedUnity<Animal> {
 			return;
 		}
 		Animal.ShotInfo shotInfo = new Animal.ShotInfo ();
-		shotInfo.float_1 = Time.time;
-		shotInfo.float_0 = 0f;
-		shotInfo.bool_0 = (SingletonUnity<ViewManager>.Prop_0.ViewMode_0 == InfraredManager.ViewMode.Infrared);
-		shotInfo.list_0 = null;
-		shotInfo.bodyData_0 = DataManager.GetBodyData ("Body");
+		shotInfo.shotTime = Time.time;
+		shotInfo.damage = 0f;
+		shotInfo.isInfrared = (SingletonUnity<ViewManager>.Instance.ViewMode == InfraredManager.ViewMode.Infrared);
+		shotInfo.hitResults = null;
+		shotInfo.bodyData = DataManager.GetBodyData ("Body");
 		this.health = 0f;
-		shotInfo.float_2 = this.AnimalData_0.KillValue;
-		shotInfo.bool_1 = true;
+		shotInfo.score = this.AnimalData.KillValue;
+		shotInfo.isKill = true;
 		this.shotInfoList.Add (shotInfo);
 	}
 	public void NotifyNearKill ()
@@ -1564,26 +1564,26 @@ public class Animal : ListedUnity<Animal> {
 			return;
 		}
 		Animal.ShotInfo shotInfo = new Animal.ShotInfo ();
-		shotInfo.float_1 = Time.time;
-		shotInfo.float_0 = 0f;
-		shotInfo.bool_0 = (SingletonUnity<ViewManager>.Prop_0.ViewMode_0 == InfraredManager.ViewMode.Infrared);
-		shotInfo.list_0 = null;
-		shotInfo.bodyData_0 = this.GetTargetBodyData (this.levelManager.LevelData_0.OrgameName);
+		shotInfo.shotTime = Time.time;
+		shotInfo.damage = 0f;
+		shotInfo.isInfrared = (SingletonUnity<ViewManager>.Instance.ViewMode == InfraredManager.ViewMode.Infrared);
+		shotInfo.hitResults = null;
+		shotInfo.bodyData = this.GetTargetBodyData (this.levelManager.LevelData.OrgameName);
 		this.health = 0f;
-		shotInfo.float_2 = this.AnimalData_0.KillValue;
-		shotInfo.bool_1 = true;
+		shotInfo.score = this.AnimalData.KillValue;
+		shotInfo.isKill = true;
 		this.shotInfoList.Add (shotInfo);
 	}
 	/// <summary>
 	/// Kills the animal unconditionally after NotifyHit or NotifyNearKill has recorded a shot; deer
 	/// are sent a notify while other animals go straight to state 5.
 	/// </summary>
-	public void SpecialProcessingHit (bool bool_9)
+	public void SpecialProcessingHit (bool lastShot)
 	{
 		if (!this.isAlive) {
 			return;
 		}
-		Messager.onAnimalHit (this, this.GetLastShotInfo (false).list_0, false);
+		Messager.onAnimalHit (this, this.GetLastShotInfo (false).hitResults, false);
 		if (this.isAlive) {
 			this.isAlive = false;
 			this.deathTime = Time.time;
@@ -1599,14 +1599,14 @@ public class Animal : ListedUnity<Animal> {
 			this.SetAnimalInfraredMode ();
 		}
 	}
-	public void RecyleNearKillAnimal (float float_21)
+	public void RecyleNearKillAnimal (float delay)
 	{
-		base.StartCoroutine (WaitRecyleNearKillAnimal (float_21));
+		base.StartCoroutine (WaitRecyleNearKillAnimal (delay));
 	}
-	IEnumerator WaitRecyleNearKillAnimal(float float_21)
+	IEnumerator WaitRecyleNearKillAnimal(float delay)
 	{
-		yield return new WaitForSeconds(float_21);
-		Singleton <AnimalFactroy>.Prop_0.DestroyAnimal (this, false);
+		yield return new WaitForSeconds(delay);
+		Singleton <AnimalFactroy>.Instance.DestroyAnimal (this, false);
 		yield break;
     }
     /// <summary>
@@ -1615,49 +1615,49 @@ public class Animal : ListedUnity<Animal> {
     /// parts, not their sum. Example: weapon damage 40 hitting parts with multipliers 1 and 2.5
     /// deals 100.
     /// </summary>
-    public void NotifyHit(Weapon.WeaponShotInfo weaponShotInfo_0, List<Animal> list_1, ref bool bool_9)
+    public void NotifyHit(Weapon.WeaponShotInfo weaponShot, List<Animal> hitAnimals, ref bool lastShot)
     {
         if (this.health <= 0f)
         {
             return;
         }
         Animal.ShotInfo shotInfo = new Animal.ShotInfo();
-        shotInfo.float_1 = Time.time;
-        shotInfo.float_0 = 0f;
-        shotInfo.bool_0 = (SingletonUnity<ViewManager>.Prop_0.ViewMode_0 == InfraredManager.ViewMode.Infrared);
-        List<Animal.HitResult> hitResults = weaponShotInfo_0.list_0;
-        string str;
+        shotInfo.shotTime = Time.time;
+        shotInfo.damage = 0f;
+        shotInfo.isInfrared = (SingletonUnity<ViewManager>.Instance.ViewMode == InfraredManager.ViewMode.Infrared);
+        List<Animal.HitResult> hitResults = weaponShot.hitResults;
+        string partName;
         BodyData bodyData = null;
         BodyData targetBodyData = null;
-        bool flag = false;
+        bool goalPartFound = false;
         // Picks the reported body part: the first part that is a level goal part wins and is kept;
         // before that, the last part seen is kept; after that, a later part replaces it only when
         // isContainsBodyData ranks it above the current one.
         for (int i = 0; i < hitResults.Count; i++)
         {
-            str = hitResults[i].string_0;
-            bodyData = DataManager.GetBodyData(str);
+            partName = hitResults[i].partName;
+            bodyData = DataManager.GetBodyData(partName);
             if (bodyData != null)
             {
                 // Outside infrared view, parts marked isUseInfrared are mapped to the visible part
                 // that holds them, and the hit result name is rewritten so later readers see the
                 // mapped name.
-                if (!shotInfo.bool_0 && bodyData.isUseInfrared == 1)
+                if (!shotInfo.isInfrared && bodyData.isUseInfrared == 1)
                 {
                     bodyData = this.GetOrganBodyData(bodyData.BodyName);
-                    hitResults[i].string_0 = bodyData.BodyName;
+                    hitResults[i].partName = bodyData.BodyName;
                 }
-                float num = weaponShotInfo_0.float_0 * bodyData.DamgeMultiple;
-                if (num > shotInfo.float_0)
+                float partDamage = weaponShot.damage * bodyData.DamgeMultiple;
+                if (partDamage > shotInfo.damage)
                 {
-                    shotInfo.float_0 = num;
+                    shotInfo.damage = partDamage;
                 }
-                if (this.levelManager.IsShotGoalPart(bodyData.BodyName) && !flag)
+                if (this.levelManager.IsShotGoalPart(bodyData.BodyName) && !goalPartFound)
                 {
                     targetBodyData = bodyData;
-                    flag = true;
+                    goalPartFound = true;
                 }
-                else if (!flag)
+                else if (!goalPartFound)
                 {
                     targetBodyData = bodyData;
                 }
@@ -1667,27 +1667,27 @@ public class Animal : ListedUnity<Animal> {
                 }
             }
         }
-        shotInfo.list_0 = hitResults;
-        shotInfo.bodyData_0 = targetBodyData;
-        this.health -= shotInfo.float_0;
+        shotInfo.hitResults = hitResults;
+        shotInfo.bodyData = targetBodyData;
+        this.health -= shotInfo.damage;
         // Score is kill value times the chosen part's multiplier, plus one more kill value on a
         // kill. Example: kill value 100 and multiplier 2 gives 200 on a wound and 300 on a kill.
         // This line needs targetBodyData to be set, so at least one hit name must resolve to body
         // data.
-        shotInfo.float_2 = this.AnimalData_0.KillValue * targetBodyData.DamgeMultiple;
+        shotInfo.score = this.AnimalData.KillValue * targetBodyData.DamgeMultiple;
         // Deer always count as killed by any hit, whatever their health.
         if (this.health <= 0f || this.animalData.animalType == AnimalData.AnimalType.Deer)
         {
-            shotInfo.bool_1 = true;
-            // Only a killing shot may start the last-shot camera; bool_9 reports whether it did.
-            bool_9 = this.isLastShot(list_1, shotInfo);
+            shotInfo.isKill = true;
+            // Only a killing shot may start the last-shot camera; lastShot reports whether it did.
+            lastShot = this.isLastShot(hitAnimals, shotInfo);
             this.health = 0f;
-            shotInfo.float_2 += this.AnimalData_0.KillValue;
+            shotInfo.score += this.AnimalData.KillValue;
         }
         else
         {
-            shotInfo.bool_1 = false;
-            bool_9 = false;
+            shotInfo.isKill = false;
+            lastShot = false;
         }
         this.shotInfoList.Add(shotInfo);
     }
@@ -1695,12 +1695,12 @@ public class Animal : ListedUnity<Animal> {
 	/// Runs the reactions for the shot last recorded by NotifyHit. It expects shotInfoList to hold
 	/// at least one entry, because GetLastShotInfo(false) is read without a null check.
 	/// </summary>
-	public void ProcessingHit (bool bool_9)
+	public void ProcessingHit (bool lastShot)
 	{
 		if (!this.isAlive) {
 			return;
 		}
-		Messager.onAnimalHit (this, this.GetLastShotInfo (false).list_0, bool_9);
+		Messager.onAnimalHit (this, this.GetLastShotInfo (false).hitResults, lastShot);
 		if (this.animalData.animalType == AnimalData.AnimalType.Deer) {
 			if (this.isAlive) {
 				this.health = 0f;
@@ -1718,13 +1718,13 @@ public class Animal : ListedUnity<Animal> {
 			Messager.onAnimalKilled (this);
 			this.stateMachine.SetState (5, new object[0]);
 			this.SetAnimalInfraredMode ();
-		} else if (this.isAlive && this.health > 0f && !SingletonUnity<GameHelperManager>.Prop_0.GetHelperState (GameHelperManager.HelpState.TRUCK_STATE) && !SingletonUnity<GameHelperManager>.Prop_0.GetHelperState (GameHelperManager.HelpState.SHOT_STATE)) {
+		} else if (this.isAlive && this.health > 0f && !SingletonUnity<GameHelperManager>.Instance.GetHelperState (GameHelperManager.HelpState.TRUCK_STATE) && !SingletonUnity<GameHelperManager>.Instance.GetHelperState (GameHelperManager.HelpState.SHOT_STATE)) {
 			this.stateMachine.Notify (1, new object[]
 			{
 				0
 			});
 		}
-		SingletonDontDestoryUnity<AudioManager>.Prop_0.PlaySound (AudioManager.string_24);
+		SingletonDontDestoryUnity<AudioManager>.Instance.PlaySound (AudioManager.string_24);
 	}
 	public void SetAnimalInfraredMode ()
 	{
@@ -1735,23 +1735,23 @@ public class Animal : ListedUnity<Animal> {
 			this.infraredManager.SetAnimalDie ();
 		}
 	}
-	private bool isLastShot (List<Animal> list_1, Animal.ShotInfo shotInfo_0)
+	private bool isLastShot (List<Animal> hitAnimals, Animal.ShotInfo shotInfo)
 	{
-		if (!SingletonUnity<PlayerCamera>.Boolean_0 || SingletonUnity<PlayerCamera>.Prop_0.IsDoingLastShow ()) {
+		if (!SingletonUnity<PlayerCamera>.HasInstance || SingletonUnity<PlayerCamera>.Instance.IsDoingLastShow ()) {
 			return false;
 		}
-		if (this.isNeedStartLastCamera (shotInfo_0)) {
-			SingletonUnity<PlayerCamera>.Prop_0.StartLastShow (this, list_1, shotInfo_0);
+		if (this.isNeedStartLastCamera (shotInfo)) {
+			SingletonUnity<PlayerCamera>.Instance.StartLastShow (this, hitAnimals, shotInfo);
 			return true;
 		}
 		return false;
 	}
-	private bool isNeedStartLastCamera (Animal.ShotInfo shotInfo_0)
+	private bool isNeedStartLastCamera (Animal.ShotInfo shotInfo)
 	{
 		LevelManager.AllShotInfo allShotInfo = new LevelManager.AllShotInfo ();
-		allShotInfo.animalData_0 = this.AnimalData_0;
-		allShotInfo.bool_0 = true;
-		allShotInfo.shotInfo_0 = shotInfo_0;
+		allShotInfo.animalData = this.AnimalData;
+		allShotInfo.isKill = true;
+		allShotInfo.shotInfo = shotInfo;
 		return this.levelManager.isNeedStartLastCamera (allShotInfo);
 	}
 	private bool isGetGoal ()
@@ -1762,11 +1762,11 @@ public class Animal : ListedUnity<Animal> {
 	/// Reseeds Unity's global random from the clock, which also affects every later random draw in
 	/// the game.
 	/// </summary>
-	public void SetPlace (Node node_1)
+	public void SetPlace (Node node)
 	{
-		this.SetNode (node_1);
-		VectorXZ randomEmptyPosition = node_1.GetRandomEmptyPosition (this.Single_8);
-		this.Vector3_1 = randomEmptyPosition.toVector3 (0f);
+		this.SetNode (node);
+		VectorXZ randomEmptyPosition = node.GetRandomEmptyPosition (this.BodyRadius);
+		this.Position = randomEmptyPosition.toVector3 (0f);
 		UnityEngine.Random.seed = (int)DateTime.UtcNow.Ticks;
 		base.transform.eulerAngles = new Vector3 (0f, UnityEngine.Random.Range (0f, 360f), 0f);
 		this.InitGround ();
@@ -1775,16 +1775,16 @@ public class Animal : ListedUnity<Animal> {
 	/// Keeps node membership lists in step: the animal is removed from its old node before being
 	/// added to the new one.
 	/// </summary>
-	public void SetNode (Node node_1)
+	public void SetNode (Node node)
 	{
-		if (!(node_1 == this.node_0)) {
-			if (this.node_0 != null) {
-				this.node_0.List_1.Remove (this);
+		if (!(node == this.currentNode)) {
+			if (this.currentNode != null) {
+				this.currentNode.Animals.Remove (this);
 			}
-			if (node_1 != null) {
-				node_1.List_1.Add (this);
+			if (node != null) {
+				node.Animals.Add (this);
 			}
-			this.node_0 = node_1;
+			this.currentNode = node;
 		}
 	}
 	public void TestNotifyHit ()
@@ -1797,10 +1797,10 @@ public class Animal : ListedUnity<Animal> {
 	public void TestNotifyHitWalk ()
 	{
 		Animal.ShotInfo shotInfo = new Animal.ShotInfo ();
-		shotInfo.float_1 = Time.time;
-		shotInfo.float_0 = 0f;
+		shotInfo.shotTime = Time.time;
+		shotInfo.damage = 0f;
 		BodyData bodyData = DataManager.GetBodyData ("Leg");
-		shotInfo.bodyData_0 = bodyData;
+		shotInfo.bodyData = bodyData;
 		this.shotInfoList.Add (shotInfo);
 		this.stateMachine.Notify (1, new object[]
 		{
@@ -1822,18 +1822,18 @@ public class Animal : ListedUnity<Animal> {
 	}
 	public class HitResult
 	{
-		public string string_0;
-		public SkinnedCollisionHelper.HitInfo hitInfo_0;
+		public string partName;
+		public SkinnedCollisionHelper.HitInfo hitInfo;
 	}
 	public class ShotInfo
 	{
-		public float float_0;
-		public BodyData bodyData_0;
-		public float float_1;
-		public bool bool_0;
-		public float float_2;
-		public bool bool_1;
-		public List<Animal.HitResult> list_0;
+		public float damage;
+		public BodyData bodyData;
+		public float shotTime;
+		public bool isInfrared;
+		public float score;
+		public bool isKill;
+		public List<Animal.HitResult> hitResults;
 	}
 	public enum AnimalState
 	{

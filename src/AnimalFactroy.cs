@@ -16,9 +16,9 @@ public class AnimalFactroy : Singleton<AnimalFactroy>
     public Animal CreateAnim(AnimalData animalData, Node node, int regionIndex, int fillCount)
     {
         int alive = 0;
-        foreach (Animal other in ListedUnity<Animal>.List_0)
+        foreach (Animal other in ListedUnity<Animal>.Instances)
         {
-            if (other.gameObject.active && other.Boolean_6 && other.Node_1 != null && other.Node_1.regionIndex == regionIndex)
+            if (other.gameObject.active && other.IsAlive && other.CurrentNode != null && other.CurrentNode.regionIndex == regionIndex)
             {
                 alive++;
             }
@@ -41,14 +41,14 @@ public class AnimalFactroy : Singleton<AnimalFactroy>
             pooled.RemoveAt(0);
             created.Recycle();
             created.SetAnimalData(animalData);
-            created.StateMachine_0.SetState(0);
+            created.StateMachine.SetState(0);
         }
         else
         {
             GameObject gameObject = Object.Instantiate(Resources.Load("Animals/" + animalData.AnimalName)) as GameObject;
             created = gameObject.GetComponent<Animal>();
             created.SetAnimalData(animalData);
-            created.Boolean_6 = true;
+            created.IsAlive = true;
         }
         created.SetPlace(node);
         created.InitAttackPlayer();
@@ -68,6 +68,6 @@ public class AnimalFactroy : Singleton<AnimalFactroy>
             return;
         }
         animal.gameObject.active = false;
-        this.pool[animal.AnimalData_0.AnimalName].Add(animal);
+        this.pool[animal.AnimalData.AnimalName].Add(animal);
     }
 }

@@ -12,7 +12,7 @@ public class Attack : FSMState<Animal>
     public override void Enter(params object[] args)
     {
         this.landed = false;
-        this.owner.Boolean_7 = true;
+        this.owner.IsMoveStopped = true;
         this.owner.PlayAnim(AnimationType.Attack);
     }
 
@@ -21,7 +21,7 @@ public class Attack : FSMState<Animal>
         if (!this.landed && this.owner.IsAnimDone())
         {
             this.landed = true;
-            SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0.AnimalAttackPlayer(this.owner);
+            SingletonDontDestoryUnity<GameManger>.Instance.LevelManager.AnimalAttackPlayer(this.owner);
         }
     }
 
@@ -29,7 +29,7 @@ public class Attack : FSMState<Animal>
     {
         if (eventId == 1)
         {
-            this.owner.StateMachine_0.SetState(10);
+            this.owner.StateMachine.SetState(10);
         }
     }
 }

@@ -14,24 +14,24 @@ public class BirdDie : FSMState<Animal>
     public override void Enter(params object[] args)
     {
         this.fallSpeed = 0f;
-        this.owner.Boolean_7 = true;
+        this.owner.IsMoveStopped = true;
         this.owner.PlayAnim(AnimationType.Fall, WrapMode.Loop);
     }
 
     public override void Update()
     {
         RaycastHit hit;
-        if (this.owner.isStartLastShow || !Animal.GetGroundPointInfo(this.owner.Vector3_1, 2048, out hit))
+        if (this.owner.isStartLastShow || !Animal.GetGroundPointInfo(this.owner.Position, 2048, out hit))
         {
             return;
         }
         this.fallSpeed += 9.8f * Time.deltaTime;
-        Vector3 position = this.owner.Vector3_1;
+        Vector3 position = this.owner.Position;
         position.y = Mathf.Max(hit.point.y, position.y - this.fallSpeed * Time.deltaTime);
-        this.owner.Vector3_1 = position;
-        if (Time.time > this.owner.Single_1 + 3f && position.y <= hit.point.y)
+        this.owner.Position = position;
+        if (Time.time > this.owner.DeathTime + 3f && position.y <= hit.point.y)
         {
-            Singleton<AnimalFactroy>.Prop_0.DestroyAnimal(this.owner, false);
+            Singleton<AnimalFactroy>.Instance.DestroyAnimal(this.owner, false);
         }
     }
 }

@@ -14,7 +14,7 @@ public class BirdFly : FSMState<Animal>
 
     public override void Enter(params object[] args)
     {
-        this.owner.Boolean_7 = true;
+        this.owner.IsMoveStopped = true;
         this.owner.PlayAnim(AnimationType.Fly, WrapMode.Loop);
         this.leaveTime = Time.time + 10f;
     }
@@ -25,10 +25,10 @@ public class BirdFly : FSMState<Animal>
         {
             return;
         }
-        this.owner.Vector3_1 += (this.owner.transform.forward + Vector3.up * 0.3f) * (this.owner.AnimalData_0.maxSpeedRun * Time.deltaTime);
+        this.owner.Position += (this.owner.transform.forward + Vector3.up * 0.3f) * (this.owner.AnimalData.maxSpeedRun * Time.deltaTime);
         if (Time.time > this.leaveTime)
         {
-            Singleton<AnimalFactroy>.Prop_0.DestroyAnimal(this.owner, false);
+            Singleton<AnimalFactroy>.Instance.DestroyAnimal(this.owner, false);
         }
     }
 }

@@ -11,8 +11,8 @@ public class ChangeWeaponDialog : MonoBehaviour
     public void OpenDialog(int weaponIndex, int slotIndex)
     {
         NGUITools.SetActive(base.gameObject, true);
-        this.WeaponLabel.String_0 = DataManager.Weapons[weaponIndex].WeaponName;
-        this.SlotLabel.String_0 = slotIndex.ToString();
+        this.WeaponLabel.text = DataManager.Weapons[weaponIndex].WeaponName;
+        this.SlotLabel.text = slotIndex.ToString();
     }
 
     public void CloseDialog()
@@ -22,6 +22,6 @@ public class ChangeWeaponDialog : MonoBehaviour
 
     public void ClickClose()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
     }
 }

@@ -16,10 +16,10 @@ public class Die : FSMState<Animal>
     {
         if (this.owner.HasAnim(AnimationType.Fly))
         {
-            this.owner.StateMachine_0.SetState(9);
+            this.owner.StateMachine.SetState(9);
             return;
         }
-        this.owner.Boolean_7 = true;
+        this.owner.IsMoveStopped = true;
         this.owner.PlayAnim(AnimationType.Die);
     }
 
@@ -31,7 +31,7 @@ public class Die : FSMState<Animal>
         }
         else if (Time.time > this.recycleTime)
         {
-            Singleton<AnimalFactroy>.Prop_0.DestroyAnimal(this.owner, false);
+            Singleton<AnimalFactroy>.Instance.DestroyAnimal(this.owner, false);
         }
     }
 }

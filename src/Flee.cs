@@ -20,13 +20,13 @@ public class Flee : FSMState<Animal>
     {
         int moveMode = (int)args[0];
         VectorXZ direction = (VectorXZ)args[1];
-        Node start = this.owner.Node_1;
+        Node start = this.owner.CurrentNode;
         Node target = null;
         float best = 0f;
-        Node[] nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(start.regionIndex);
+        Node[] nodes = Singleton<NodeManager>.Instance.GetRegionIndexNodes(start.regionIndex);
         for (int i = 0; i < nodes.Length; i++)
         {
-            VectorXZ offset = nodes[i].VectorXZ_0 - start.VectorXZ_0;
+            VectorXZ offset = nodes[i].Position - start.Position;
             float along = offset.x * direction.x + offset.z * direction.z;
             if (along > best)
             {
@@ -41,27 +41,27 @@ public class Flee : FSMState<Animal>
             this.owner.SettingMovePar(moveMode, new NodeNavigation(this.owner, new Node[] { start }, start, direction));
         }
         this.owner.PlayAnim(AnimationType.Run, WrapMode.Loop);
-        this.owner.Boolean_1 = true;
+        this.owner.SyncAnimSpeed = true;
     }
 
     public override void Exit()
     {
-        this.owner.Boolean_1 = false;
+        this.owner.SyncAnimSpeed = false;
     }
 
     public override void Update()
     {
-        if (this.leaveTime > 0f ? Time.time < this.leaveTime : !((NodeNavigation)this.owner.Navigation_0).Boolean_0)
+        if (this.leaveTime > 0f ? Time.time < this.leaveTime : !((NodeNavigation)this.owner.Navigation).Arrived)
         {
             return;
         }
-        if (this.leaveTime > 0f || this.owner.Node_1.levelState_0 == Node.LevelState.OutState)
+        if (this.leaveTime > 0f || this.owner.CurrentNode.levelState_0 == Node.LevelState.OutState)
         {
-            Singleton<AnimalFactroy>.Prop_0.DestroyAnimal(this.owner, false);
+            Singleton<AnimalFactroy>.Instance.DestroyAnimal(this.owner, false);
         }
         else
         {
-            this.owner.StateMachine_0.SetState(0);
+            this.owner.StateMachine.SetState(0);
         }
     }
 
@@ -69,7 +69,7 @@ public class Flee : FSMState<Animal>
     {
         if (eventId == 1)
         {
-            this.owner.StateMachine_0.SetState(4);
+            this.owner.StateMachine.SetState(4);
         }
     }
 }

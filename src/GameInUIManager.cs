@@ -33,7 +33,7 @@ public class GameInUIManager : SingletonUnity<GameInUIManager>
 
     private State currentState;
 
-    public State State_0
+    public State CurrentState
     {
         get
         {
@@ -52,16 +52,16 @@ public class GameInUIManager : SingletonUnity<GameInUIManager>
         {
             case State.GamePauseState:
                 Time.timeScale = 0f;
-                SingletonDontDestoryUnity<GameManger>.Prop_0.showFeatureView(1);
+                SingletonDontDestoryUnity<GameManger>.Instance.showFeatureView(1);
                 break;
             case State.GameBuyState:
                 Time.timeScale = 0f;
                 break;
             case State.GamePreOverState:
-                SingletonUnity<UITopMenu>.Prop_0.ClikcPreOverDialog();
+                SingletonUnity<UITopMenu>.Instance.ClikcPreOverDialog();
                 break;
             case State.GameHelpOverState:
-                SingletonUnity<UITopMenu>.Prop_0.ClikcHelpOverDialog();
+                SingletonUnity<UITopMenu>.Instance.ClikcHelpOverDialog();
                 break;
             case State.GameOverState:
                 NGUITools.SetActive(this.gameEnd, true);
@@ -84,7 +84,7 @@ public class GameInUIManager : SingletonUnity<GameInUIManager>
     public void ReturnPause()
     {
         Time.timeScale = 1f;
-        SingletonDontDestoryUnity<GameManger>.Prop_0.DisableFeatureView();
+        SingletonDontDestoryUnity<GameManger>.Instance.DisableFeatureView();
         this.SetState(State.GamePlayState);
     }
 
@@ -109,6 +109,6 @@ public class GameInUIManager : SingletonUnity<GameInUIManager>
     /// </summary>
     public void SetClickEnable()
     {
-        UICamera.Camera_1.GetComponent<UICamera>().enabled = false;
+        UICamera.mainCamera.GetComponent<UICamera>().enabled = false;
     }
 }

@@ -44,15 +44,7 @@ public class GameManger : SingletonDontDestoryUnity<GameManger>
         }
     }
 
-    public LevelManager LevelManager_0
-    {
-        get
-        {
-            return this.LevelManager;
-        }
-    }
-
-    public Player Player_0
+    public Player Player
     {
         get
         {
@@ -72,18 +64,6 @@ public class GameManger : SingletonDontDestoryUnity<GameManger>
         set
         {
             this.scenceName = value;
-        }
-    }
-
-    public string String_0
-    {
-        get
-        {
-            return this.ScenceName;
-        }
-        set
-        {
-            this.ScenceName = value;
         }
     }
 
@@ -122,7 +102,7 @@ public class GameManger : SingletonDontDestoryUnity<GameManger>
     /// </summary>
     public void SetNext()
     {
-        int index = DataManager.Levels.IndexOf(this.levelManager.LevelData_0);
+        int index = DataManager.Levels.IndexOf(this.levelManager.LevelData);
         this.UnloadResources();
         this.StartLevel(DataManager.Levels[(index + 1) % DataManager.Levels.Count]);
     }
@@ -170,7 +150,7 @@ public class GameManger : SingletonDontDestoryUnity<GameManger>
             this.levelManager.StartLevel();
             if (SingletonUnity<SpecialLevelManager>.HasInstance)
             {
-                SingletonUnity<SpecialLevelManager>.Prop_0.SpecialLevelManagerInit(this.levelManager);
+                SingletonUnity<SpecialLevelManager>.Instance.SpecialLevelManagerInit(this.levelManager);
             }
         }
     }
@@ -194,7 +174,7 @@ public class GameManger : SingletonDontDestoryUnity<GameManger>
         {
             return;
         }
-        SingletonUnity<UITopMenu>.Prop_0.GetVideoReward(this.videoRewardType);
+        SingletonUnity<UITopMenu>.Instance.GetVideoReward(this.videoRewardType);
         this.videoRewardType = 1 - this.videoRewardType;
     }
 

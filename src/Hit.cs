@@ -11,12 +11,12 @@ public class Hit : FSMState<Animal>
 
     public override void Enter(params object[] args)
     {
-        if (!this.owner.Boolean_6)
+        if (!this.owner.IsAlive)
         {
-            this.owner.StateMachine_0.SetState(5);
+            this.owner.StateMachine.SetState(5);
             return;
         }
-        this.owner.Boolean_7 = true;
+        this.owner.IsMoveStopped = true;
         this.owner.PlayAnim(AnimationType.Hit);
     }
 
@@ -34,14 +34,14 @@ public class Hit : FSMState<Animal>
     /// </summary>
     public static void AttackOrFlee(Animal animal)
     {
-        int state = animal.StateMachine_0.Int32_0;
+        int state = animal.StateMachine.mCurrentId;
         if (animal.AttackPlayer && Animal.isCanStartAttack(animal))
         {
             animal.StartAttack();
         }
-        if (animal.StateMachine_0.Int32_0 == state)
+        if (animal.StateMachine.mCurrentId == state)
         {
-            animal.Flee(animal.Boolean_0 ? 2 : 0, (VectorXZ)animal.Vector3_1 - (VectorXZ)SingletonUnity<PlayerCamera>.Prop_0.Vector3_1);
+            animal.Flee(animal.IsLegHit ? 2 : 0, (VectorXZ)animal.Position - (VectorXZ)SingletonUnity<PlayerCamera>.Instance.Position);
         }
     }
 }

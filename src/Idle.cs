@@ -13,7 +13,7 @@ public class Idle : FSMState<Animal>
 
     public override void Enter(params object[] args)
     {
-        this.owner.Boolean_7 = true;
+        this.owner.IsMoveStopped = true;
         this.owner.PlayAnim(AnimationType.Idle, WrapMode.Loop);
         this.walkTime = Time.time + Random.Range(3f, 6f);
     }
@@ -22,12 +22,12 @@ public class Idle : FSMState<Animal>
     {
         if (Time.time > this.walkTime)
         {
-            this.owner.StateMachine_0.SetState(1);
+            this.owner.StateMachine.SetState(1);
         }
     }
 
     public override void Notify(int eventId, params object[] args)
     {
-        this.owner.StateMachine_0.SetState(eventId == 1 ? 4 : 2);
+        this.owner.StateMachine.SetState(eventId == 1 ? 4 : 2);
     }
 }

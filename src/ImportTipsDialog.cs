@@ -28,13 +28,13 @@ public class ImportTipsDialog : MonoBehaviour
     /// </summary>
     public void ClickYes()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
         this.onYes(this.arguments[0]);
     }
 
     public void ClickNo()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
         this.onNo(this.arguments[0]);
     }
 }

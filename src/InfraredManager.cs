@@ -16,7 +16,7 @@ public class InfraredManager : MonoBehaviour
 
     private void Start()
     {
-        if (SingletonUnity<ViewManager>.Boolean_0 && SingletonUnity<ViewManager>.Prop_0.ViewMode_0 == ViewMode.Infrared)
+        if (SingletonUnity<ViewManager>.HasInstance && SingletonUnity<ViewManager>.Instance.ViewMode == ViewMode.Infrared)
         {
             this.SetInfrared(true);
         }
@@ -25,8 +25,8 @@ public class InfraredManager : MonoBehaviour
     public void SetInfrared(bool infrared)
     {
         Animal animal = base.GetComponent<Animal>();
-        animal.Renderer_0.enabled = !infrared;
-        this.infraredRender.enabled = infrared && animal.Boolean_6;
+        animal.BodyRenderer.enabled = !infrared;
+        this.infraredRender.enabled = infrared && animal.IsAlive;
     }
 
     public void SetAnimalDie()

@@ -41,14 +41,6 @@ public class LevelManager
         }
     }
 
-    public LevelData LevelData_0
-    {
-        get
-        {
-            return this.LevelData;
-        }
-    }
-
     public LevelState CurrentLeveState
     {
         get
@@ -60,7 +52,7 @@ public class LevelManager
     /// <summary>
     /// True when animals of this level may attack the player.
     /// </summary>
-    public bool Boolean_0
+    public bool AttackEnabled
     {
         get
         {
@@ -75,7 +67,7 @@ public class LevelManager
     /// <summary>
     /// 1 once the hunt music has switched to the alarm music in this level.
     /// </summary>
-    public float Single_1
+    public float MusicState
     {
         get
         {
@@ -122,9 +114,9 @@ public class LevelManager
         Messager.AnimalHit += this.OnAnimalHit;
         Messager.AnimalKilled += this.OnAnimalKilled;
         Messager.LevelTimeEnd += this.OnLevelTimeEnd;
-        if (!string.IsNullOrEmpty(this.levelData.organName) && SingletonUnity<GameHelperManager>.Prop_0.GetHelperState(GameHelperManager.HelpState.THERMAL_STATE))
+        if (!string.IsNullOrEmpty(this.levelData.organName) && SingletonUnity<GameHelperManager>.Instance.GetHelperState(GameHelperManager.HelpState.THERMAL_STATE))
         {
-            SingletonUnity<GameHelperManager>.Prop_0.ShowHelpState(GameHelperManager.HELPINDEXSTATE.THERMAL_STATE_SHOT_STATE, 1f, 0f, false);
+            SingletonUnity<GameHelperManager>.Instance.ShowHelpState(GameHelperManager.HELPINDEXSTATE.THERMAL_STATE_SHOT_STATE, 1f, 0f, false);
         }
         if (this.levelData.gameMode == LevelData.GameMode.Hunt_Mode)
         {
@@ -144,13 +136,13 @@ public class LevelManager
 
     private void OnAnimalHit(Animal animal, List<Animal.HitResult> hitResults, bool isLastShot)
     {
-        this.qualityReward += (int)animal.GetLastShotInfo(false).float_2;
+        this.qualityReward += (int)animal.GetLastShotInfo(false).score;
         this.waitLastShow = isLastShot;
     }
 
     private void OnAnimalKilled(Animal animal)
     {
-        BodyData bodyData = animal.GetLastShotInfo(false).bodyData_0;
+        BodyData bodyData = animal.GetLastShotInfo(false).bodyData;
         if (bodyData.BodyName.Contains("Heart"))
         {
             this.heartReward += bodyData.reward;
@@ -163,7 +155,7 @@ public class LevelManager
         {
             this.lungReward += bodyData.reward;
         }
-        if (animal.AnimalData_0.AnimalName != this.levelData.target)
+        if (animal.AnimalData.AnimalName != this.levelData.target)
         {
             return;
         }
@@ -207,7 +199,7 @@ public class LevelManager
     /// </summary>
     public bool isNeedStartLastCamera(AllShotInfo allShotInfo)
     {
-        return this.levelState == LevelState.Playing && allShotInfo.bool_0 && allShotInfo.animalData_0.AnimalName == this.levelData.target && this.IsShotGoalPart(allShotInfo.shotInfo_0.bodyData_0.BodyName) && this.killCount + 1 >= this.levelData.goal;
+        return this.levelState == LevelState.Playing && allShotInfo.isKill && allShotInfo.animalData.AnimalName == this.levelData.target && this.IsShotGoalPart(allShotInfo.shotInfo.bodyData.BodyName) && this.killCount + 1 >= this.levelData.goal;
     }
 
     /// <summary>
@@ -224,12 +216,12 @@ public class LevelManager
     /// </summary>
     public void MotionSpwanAnim(int regionIndex)
     {
-        Node[] nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(regionIndex);
+        Node[] nodes = Singleton<NodeManager>.Instance.GetRegionIndexNodes(regionIndex);
         AnimalData animalData = DataManager.GetAnimData(this.levelData.target);
         int fillCount = this.GetAnimalFillCount(this.levelData.CurrentAnimalLevel);
         for (int i = 0; i < this.levelData.minSpwanCount && nodes.Length > 0; i++)
         {
-            Singleton<AnimalFactroy>.Prop_0.CreateAnim(animalData, nodes[i % nodes.Length], regionIndex, fillCount);
+            Singleton<AnimalFactroy>.Instance.CreateAnim(animalData, nodes[i % nodes.Length], regionIndex, fillCount);
         }
     }
 
@@ -238,12 +230,12 @@ public class LevelManager
     /// </summary>
     public IEnumerator WaveSpwanAnim(int regionIndex)
     {
-        Node[] nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(regionIndex);
+        Node[] nodes = Singleton<NodeManager>.Instance.GetRegionIndexNodes(regionIndex);
         AnimalData animalData = DataManager.GetAnimData(this.levelData.target);
         int fillCount = this.GetAnimalFillCount(this.levelData.CurrentAnimalLevel);
         for (int i = 0; i < this.levelData.minSpwanCount && nodes.Length > 0; i++)
         {
-            if (Singleton<AnimalFactroy>.Prop_0.CreateAnim(animalData, nodes[i % nodes.Length], regionIndex, fillCount) == null)
+            if (Singleton<AnimalFactroy>.Instance.CreateAnim(animalData, nodes[i % nodes.Length], regionIndex, fillCount) == null)
             {
                 yield break;
             }
@@ -296,12 +288,12 @@ public class LevelManager
     private void EndLevel(GameInUIManager.State state)
     {
         this.Stop();
-        List<Animal> animals = ListedUnity<Animal>.List_0;
+        List<Animal> animals = ListedUnity<Animal>.Instances;
         for (int i = 0; i < animals.Count; i++)
         {
             animals[i].SetGameEnd();
         }
-        SingletonUnity<GameInUIManager>.Prop_0.SetState(state);
+        SingletonUnity<GameInUIManager>.Instance.SetState(state);
     }
 
     /// <summary>
@@ -357,8 +349,8 @@ public class LevelManager
     /// </summary>
     public class AllShotInfo
     {
-        public AnimalData animalData_0;
-        public bool bool_0;
-        public Animal.ShotInfo shotInfo_0;
+        public AnimalData animalData;
+        public bool isKill;
+        public Animal.ShotInfo shotInfo;
     }
 }

@@ -2,13 +2,13 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Keeps every live instance of T in List_0.
+/// Keeps every live instance of T in Instances.
 /// </summary>
 public class ListedUnity<T> : MonoBehaviour where T : ListedUnity<T>
 {
     private static List<T> list = new List<T>();
 
-    public static List<T> List_0
+    public static List<T> Instances
     {
         get
         {

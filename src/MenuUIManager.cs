@@ -23,7 +23,7 @@ public class MenuUIManager : SingletonUnity<MenuUIManager>
 
     private UIState uiState;
 
-    public UIState UIState_0
+    public UIState CurrentState
     {
         get
         {
@@ -33,7 +33,7 @@ public class MenuUIManager : SingletonUnity<MenuUIManager>
 
     private void Start()
     {
-        this.ShowState(SingletonDontDestoryUnity<GameManger>.Prop_0.MenuState);
+        this.ShowState(SingletonDontDestoryUnity<GameManger>.Instance.MenuState);
     }
 
     /// <summary>
@@ -59,6 +59,6 @@ public class MenuUIManager : SingletonUnity<MenuUIManager>
         {
             NGUITools.SetActive(this.statePanels[i], i == (int)state);
         }
-        SingletonUnity<UITopMenu>.Prop_0.SetEnableOptions(state == UIState.MainMenuState);
+        SingletonUnity<UITopMenu>.Instance.SetEnableOptions(state == UIState.MainMenuState);
     }
 }

@@ -82,7 +82,7 @@ public static class NavPath
             }
             foreach (Node link in node.links)
             {
-                float length = distance[node] + (link.VectorXZ_0 - node.VectorXZ_0).Single_1;
+                float length = distance[node] + (link.Position - node.Position).magnitude;
                 if (NavPath.IsOpen(region, link) && (!distance.ContainsKey(link) || length < distance[link]))
                 {
                     distance[link] = length;

@@ -5,7 +5,7 @@ public abstract class Navigation
 {
     public abstract VectorXZ CalculateDirection(Animal animal);
 
-    public abstract Node Node_0
+    public abstract Node CurrentNode
     {
         get;
     }

@@ -18,7 +18,7 @@ public class Node : MonoBehaviour
     public Node[] links;
     private List<Animal> animals = new List<Animal>();
 
-    public List<Animal> List_1
+    public List<Animal> Animals
     {
         get
         {
@@ -26,7 +26,7 @@ public class Node : MonoBehaviour
         }
     }
 
-    public VectorXZ VectorXZ_0
+    public VectorXZ Position
     {
         get
         {
@@ -36,7 +36,7 @@ public class Node : MonoBehaviour
 
     private void Awake()
     {
-        Singleton<NodeManager>.Prop_0.Register(this);
+        Singleton<NodeManager>.Instance.Register(this);
     }
 
     /// <summary>
@@ -45,15 +45,15 @@ public class Node : MonoBehaviour
     /// </summary>
     public VectorXZ GetRandomEmptyPosition(float size)
     {
-        VectorXZ position = this.VectorXZ_0;
+        VectorXZ position = this.Position;
         for (int i = 0; i < 10; i++)
         {
             Vector2 offset = Random.insideUnitCircle * this.radius;
-            position = this.VectorXZ_0 + new VectorXZ(offset.x, offset.y);
+            position = this.Position + new VectorXZ(offset.x, offset.y);
             bool empty = true;
             for (int j = 0; j < this.animals.Count; j++)
             {
-                if ((position - (VectorXZ)this.animals[j].Vector3_1).Single_1 < size + this.animals[j].Single_8)
+                if ((position - (VectorXZ)this.animals[j].Position).magnitude < size + this.animals[j].BodyRadius)
                 {
                     empty = false;
                 }

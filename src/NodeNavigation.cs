@@ -19,8 +19,8 @@ public class NodeNavigation : Navigation
         while (this.index < this.path.Length)
         {
             Node node = this.path[this.index];
-            VectorXZ toNode = node.VectorXZ_0 - (VectorXZ)animal.Vector3_1;
-            if (toNode.Single_1 > node.radius)
+            VectorXZ toNode = node.Position - (VectorXZ)animal.Position;
+            if (toNode.magnitude > node.radius)
             {
                 toNode.Normalize();
                 return toNode;
@@ -28,17 +28,17 @@ public class NodeNavigation : Navigation
             animal.SetNode(node);
             this.index++;
         }
-        if (this.direction.Single_1 > 0f)
+        if (this.direction.magnitude > 0f)
         {
             return this.direction;
         }
-        return animal.VectorXZ_0;
+        return animal.ForwardXZ;
     }
 
     /// <summary>
     /// The node last reached.
     /// </summary>
-    public override Node Node_0
+    public override Node CurrentNode
     {
         get
         {
@@ -49,7 +49,7 @@ public class NodeNavigation : Navigation
     /// <summary>
     /// True once the target is reached.
     /// </summary>
-    public bool Boolean_0
+    public bool Arrived
     {
         get
         {
@@ -60,7 +60,7 @@ public class NodeNavigation : Navigation
     /// <summary>
     /// The direction taken after the target.
     /// </summary>
-    public VectorXZ VectorXZ_0
+    public VectorXZ Direction
     {
         get
         {

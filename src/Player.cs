@@ -13,7 +13,7 @@ public class Player
         this.weapon = new Weapon(weaponData);
     }
 
-    public Weapon Weapon_0
+    public Weapon Weapon
     {
         get
         {
@@ -45,11 +45,11 @@ public class Player
                 break;
             }
             List<Animal.HitResult> results = new List<Animal.HitResult>();
-            if (animal.Boolean_6 && animal.DoMoreDetect(ray, ref results))
+            if (animal.IsAlive && animal.DoMoreDetect(ray, ref results))
             {
                 Weapon.WeaponShotInfo shot = new Weapon.WeaponShotInfo();
-                shot.float_0 = this.weapon.WeaponData_2.damage;
-                shot.list_0 = results;
+                shot.damage = this.weapon.WeaponData.damage;
+                shot.hitResults = results;
                 animals.Add(animal);
                 shots.Add(shot);
             }
@@ -67,7 +67,7 @@ public class Player
         {
             animals[i].ProcessingHit(lastShots[i]);
         }
-        foreach (Animal other in ListedUnity<Animal>.List_0)
+        foreach (Animal other in ListedUnity<Animal>.Instances)
         {
             if (other.gameObject.active && !animals.Contains(other))
             {

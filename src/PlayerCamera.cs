@@ -11,7 +11,7 @@ public class PlayerCamera : SingletonUnity<PlayerCamera>
     private float jolt;
     private Vector3 joltOffset;
 
-    public Vector3 Vector3_1
+    public Vector3 Position
     {
         get
         {
@@ -35,7 +35,7 @@ public class PlayerCamera : SingletonUnity<PlayerCamera>
         }
         string[] xy = screenPoint.Split(',');
         Ray ray = base.camera.ScreenPointToRay(new Vector3(float.Parse(xy[0]), float.Parse(xy[1]), 0f));
-        SingletonDontDestoryUnity<GameManger>.Prop_0.Player_0.Shot(ray);
+        SingletonDontDestoryUnity<GameManger>.Instance.Player.Shot(ray);
     }
 
     public void MoveSpeed(float speed)
@@ -66,7 +66,7 @@ public class PlayerCamera : SingletonUnity<PlayerCamera>
     public void StartLastShow(Animal animal, List<Animal> animals, Animal.ShotInfo shotInfo)
     {
         this.isDoingLastShow = true;
-        foreach (Animal other in ListedUnity<Animal>.List_0)
+        foreach (Animal other in ListedUnity<Animal>.Instances)
         {
             other.StartLastShow();
         }
@@ -76,14 +76,14 @@ public class PlayerCamera : SingletonUnity<PlayerCamera>
     private IEnumerator LastShow(Animal animal)
     {
         Quaternion rotation = base.transform.rotation;
-        base.transform.rotation = Quaternion.LookRotation(animal.Vector3_2 - base.transform.position);
+        base.transform.rotation = Quaternion.LookRotation(animal.ChestPosition - base.transform.position);
         yield return new WaitForSeconds(2f);
         base.transform.rotation = rotation;
-        foreach (Animal other in ListedUnity<Animal>.List_0)
+        foreach (Animal other in ListedUnity<Animal>.Instances)
         {
             other.EndLastShow();
         }
         this.isDoingLastShow = false;
-        SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0.LastShowEnd();
+        SingletonDontDestoryUnity<GameManger>.Instance.LevelManager.LastShowEnd();
     }
 }

@@ -20,24 +20,24 @@ public static class PlayerDataManager
     /// <summary>
     /// The energy maximum.
     /// </summary>
-    public static int int_9 = 10;
+    public static int maxEnergy = 10;
 
     /// <summary>
     /// The diamond packs of the shop, smallest first.
     /// </summary>
-    public static int[] int_25 = new int[] { 10, 25, 50, 100, 200, 500 };
+    public static int[] coinsTwoPacks = new int[] { 10, 25, 50, 100, 200, 500 };
 
     /// <summary>
     /// The coin packs of the shop, smallest first.
     /// </summary>
-    public static int[] int_26 = new int[] { 1000, 2500, 5000, 10000, 20000, 50000 };
+    public static int[] coinsOnePacks = new int[] { 1000, 2500, 5000, 10000, 20000, 50000 };
 
     public static int gameEndCount;
 
     /// <summary>
     /// The level on which the ad revive was last offered.
     /// </summary>
-    public static string string_48;
+    public static string adReviveLevelName;
 
     public static bool thermalTipsShown;
 
@@ -93,12 +93,12 @@ public static class PlayerDataManager
 
     public static int GetPlayerEnergy()
     {
-        return PlayerPrefs.GetInt("Energy", int_9);
+        return PlayerPrefs.GetInt("Energy", maxEnergy);
     }
 
     private static void SetPlayerEnergy(int energy)
     {
-        PlayerPrefs.SetInt("Energy", Mathf.Clamp(energy, 0, int_9));
+        PlayerPrefs.SetInt("Energy", Mathf.Clamp(energy, 0, maxEnergy));
     }
 
     /// <summary>
@@ -107,12 +107,12 @@ public static class PlayerDataManager
     public static void UpdatePlayerEnergy()
     {
         float now = Time.realtimeSinceStartup;
-        if (GetPlayerEnergy() >= int_9 || lastEnergyTime < 0f || lastEnergyTime > now)
+        if (GetPlayerEnergy() >= maxEnergy || lastEnergyTime < 0f || lastEnergyTime > now)
         {
             lastEnergyTime = now;
             return;
         }
-        while (now - lastEnergyTime >= EnergySpan && GetPlayerEnergy() < int_9)
+        while (now - lastEnergyTime >= EnergySpan && GetPlayerEnergy() < maxEnergy)
         {
             SetPlayerEnergy(GetPlayerEnergy() + 1);
             lastEnergyTime += EnergySpan;
@@ -137,7 +137,7 @@ public static class PlayerDataManager
 
     public static void AddFullEnergy()
     {
-        SetPlayerEnergy(int_9);
+        SetPlayerEnergy(maxEnergy);
     }
 
     public static int GetPlayerLevel()

@@ -16,12 +16,4 @@ public class Singleton<T> where T : class, new()
             return instance;
         }
     }
-
-    public static T Prop_0
-    {
-        get
-        {
-            return Instance;
-        }
-    }
 }

@@ -15,27 +15,11 @@ public class SingletonUnity<T> : MonoBehaviour where T : SingletonUnity<T>
         }
     }
 
-    public static T Prop_0
-    {
-        get
-        {
-            return instance;
-        }
-    }
-
     public static bool HasInstance
     {
         get
         {
             return instance != null;
-        }
-    }
-
-    public static bool Boolean_0
-    {
-        get
-        {
-            return HasInstance;
         }
     }
 

@@ -47,9 +47,9 @@ public class SkinnedCollisionHelper : MonoBehaviour
         {
             Vector3 point = origin + direction * distance;
             HitInfo hitInfo = new HitInfo();
-            hitInfo.float_0 = distance;
-            hitInfo.vector2_0 = new Vector2(point.z / this.size.z + 0.5f, point.y / this.size.y + 0.5f);
-            hitInfo.vector3_0 = ray.GetPoint(distance);
+            hitInfo.distance = distance;
+            hitInfo.textureCoord = new Vector2(point.z / this.size.z + 0.5f, point.y / this.size.y + 0.5f);
+            hitInfo.point = ray.GetPoint(distance);
             hitInfos.Add(hitInfo);
         }
         return true;
@@ -73,8 +73,8 @@ public class SkinnedCollisionHelper : MonoBehaviour
     /// </summary>
     public class HitInfo
     {
-        public float float_0;
-        public Vector2 vector2_0;
-        public Vector3 vector3_0;
+        public float distance;
+        public Vector2 textureCoord;
+        public Vector3 point;
     }
 }

@@ -51,40 +51,40 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 	public void SpecialLevelManagerInit(LevelManager levelManager)
 	{
 		this.levelManager = levelManager;
-		this.showCount = levelManager.LevelData_0.regionIndex;
-		this.playerManger = SingletonDontDestoryUnity<GameManger>.Prop_0.Player_0;
+		this.showCount = levelManager.LevelData.regionIndex;
+		this.playerManger = SingletonDontDestoryUnity<GameManger>.Instance.Player;
 		this.prologueTimer = Time.time + 1f;
-		LevelData.GameMode gameMode = levelManager.LevelData_0.gameMode;
+		LevelData.GameMode gameMode = levelManager.LevelData.gameMode;
 		if (gameMode != LevelData.GameMode.Wave_Mode)
 		{
 			if (gameMode != LevelData.GameMode.Motion_Wave_Mode)
 			{
 				if (gameMode == LevelData.GameMode.Motion_Hunt_Mode)
 				{
-					this.shockValue *= this.playerManger.Weapon_0.WeaponData_2.shock;
+					this.shockValue *= this.playerManger.Weapon.WeaponData.shock;
 					// Lower weapon frequency gives more frames between jolts: frequency 1 gives
 					// 100 frames, frequency 0 gives 400.
-					this.jolt_time = Mathf.Lerp(100f, 400f, 1f - this.playerManger.Weapon_0.WeaponData_2.frequency);
+					this.jolt_time = Mathf.Lerp(100f, 400f, 1f - this.playerManger.Weapon.WeaponData.frequency);
 					this.jolt_FrameCount = Mathf.CeilToInt(this.jolt_time);
-					SingletonUnity<ViewManager>.Prop_0.DisableShadowsBeforeRegister();
-					this.levelManager.MotionSpwanAnim(levelManager.LevelData_0.regionIndex);
+					SingletonUnity<ViewManager>.Instance.DisableShadowsBeforeRegister();
+					this.levelManager.MotionSpwanAnim(levelManager.LevelData.regionIndex);
 					this.isStart = true;
 					// The last wave index is the starting region plus the region count; isLastWave
 					// compares showCount against maxWave - 1.
-					this.maxWave = this.showCount + this.levelManager.LevelData_0.regionCount;
-					SingletonDontDestoryUnity<AudioManager>.Prop_0.PlayMusic(AudioManager.string_14, true, 1f, 0f, 1f);
+					this.maxWave = this.showCount + this.levelManager.LevelData.regionCount;
+					SingletonDontDestoryUnity<AudioManager>.Instance.PlayMusic(AudioManager.string_14, true, 1f, 0f, 1f);
 				}
 			}
 			else
 			{
-				this.shockValue *= this.playerManger.Weapon_0.WeaponData_2.shock;
-				this.jolt_time = Mathf.Lerp(100f, 400f, 1f - this.playerManger.Weapon_0.WeaponData_2.frequency);
+				this.shockValue *= this.playerManger.Weapon.WeaponData.shock;
+				this.jolt_time = Mathf.Lerp(100f, 400f, 1f - this.playerManger.Weapon.WeaponData.frequency);
 				this.jolt_FrameCount = Mathf.CeilToInt(this.jolt_time);
-				SingletonUnity<ViewManager>.Prop_0.DisableShadowsBeforeRegister();
+				SingletonUnity<ViewManager>.Instance.DisableShadowsBeforeRegister();
 				base.StartCoroutine(levelManager.WaveSpwanAnim(showCount));
 				isStart = true;
-				this.maxWave = this.showCount + this.levelManager.LevelData_0.regionCount;
-				SingletonDontDestoryUnity<AudioManager>.Prop_0.PlayMusic(AudioManager.string_14, true, 1f, 0f, 1f);
+				this.maxWave = this.showCount + this.levelManager.LevelData.regionCount;
+				SingletonDontDestoryUnity<AudioManager>.Instance.PlayMusic(AudioManager.string_14, true, 1f, 0f, 1f);
 			}
 		}
 		else
@@ -93,12 +93,12 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 			// in this mode.
 			this.isStart = false;
 			base.StartCoroutine(this.WaveGenerate());
-			SingletonDontDestoryUnity<AudioManager>.Prop_0.PlayMusic(AudioManager.string_16, true, 1f, 0f, 1f);
+			SingletonDontDestoryUnity<AudioManager>.Instance.PlayMusic(AudioManager.string_16, true, 1f, 0f, 1f);
 		}
 	}
 	public IEnumerator WaveGenerate()
 	{
-		LevelData levelData = this.levelManager.LevelData_0;
+		LevelData levelData = this.levelManager.LevelData;
 		int wave = levelData.goal;
 		int waveMax = levelData.minSpwanCount;
 		int genCount = 0;
@@ -124,9 +124,9 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 		this.lastTime = Time.time;
 		// A value of -1 in either field turns attacks off. adTimer only counts down toward an
 		// attack when both are enabled.
-		if (this.levelManager.LevelData_0.attackPlayerValue > -1 && animalData.attackChance > -1)
+		if (this.levelManager.LevelData.attackPlayerValue > -1 && animalData.attackChance > -1)
 		{
-			this.levelManager.Boolean_0 = true;
+			this.levelManager.AttackEnabled = true;
 			this.adTimer = UnityEngine.Random.Range(3f, 5f);
 		}
 		// Loops until the coroutine is stopped, for example by OnDestroy. Each pass is one wave
@@ -145,7 +145,7 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 				this.adTimer -= Time.time - this.lastTime;
 				this.lastTime = Time.time;
 				Node node = nodes[UnityEngine.Random.Range(0, nodes.Length)];
-				Animal animal = Singleton<AnimalFactroy>.Prop_0.CreateAnim(animalData, node, this.levelManager.LevelData_0.regionIndex, fillCount);
+				Animal animal = Singleton<AnimalFactroy>.Instance.CreateAnim(animalData, node, this.levelManager.LevelData.regionIndex, fillCount);
 				if (animal == null)
 				{
 					// A failed spawn ends the wave early and retries after one second instead of
@@ -157,25 +157,25 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 				{
 					if (animalData.animalType == BaseAData.AnimalType.normal)
 					{
-						animal.Vector3_1 = node.transform.position + new Vector3(UnityEngine.Random.Range(-1f, 1f), 0f, UnityEngine.Random.Range(-1f, 1f));
+						animal.Position = node.transform.position + new Vector3(UnityEngine.Random.Range(-1f, 1f), 0f, UnityEngine.Random.Range(-1f, 1f));
 						animal.transform.rotation = node.transform.rotation;
 						animal.Fly();
 					}
 					else
 					{
-						VectorXZ vectorXZ = node.GetRandomEmptyPosition(animal.Single_8);
+						VectorXZ vectorXZ = node.GetRandomEmptyPosition(animal.BodyRadius);
 						animal.SetNode(node);
-						animal.Vector3_1 = vectorXZ.toVector3(0f);
+						animal.Position = vectorXZ.toVector3(0f);
 						animal.transform.rotation = node.transform.rotation;
-						animal.Flee(0,(VectorXZ)animal.Vector3_1 - node.VectorXZ_0);
+						animal.Flee(0,(VectorXZ)animal.Position - node.Position);
 					}
 					if (this.adTimer <= 0f)
 					{
-						if (this.levelManager.LevelData_0.attackPlayerValue > -1 && animal.AnimalData_0.attackChance > -1)
+						if (this.levelManager.LevelData.attackPlayerValue > -1 && animal.AnimalData.attackChance > -1)
 						{
 							// attackPlayerValue 100 always attacks. Otherwise the chance is value
 							// × attackChance out of 10000, so 50 × 20 gives 10%.
-							if (this.levelManager.LevelData_0.attackPlayerValue == 100 || UnityEngine.Random.Range(0, 10000) < this.levelManager.LevelData_0.attackPlayerValue * animal.AnimalData_0.attackChance)
+							if (this.levelManager.LevelData.attackPlayerValue == 100 || UnityEngine.Random.Range(0, 10000) < this.levelManager.LevelData.attackPlayerValue * animal.AnimalData.attackChance)
 							{
 								base.StartCoroutine(this.StartAttackWait(animal, UnityEngine.Random.Range(2.5f, 4f)));
 							}
@@ -192,61 +192,61 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 	}
 	/// <summary>
 	/// After the delay, the attack starts only if no other animal in the listed set matches both
-	/// Boolean_6 and Boolean_3, which keeps attacks to one at a time.
+	/// IsAlive and IsAttackingOrGameOver, which keeps attacks to one at a time.
 	/// </summary>
 	private IEnumerator StartAttackWait(Animal animal, float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
-		List<Animal> list = ListedUnity<Animal>.List_0;
+		List<Animal> animals = ListedUnity<Animal>.Instances;
 		bool canAttack = true;
-		for (int index = 0; index < list.Count; index++)
+		for (int index = 0; index < animals.Count; index++)
 		{
-			if (list[index] != animal && list[index].Boolean_6 && list[index].Boolean_3)
+			if (animals[index] != animal && animals[index].IsAlive && animals[index].IsAttackingOrGameOver)
 			{
 				canAttack = false;
 				break;
 			}
 		}
-		if (animal.Boolean_6 && canAttack)
+		if (animal.IsAlive && canAttack)
 		{
 			animal.StartAttack();
 		}
 		yield break;
 	}
 	/// <summary>
-	/// Picks up to num InState nodes from the level region. It uses selection sampling, so each
+	/// Picks up to count InState nodes from the level region. It uses selection sampling, so each
 	/// node has equal odds and the original order is kept.
 	/// </summary>
-	private Node[] GetNodesLand(int num)
+	private Node[] GetNodesLand(int count)
 	{
-		List<Node> list = new List<Node>();
-		Node[] regionIndex_Nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(this.levelManager.LevelData_0.regionIndex);
-		List<Node> list2 = new List<Node>();
+		List<Node> picked = new List<Node>();
+		Node[] regionIndex_Nodes = Singleton<NodeManager>.Instance.GetRegionIndexNodes(this.levelManager.LevelData.regionIndex);
+		List<Node> inStateNodes = new List<Node>();
 		for (int i = 0; i < regionIndex_Nodes.Length; i++)
 		{
 			if (regionIndex_Nodes[i].levelState_0  == Node.LevelState.InState)
 			{
-				list2.Add(regionIndex_Nodes[i]);
+				inStateNodes.Add(regionIndex_Nodes[i]);
 			}
 		}
-		for (int i = 0; i < list2.Count; i++)
+		for (int i = 0; i < inStateNodes.Count; i++)
 		{
-			// Selects with probability remaining-needed / remaining-left. With 5 nodes and num 2,
+			// Selects with probability remaining-needed / remaining-left. With 5 nodes and count 2,
 			// the first node is chosen with odds 2/5.
-			if (UnityEngine.Random.Range(0, list2.Count - i) < num)
+			if (UnityEngine.Random.Range(0, inStateNodes.Count - i) < count)
 			{
-				list.Add(list2[i]);
-				num--;
+				picked.Add(inStateNodes[i]);
+				count--;
 			}
 		}
 		Node[] result;
-		if (list.Count == 0)
+		if (picked.Count == 0)
 		{
 			result = null;
 		}
 		else
 		{
-			result = list.ToArray();
+			result = picked.ToArray();
 		}
 		return result;
 	}
@@ -261,12 +261,12 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 		{
 			return;
 		}
-		if (this.levelManager.LevelData_0.gameMode == LevelData.GameMode.Motion_Hunt_Mode)
+		if (this.levelManager.LevelData.gameMode == LevelData.GameMode.Motion_Hunt_Mode)
 		{
 			this.showCount++;
 			this.levelManager.MotionSpwanAnim(this.showCount);
 		}
-		if (this.levelManager.LevelData_0.gameMode == LevelData.GameMode.Motion_Wave_Mode)
+		if (this.levelManager.LevelData.gameMode == LevelData.GameMode.Motion_Wave_Mode)
 		{
 			this.showCount++;
 			base.StartCoroutine(this.levelManager.WaveSpwanAnim(this.showCount));
@@ -274,28 +274,28 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 	}
 	public void TrigerTips(string name)
 	{
-		if (this.levelManager.LevelData_0.gameMode == LevelData.GameMode.Motion_Hunt_Mode)
+		if (this.levelManager.LevelData.gameMode == LevelData.GameMode.Motion_Hunt_Mode)
 		{
-			List<Animal> list = ListedUnity<Animal>.List_0;
-			for (int i = 0; i < list.Count; i++)
+			List<Animal> animals = ListedUnity<Animal>.Instances;
+			for (int i = 0; i < animals.Count; i++)
 			{
-				list[i].Notify(0,null);
+				animals[i].Notify(0,null);
 			}
 		}
-		if (this.levelManager.LevelData_0.gameMode == LevelData.GameMode.Motion_Wave_Mode)
+		if (this.levelManager.LevelData.gameMode == LevelData.GameMode.Motion_Wave_Mode)
 		{
 			List<Animal> nodeList = new List<Animal>();
-			string text = name.Replace("Tip", string.Empty);
+			string nodeName = name.Replace("Tip", string.Empty);
 			// Looks up nodes by the current showCount region. A tip object named "Tip" + nodeName
 			// selects that node's animals.
-			Node[] regionIndex_Nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(this.showCount);
+			Node[] regionIndex_Nodes = Singleton<NodeManager>.Instance.GetRegionIndexNodes(this.showCount);
 			Node turnNode = null;
 			for (int i = 0; i < regionIndex_Nodes.Length; i++)
 			{
-				if (regionIndex_Nodes[i].gameObject.name == text)
+				if (regionIndex_Nodes[i].gameObject.name == nodeName)
 				{
 					turnNode = regionIndex_Nodes[i];
-					nodeList = new List<Animal>(regionIndex_Nodes[i].List_1);
+					nodeList = new List<Animal>(regionIndex_Nodes[i].Animals);
 					break;
 				}
 			}
@@ -311,9 +311,9 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 		{
 			// Each animal flees away from the tip node, with a 0.5 to 1.5 second stagger between
 			// animals.
-			if (!list[index].Boolean_4 && list[index].Boolean_6)
+			if (!list[index].IsFleeing && list[index].IsAlive)
 			{
-				list[index].Flee(0, (VectorXZ)list[index].Vector3_1 - node.VectorXZ_0);
+				list[index].Flee(0, (VectorXZ)list[index].Position - node.Position);
 			}
 			index++;
 			yield return new WaitForSeconds(UnityEngine.Random.Range(minIntervalTime, maxIntervalTime));
@@ -326,7 +326,7 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 		{
 			return false;
 		}
-		if (this.levelManager.LevelData_0.gameMode == LevelData.GameMode.Motion_Hunt_Mode)
+		if (this.levelManager.LevelData.gameMode == LevelData.GameMode.Motion_Hunt_Mode)
 		{
 			if (this.showCount == this.maxWave - 1)
 			{
@@ -344,7 +344,7 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 	{
 		// Jolts pause during slow motion (timeScale ≤ 0.2) and while the TRUCK_STATE helper is
 		// active.
-		if (Time.timeScale > 0.2f && !SingletonUnity<GameHelperManager>.Prop_0.GetHelperState(GameHelperManager.HelpState.TRUCK_STATE))
+		if (Time.timeScale > 0.2f && !SingletonUnity<GameHelperManager>.Instance.GetHelperState(GameHelperManager.HelpState.TRUCK_STATE))
 		{
 			this.joltCounter++;
 			if (this.joltCounter > this.jolt_FrameCount)
@@ -353,11 +353,11 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 				// restarts.
 				if (this.joltCounter == this.jolt_FrameCount + 1)
 				{
-					SingletonUnity<PlayerCamera>.Prop_0.ApplyJolt(this.shockValue * UnityEngine.Random.Range(0.85f, 1.05f));
+					SingletonUnity<PlayerCamera>.Instance.ApplyJolt(this.shockValue * UnityEngine.Random.Range(0.85f, 1.05f));
 				}
 				else if (this.joltCounter == this.jolt_FrameCount + 16)
 				{
-					SingletonUnity<PlayerCamera>.Prop_0.ApplyJolt(this.shockValue * UnityEngine.Random.Range(0.3f, 0.5f));
+					SingletonUnity<PlayerCamera>.Instance.ApplyJolt(this.shockValue * UnityEngine.Random.Range(0.3f, 0.5f));
 					this.joltCounter = 0;
 				}
 			}
@@ -370,14 +370,14 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 			return;
 		}
 		// levelTimer is normalised progress from 0 to 1. A levelTime of 0 would divide by zero.
-		this.levelTimer += Time.deltaTime / this.levelManager.LevelData_0.levelTime;
+		this.levelTimer += Time.deltaTime / this.levelManager.LevelData.levelTime;
 		this.levelTimer = Mathf.Clamp01(this.levelTimer);
 		this.moveSpeed = this.SpeedCurve.Evaluate(this.levelTimer);
-		SingletonUnity<PlayerCamera>.Prop_0.MoveSpeed(this.moveSpeed);
+		SingletonUnity<PlayerCamera>.Instance.MoveSpeed(this.moveSpeed);
 		this.UpdateJolt();
 		if (this.levelTimer >= 1f)
 		{
-			if (!SingletonUnity<PlayerCamera>.Prop_0.IsDoingLastShow())
+			if (!SingletonUnity<PlayerCamera>.Instance.IsDoingLastShow())
 			{
 				Messager.OnLevelTimeEnd(null);
 			}

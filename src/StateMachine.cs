@@ -11,7 +11,7 @@ public class StateMachine<T>
         this.states = new FSMState<T>[count];
     }
 
-    public FSMState<T> FSMState_0
+    public FSMState<T> CurrentState
     {
         get
         {
@@ -20,14 +20,6 @@ public class StateMachine<T>
                 return null;
             }
             return this.states[this.mCurrentId];
-        }
-    }
-
-    public int Int32_0
-    {
-        get
-        {
-            return this.mCurrentId;
         }
     }
 

@@ -10,7 +10,7 @@ public class Stun : FSMState<Animal>
 
     public override void Enter(params object[] args)
     {
-        this.owner.Boolean_7 = true;
+        this.owner.IsMoveStopped = true;
         this.owner.PlayAnim(AnimationType.Stun);
     }
 

@@ -10,8 +10,8 @@ public class ToastAchievementDialog : MonoBehaviour
 
     public void Init(AchievementData achievementData, float duration)
     {
-        this.NameLabel.String_0 = achievementData.AchievementName;
-        this.DescriptionLabel.String_0 = achievementData.Description;
+        this.NameLabel.text = achievementData.AchievementName;
+        this.DescriptionLabel.text = achievementData.Description;
         // A new toast restarts the time shown.
         base.CancelInvoke("Hide");
         base.Invoke("Hide", duration);

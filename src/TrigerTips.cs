@@ -25,11 +25,11 @@ public class TrigerTips : MonoBehaviour
 	{
 		if (base.gameObject.tag == "TrigerNew")
 		{
-			SingletonUnity<SpecialLevelManager>.Prop_0.TrigerNew();
+			SingletonUnity<SpecialLevelManager>.Instance.TrigerNew();
 		}
 		else
 		{
-			SingletonUnity<SpecialLevelManager>.Prop_0.TrigerTips(base.gameObject.name);
+			SingletonUnity<SpecialLevelManager>.Instance.TrigerTips(base.gameObject.name);
 		}
 	}
 }

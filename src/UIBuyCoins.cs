@@ -16,9 +16,9 @@ public class UIBuyCoins : MonoBehaviour
     public void OpenDialog(int tab, int packIndex)
     {
         NGUITools.SetActive(base.gameObject, true);
-        int[] packs = tab == 0 ? PlayerDataManager.int_26 : PlayerDataManager.int_25;
-        this.TabSprite.String_0 = tab == 0 ? "moneyshop_papaermoney_1" : "moneyshop_shuijing_1";
-        this.PackLabel.String_0 = packIndex < 0 ? "" : "x" + packs[packIndex];
+        int[] packs = tab == 0 ? PlayerDataManager.coinsOnePacks : PlayerDataManager.coinsTwoPacks;
+        this.TabSprite.spriteName = tab == 0 ? "moneyshop_papaermoney_1" : "moneyshop_shuijing_1";
+        this.PackLabel.text = packIndex < 0 ? "" : "x" + packs[packIndex];
     }
 
     public void CloseDialog()
@@ -28,6 +28,6 @@ public class UIBuyCoins : MonoBehaviour
 
     public void ClickClose()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
     }
 }

@@ -10,7 +10,7 @@ public class UIBuyEnergy : MonoBehaviour
     public void OpenDialog()
     {
         NGUITools.SetActive(base.gameObject, true);
-        this.EnergyLabel.String_0 = PlayerDataManager.GetPlayerEnergy() + "/" + PlayerDataManager.int_9;
+        this.EnergyLabel.text = PlayerDataManager.GetPlayerEnergy() + "/" + PlayerDataManager.maxEnergy;
     }
 
     public void CloseDialog()
@@ -20,6 +20,6 @@ public class UIBuyEnergy : MonoBehaviour
 
     public void ClickClose()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
     }
 }

@@ -12,6 +12,6 @@ public class UIFiveStarDialog : MonoBehaviour
 
     public void ClickClose()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
     }
 }

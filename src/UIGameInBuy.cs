@@ -22,6 +22,6 @@ public class UIGameInBuy : MonoBehaviour
 
     public void ClickClose()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
     }
 }

@@ -11,7 +11,7 @@ public class UIMissionTips : MonoBehaviour
     {
         NGUITools.SetActive(base.gameObject, true);
         base.transform.position = anchorWidget.transform.position;
-        this.ObjectiveLabel.String_0 = StringUtil.GetObjectInfoStr(new LevelManager(levelData));
+        this.ObjectiveLabel.text = StringUtil.GetObjectInfoStr(new LevelManager(levelData));
     }
 
     public void CloseDialog()
@@ -21,6 +21,6 @@ public class UIMissionTips : MonoBehaviour
 
     public void ClickClose()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
     }
 }

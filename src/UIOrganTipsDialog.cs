@@ -10,7 +10,7 @@ public class UIOrganTipsDialog : MonoBehaviour
     public void OpenDialog()
     {
         NGUITools.SetActive(base.gameObject, true);
-        this.OrganLabel.String_0 = SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0.LevelData_0.OrgameName;
+        this.OrganLabel.text = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager.LevelData.OrgameName;
     }
 
     public void CloseDialog()
@@ -20,7 +20,7 @@ public class UIOrganTipsDialog : MonoBehaviour
 
     public void ClickClose()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
-        SingletonUnity<GameInUIManager>.Prop_0.SetState(GameInUIManager.State.GameOverState);
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
+        SingletonUnity<GameInUIManager>.Instance.SetState(GameInUIManager.State.GameOverState);
     }
 }

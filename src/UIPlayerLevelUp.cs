@@ -10,7 +10,7 @@ public class UIPlayerLevelUp : MonoBehaviour
     public void OpenDialog()
     {
         NGUITools.SetActive(base.gameObject, true);
-        this.LevelLabel.String_0 = PlayerDataManager.GetPlayerLevel().ToString();
+        this.LevelLabel.text = PlayerDataManager.GetPlayerLevel().ToString();
     }
 
     public void CloseDialog()
@@ -20,6 +20,6 @@ public class UIPlayerLevelUp : MonoBehaviour
 
     public void ClickClose()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
     }
 }

@@ -49,22 +49,11 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     private bool infoInitialized;
     private List<int> dialogStack = new List<int>();
     public GameObject gameObject_2;
-    public int int_5;
-    public int lockState
-    {
-        get
-        {
-            return this.int_5;
-        }
-        set
-        {
-            this.int_5 = value;
-        }
-    }
+    public int lockState;
     /// <summary>
     /// True when no pop-up is on the stack.
     /// </summary>
-    public bool Boolean_1
+    public bool NoDialogOpen
     {
         get
         {
@@ -75,11 +64,11 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     /// True when the top pop-up is a coin-buying one (code 0 or 1); false on an empty stack, which
     /// is checked first so indexing never runs on an empty list.
     /// </summary>
-    public bool Boolean_2
+    public bool IsBuyCoinsOnTop
     {
         get
         {
-            return !this.Boolean_1 && (this.dialogStack[this.dialogStack.Count - 1] == 1 || this.dialogStack[this.dialogStack.Count - 1] == 0);
+            return !this.NoDialogOpen && (this.dialogStack[this.dialogStack.Count - 1] == 1 || this.dialogStack[this.dialogStack.Count - 1] == 0);
         }
     }
     /// <summary>
@@ -102,14 +91,14 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         this.textBuilder.Length = 0;
         this.shownCoinsOne = PlayerDataManager.GetCurrentCoinsOne();
         this.textBuilder.AppendFormat("{0}", PlayerDataManager.GetCurrentCoinsOne());
-        this.uilabel_0.String_0 = this.textBuilder.ToString();
+        this.uilabel_0.text = this.textBuilder.ToString();
     }
     public void ShowConisTwo()
     {
         this.textBuilder.Length = 0;
         this.shownCoinsTwo = PlayerDataManager.GetCurrentCoinsTwo();
         this.textBuilder.AppendFormat("{0}", PlayerDataManager.GetCurrentCoinsTwo());
-        this.uilabel_1.String_0 = this.textBuilder.ToString();
+        this.uilabel_1.text = this.textBuilder.ToString();
     }
     /// <summary>
     /// Each frame moves each shown balance toward the real one by a twentieth of the gap, at least
@@ -142,7 +131,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
             }
             this.textBuilder.Length = 0;
             this.textBuilder.AppendFormat("{0}", this.shownCoinsOne);
-            this.uilabel_0.String_0 = this.textBuilder.ToString();
+            this.uilabel_0.text = this.textBuilder.ToString();
         }
         if (this.shownCoinsTwo != PlayerDataManager.GetCurrentCoinsTwo())
         {
@@ -165,18 +154,18 @@ public class UITopMenu : SingletonUnity<UITopMenu>
             }
             this.textBuilder.Length = 0;
             this.textBuilder.AppendFormat("{0}", this.shownCoinsTwo);
-            this.uilabel_1.String_0 = this.textBuilder.ToString();
+            this.uilabel_1.text = this.textBuilder.ToString();
         }
     }
     /// <summary>
-    /// int_5 other than 0 blocks this opener. When the shop is already on the stack the panel is
+    /// lockState other than 0 blocks this opener. When the shop is already on the stack the panel is
     /// only re-opened on the first currency tab and no second code 0 is pushed, so one CloseDialog
     /// still removes it.
     /// </summary>
     public void ClickBuyMoney()
     {
         Debug.Log("+++ ClickBuyMoney1()");
-        if (this.int_5 != 0)
+        if (this.lockState != 0)
         {
             return;
         }
@@ -190,8 +179,8 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         this.optionsWereVisible = this.gameObject_0.active;
         this.SetEnableOptions(false);
         this.dialogStack.Add(0);
-        SingletonDontDestoryUnity<GameManger>.Prop_0.DisableFeatureView();
-        SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_25, GameManger.string_27, PlayerDataManager.GetPlayerLevel().ToString());
+        SingletonDontDestoryUnity<GameManger>.Instance.DisableFeatureView();
+        SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_25, GameManger.string_27, PlayerDataManager.GetPlayerLevel().ToString());
     }
     /// <summary>
     /// Opens the shop at a given pack; unlike the overload above it does not check for an existing
@@ -199,7 +188,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     /// </summary>
     public void ClickBuyMoney(int packIndex)
     {
-        if (this.int_5 != 0)
+        if (this.lockState != 0)
         {
             return;
         }
@@ -207,15 +196,15 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         this.optionsWereVisible = this.gameObject_0.active;
         this.SetEnableOptions(false);
         this.dialogStack.Add(0);
-        SingletonDontDestoryUnity<GameManger>.Prop_0.DisableFeatureView();
-        SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_25, GameManger.string_27, PlayerDataManager.GetPlayerLevel().ToString());
+        SingletonDontDestoryUnity<GameManger>.Instance.DisableFeatureView();
+        SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_25, GameManger.string_27, PlayerDataManager.GetPlayerLevel().ToString());
     }
     /// <summary>
     /// Options opens only with no other pop-up open.
     /// </summary>
     public void ClickOptions()
     {
-        if (this.dialogStack.Count != 0 || this.int_5 != 0)
+        if (this.dialogStack.Count != 0 || this.lockState != 0)
         {
             return;
         }
@@ -238,11 +227,11 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         PlayerDataManager.SaveNotificationTips(notifyType);
         if (notifyType == 0)
         {
-            SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_18, GameManger.string_19, PlayerDataManager.GetPlayerLevel().ToString());
+            SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_18, GameManger.string_19, PlayerDataManager.GetPlayerLevel().ToString());
         }
         else
         {
-            SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_2, GameManger.string_3, PlayerDataManager.GetPlayerLevel().ToString());
+            SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_2, GameManger.string_3, PlayerDataManager.GetPlayerLevel().ToString());
         }
     }
     /// <summary>
@@ -254,7 +243,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         if (this.notifyDialog == null)
         {
             GameObject dialogObject = UnityEngine.Object.Instantiate(Resources.Load("UIDialog")) as GameObject;
-            dialogObject.transform.parent = UIRoot.list_0[0].transform;
+            dialogObject.transform.parent = UIRoot.list[0].transform;
             dialogObject.transform.localScale = Vector3.one;
             this.notifyDialog = dialogObject.GetComponent<UiDialog>();
             // The dialog hands notifyType + 11 back to YesNotify and CancelNotify, which subtract
@@ -275,8 +264,8 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     /// </summary>
     public void YesNotify(object dialogArgument)
     {
-        int num = (int)dialogArgument - 11;
-        PlayerDataManager.SaveNotification(num, true);
+        int notifyType = (int)dialogArgument - 11;
+        PlayerDataManager.SaveNotification(notifyType, true);
         if (this.dialogStack.Contains(11))
         {
             this.dialogStack.Remove(11);
@@ -284,19 +273,19 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         this.CloseDialog();
         // The reference is cleared so the next ShowNotifyTipsDialog builds a fresh dialog.
         this.notifyDialog = null;
-        if (num == 0)
+        if (notifyType == 0)
         {
-            SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_18, GameManger.string_20, PlayerDataManager.GetPlayerLevel().ToString());
+            SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_18, GameManger.string_20, PlayerDataManager.GetPlayerLevel().ToString());
         }
         else
         {
-            SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_2, GameManger.string_4, PlayerDataManager.GetPlayerLevel().ToString());
+            SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_2, GameManger.string_4, PlayerDataManager.GetPlayerLevel().ToString());
         }
     }
     public void CancelNotify(object dialogArgument)
     {
-        int num = (int)dialogArgument - 11;
-        PlayerDataManager.SaveNotification(num, false);
+        int notifyType = (int)dialogArgument - 11;
+        PlayerDataManager.SaveNotification(notifyType, false);
         if (this.dialogStack.Contains(11))
         {
             this.dialogStack.Remove(11);
@@ -310,7 +299,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     /// </summary>
     public void ClikcPreOverDialog()
     {
-        if (this.dialogStack.Count != 0 || this.int_5 != 0)
+        if (this.dialogStack.Count != 0 || this.lockState != 0)
         {
             return;
         }
@@ -325,14 +314,14 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     /// </summary>
     public void ClikcHelpOverDialog()
     {
-        if (this.dialogStack.Count != 0 || this.int_5 != 0)
+        if (this.dialogStack.Count != 0 || this.lockState != 0)
         {
             return;
         }
         if (this.uiorganTipsDialog_0 == null)
         {
             GameObject dialogObject = UnityEngine.Object.Instantiate(Resources.Load("UIOrganTipsDialog")) as GameObject;
-            dialogObject.transform.parent = UIRoot.list_0[0].transform;
+            dialogObject.transform.parent = UIRoot.list[0].transform;
             dialogObject.transform.localScale = Vector3.one;
             this.uiorganTipsDialog_0 = dialogObject.GetComponent<UIOrganTipsDialog>();
         }
@@ -343,7 +332,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         this.dialogStack.Add(13);
     }
     /// <summary>
-    /// These two in-game purchase openers skip the empty-stack and int_5 checks and do not touch
+    /// These two in-game purchase openers skip the empty-stack and lockState checks and do not touch
     /// the options panel; closing code 3 as the last entry resumes play through ReturnPause.
     /// </summary>
     public void ClickGameInBuyDrink()
@@ -362,7 +351,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     public void ClickBuyDiamond()
     {
         Debug.Log("+++ ClickBuyDiamond1()");
-        if (this.int_5 != 0)
+        if (this.lockState != 0)
         {
             return;
         }
@@ -375,13 +364,13 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         this.optionsWereVisible = this.gameObject_0.active;
         this.SetEnableOptions(false);
         this.dialogStack.Add(0);
-        SingletonDontDestoryUnity<GameManger>.Prop_0.DisableFeatureView();
-        SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_25, GameManger.string_26, PlayerDataManager.GetPlayerLevel().ToString());
+        SingletonDontDestoryUnity<GameManger>.Instance.DisableFeatureView();
+        SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_25, GameManger.string_26, PlayerDataManager.GetPlayerLevel().ToString());
     }
     public void ClickBuyDiamond(int packIndex)
     {
         Debug.Log("+++ ClickBuyDiamond2()");
-        if (this.int_5 != 0)
+        if (this.lockState != 0)
         {
             return;
         }
@@ -389,12 +378,12 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         this.optionsWereVisible = this.gameObject_0.active;
         this.SetEnableOptions(false);
         this.dialogStack.Add(0);
-        SingletonDontDestoryUnity<GameManger>.Prop_0.DisableFeatureView();
-        SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_25, GameManger.string_26, PlayerDataManager.GetPlayerLevel().ToString());
+        SingletonDontDestoryUnity<GameManger>.Instance.DisableFeatureView();
+        SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_25, GameManger.string_26, PlayerDataManager.GetPlayerLevel().ToString());
     }
     public void ClickBuyEnergy()
     {
-        if (this.dialogStack.Count != 0 || this.int_5 != 0)
+        if (this.dialogStack.Count != 0 || this.lockState != 0)
         {
             return;
         }
@@ -402,11 +391,11 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         this.optionsWereVisible = this.gameObject_0.active;
         this.SetEnableOptions(false);
         this.dialogStack.Add(2);
-        SingletonDontDestoryUnity<GameManger>.Prop_0.DisableFeatureView();
+        SingletonDontDestoryUnity<GameManger>.Instance.DisableFeatureView();
     }
     public void ShowSpeedUpTips(Action<object> onYes, Action<object> onNo, params object[] arguments)
     {
-        if (this.dialogStack.Count != 0 || this.int_5 != 0)
+        if (this.dialogStack.Count != 0 || this.lockState != 0)
         {
             return;
         }
@@ -425,7 +414,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     {
         this.textBuilder.Length = 0;
         this.textBuilder.AppendFormat("{0}", PlayerDataManager.GetPlayerLevel());
-        this.uilabel_2.String_0 = this.textBuilder.ToString();
+        this.uilabel_2.text = this.textBuilder.ToString();
         this.ShowPlayerProgress();
     }
     /// <summary>
@@ -435,9 +424,9 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     public void ShowPlayerProgress()
     {
         float a = PlayerDataManager.GetPlayerLevelProgress();
-        if (Mathf.Abs(this.uislider_0.Single_0 - a) > 0.001f)
+        if (Mathf.Abs(this.uislider_0.value - a) > 0.001f)
         {
-            this.uislider_0.Single_0 = a;
+            this.uislider_0.value = a;
         }
     }
     /// <summary>
@@ -478,9 +467,9 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     }
     /// <summary>
     /// Picks the first of the 6 packs whose amount is strictly greater than the shortfall; coinType
-    /// 0 reads int_26, any other value reads int_25. When no pack is large enough, packIndex stays
-    /// -1 and is passed on as is. Returns without doing anything if the shop is already on the
-    /// stack.
+    /// 0 reads coinsOnePacks, any other value reads coinsTwoPacks. When no pack is large enough,
+    /// packIndex stays -1 and is passed on as is. Returns without doing anything if the shop is
+    /// already on the stack.
     /// </summary>
     public void OpenBuyCoinDialog(int coinType, int shortfall)
     {
@@ -493,7 +482,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         {
             for (int i = 0; i < 6; i++)
             {
-                if (PlayerDataManager.int_26[i] > shortfall)
+                if (PlayerDataManager.coinsOnePacks[i] > shortfall)
                 {
                     packIndex = i;
                     break;
@@ -504,7 +493,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         {
             for (int j = 0; j < 6; j++)
             {
-                if (PlayerDataManager.int_25[j] > shortfall)
+                if (PlayerDataManager.coinsTwoPacks[j] > shortfall)
                 {
                     packIndex = j;
                     break;
@@ -536,7 +525,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     /// </summary>
     public void OpenLevelUpDialog()
     {
-        if (this.dialogStack.Count != 0 || !SingletonUnity<GameInUIManager>.Boolean_0)
+        if (this.dialogStack.Count != 0 || !SingletonUnity<GameInUIManager>.HasInstance)
         {
             return;
         }
@@ -555,14 +544,14 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         if (this.fiveStarDialog == null)
         {
             GameObject dialogObject = UnityEngine.Object.Instantiate(Resources.Load("UIFiveStarDialog")) as GameObject;
-            dialogObject.transform.parent = UIRoot.list_0[0].transform;
+            dialogObject.transform.parent = UIRoot.list[0].transform;
             dialogObject.transform.localScale = Vector3.one;
             this.fiveStarDialog = dialogObject.GetComponent<UIFiveStarDialog>();
         }
         this.optionsWereVisible = false;
         this.SetEnableOptions(false);
         this.dialogStack.Add(9);
-        SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_34);
+        SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_34);
     }
     public void OpenUpgradeTips()
     {
@@ -573,7 +562,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         if (this.upgradeTipsDialog == null)
         {
             GameObject dialogObject = UnityEngine.Object.Instantiate(Resources.Load("UIUpgradeTipsDialog")) as GameObject;
-            dialogObject.transform.parent = UIRoot.list_0[0].transform;
+            dialogObject.transform.parent = UIRoot.list[0].transform;
             dialogObject.transform.localScale = Vector3.one;
             this.upgradeTipsDialog = dialogObject.GetComponent<UIUpgradeTipsDialog>();
         }
@@ -602,7 +591,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         if (this.videoWaitDialog == null)
         {
             GameObject dialogObject = UnityEngine.Object.Instantiate(Resources.Load("UIVideoWaitDialog")) as GameObject;
-            dialogObject.transform.parent = UIRoot.list_0[0].transform;
+            dialogObject.transform.parent = UIRoot.list[0].transform;
             dialogObject.transform.localScale = Vector3.one;
             this.videoWaitDialog = dialogObject.GetComponent<UIVideoWaitDialog>();
         }
@@ -619,7 +608,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         if (this.videoRewardDialog == null)
         {
             GameObject dialogObject = UnityEngine.Object.Instantiate(Resources.Load("UIVideoRewardDialog")) as GameObject;
-            dialogObject.transform.parent = UIRoot.list_0[0].transform;
+            dialogObject.transform.parent = UIRoot.list[0].transform;
             dialogObject.transform.localScale = Vector3.one;
             this.videoRewardDialog = dialogObject.GetComponent<UIVideoRewardDialog>();
         }
@@ -645,7 +634,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
                 this.uibuyCoins_0.CloseDialog();
                 // In the revive and help game-over states, closing the shop hides the background
                 // and options again, because those pop-ups had hidden them.
-                if (SingletonUnity<GameInUIManager>.Boolean_0 && (SingletonUnity<GameInUIManager>.Prop_0.State_0 == GameInUIManager.State.GamePreOverState || SingletonUnity<GameInUIManager>.Prop_0.State_0 == GameInUIManager.State.GameHelpOverState))
+                if (SingletonUnity<GameInUIManager>.HasInstance && (SingletonUnity<GameInUIManager>.Instance.CurrentState == GameInUIManager.State.GamePreOverState || SingletonUnity<GameInUIManager>.Instance.CurrentState == GameInUIManager.State.GameHelpOverState))
                 {
                     this.SetBkAndOptionEnable(false);
                 }
@@ -653,7 +642,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
             case 1:
                 this.dialogStack.RemoveAt(index - 1);
                 this.uibuyCoinDialog_0.CloseDialog();
-                if (SingletonUnity<GameInUIManager>.Boolean_0 && (SingletonUnity<GameInUIManager>.Prop_0.State_0 == GameInUIManager.State.GamePreOverState || SingletonUnity<GameInUIManager>.Prop_0.State_0 == GameInUIManager.State.GameHelpOverState))
+                if (SingletonUnity<GameInUIManager>.HasInstance && (SingletonUnity<GameInUIManager>.Instance.CurrentState == GameInUIManager.State.GamePreOverState || SingletonUnity<GameInUIManager>.Instance.CurrentState == GameInUIManager.State.GameHelpOverState))
                 {
                     this.SetBkAndOptionEnable(false);
                 }
@@ -667,7 +656,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
                 this.uigameInBuy_0.CloseDialog();
                 if (this.dialogStack.Count == 0)
                 {
-                    SingletonUnity<GameInUIManager>.Prop_0.ReturnPause();
+                    SingletonUnity<GameInUIManager>.Instance.ReturnPause();
                 }
                 break;
             case 4:
@@ -728,39 +717,39 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         if (this.dialogStack.Count == 0)
         {
             this.SetEnableOptions(false);
-            if (SingletonUnity<MenuUIManager>.Boolean_0)
+            if (SingletonUnity<MenuUIManager>.HasInstance)
             {
-                SingletonUnity<MenuUIManager>.Prop_0.SetBackButtonEnable(true);
-                if (SingletonUnity<MenuUIManager>.Prop_0.UIState_0 == MenuUIManager.UIState.ShowMissionState || SingletonUnity<MenuUIManager>.Prop_0.UIState_0 == MenuUIManager.UIState.ShowWeaponState)
+                SingletonUnity<MenuUIManager>.Instance.SetBackButtonEnable(true);
+                if (SingletonUnity<MenuUIManager>.Instance.CurrentState == MenuUIManager.UIState.ShowMissionState || SingletonUnity<MenuUIManager>.Instance.CurrentState == MenuUIManager.UIState.ShowWeaponState)
                 {
-                    if (SingletonUnity<UITopMenu>.Prop_0.Boolean_1)
+                    if (SingletonUnity<UITopMenu>.Instance.NoDialogOpen)
                     {
-                        SingletonDontDestoryUnity<GameManger>.Prop_0.showFeatureView(0);
+                        SingletonDontDestoryUnity<GameManger>.Instance.showFeatureView(0);
                     }
                 }
-                else if (SingletonUnity<MenuUIManager>.Prop_0.UIState_0 == MenuUIManager.UIState.MainMenuState)
+                else if (SingletonUnity<MenuUIManager>.Instance.CurrentState == MenuUIManager.UIState.MainMenuState)
                 {
                     this.SetEnableOptions(true);
                 }
             }
-            if (SingletonUnity<GameInUIManager>.Boolean_0 && SingletonUnity<GameInUIManager>.Prop_0.State_0 == GameInUIManager.State.GamePauseState)
+            if (SingletonUnity<GameInUIManager>.HasInstance && SingletonUnity<GameInUIManager>.Instance.CurrentState == GameInUIManager.State.GamePauseState)
             {
-                SingletonDontDestoryUnity<GameManger>.Prop_0.showFeatureView(1);
+                SingletonDontDestoryUnity<GameManger>.Instance.showFeatureView(1);
             }
         }
     }
     /// <summary>
-    /// The back action is ignored while int_5 is 2 or more.
+    /// The back action is ignored while lockState is 2 or more.
     /// </summary>
     public void ClickBackButton()
     {
-        if (SingletonUnity<MenuUIManager>.Boolean_0 && this.int_5 < 2)
+        if (SingletonUnity<MenuUIManager>.HasInstance && this.lockState < 2)
         {
-            SingletonUnity<MenuUIManager>.Prop_0.BackPreState();
+            SingletonUnity<MenuUIManager>.Instance.BackPreState();
         }
-        if (SingletonUnity<GameInUIManager>.Boolean_0 && this.int_5 < 2)
+        if (SingletonUnity<GameInUIManager>.HasInstance && this.lockState < 2)
         {
-            SingletonUnity<GameInUIManager>.Prop_0.BackState(true);
+            SingletonUnity<GameInUIManager>.Instance.BackState(true);
         }
     }
     private void InitInfo()
@@ -768,7 +757,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         this.ShowConisOne();
         this.ShowConisTwo();
         this.ShowPlayerLevel();
-        this.energySlider_0.CreateSlider(PlayerDataManager.int_9, PlayerDataManager.GetPlayerEnergy());
+        this.energySlider_0.CreateSlider(PlayerDataManager.maxEnergy, PlayerDataManager.GetPlayerEnergy());
         this.shownEnergy = PlayerDataManager.GetPlayerEnergy();
         this.infoInitialized = true;
     }
@@ -789,7 +778,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         if (this.toastObject == null)
         {
             this.toastObject = (UnityEngine.Object.Instantiate(Resources.Load("ToastAchievementDialog")) as GameObject);
-            this.toastObject.transform.parent = UIRoot.list_0[0].transform;
+            this.toastObject.transform.parent = UIRoot.list[0].transform;
             this.toastObject.transform.localScale = Vector3.one;
         }
         this.toastObject.SetActiveRecursively(true);

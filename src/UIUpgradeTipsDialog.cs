@@ -17,12 +17,12 @@ public class UIUpgradeTipsDialog : MonoBehaviour
     /// </summary>
     public void ClickoK()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
-        SingletonDontDestoryUnity<GameManger>.Prop_0.ExitGamein(MenuUIManager.UIState.ShopWeaponUpgradeState);
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
+        SingletonDontDestoryUnity<GameManger>.Instance.ExitGamein(MenuUIManager.UIState.ShopWeaponUpgradeState);
     }
 
     public void ClickNo()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
     }
 }

@@ -12,9 +12,9 @@ public class UIUseSummoner : MonoBehaviour
 
     private void ShowInfo()
     {
-        LevelManager levelManager = SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0;
-        LevelInfo.String_0 = StringUtil.GetPlayingObjectInfoStr(levelManager);
-        showPriceLable.String_0 = "10";
+        LevelManager levelManager = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager;
+        LevelInfo.text = StringUtil.GetPlayingObjectInfoStr(levelManager);
+        showPriceLable.text = "10";
 
 
         // With no summoners, the ads button is hidden when the player is offered a revive on the
@@ -22,11 +22,11 @@ public class UIUseSummoner : MonoBehaviour
         // one level. The level name is stored for that check.
         if (PlayerDataManager.GetSummoner() <= 0)
         {
-            if (PlayerDataManager.string_48 == levelManager.LevelData_0.LevelName && AdsObject != null)
+            if (PlayerDataManager.adReviveLevelName == levelManager.LevelData.LevelName && AdsObject != null)
             {
                 NGUITools.SetActive(AdsObject, false);
             }
-            PlayerDataManager.string_48 = levelManager.LevelData_0.LevelName;
+            PlayerDataManager.adReviveLevelName = levelManager.LevelData.LevelName;
         }
         
     }
@@ -41,7 +41,7 @@ public class UIUseSummoner : MonoBehaviour
 
         if (PlayerDataManager.GetSummoner() > 0)
         {
-            Container1LabelInfo.String_0 = "x " + PlayerDataManager.GetSummoner().ToString() + " left.";
+            Container1LabelInfo.text = "x " + PlayerDataManager.GetSummoner().ToString() + " left.";
             NGUITools.SetActive(UiContainer2, false);
         }
         else
@@ -59,8 +59,8 @@ public class UIUseSummoner : MonoBehaviour
 
     public void ClickCancel()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
-        SingletonUnity<GameInUIManager>.Prop_0.SetState(GameInUIManager.State.GameOverState);
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
+        SingletonUnity<GameInUIManager>.Instance.SetState(GameInUIManager.State.GameOverState);
     }
 
     /// <summary>
@@ -70,58 +70,58 @@ public class UIUseSummoner : MonoBehaviour
     /// </summary>
     public void ClickBuyUse()
     {
-        int num = PlayerDataManager.UseCoinsTwo(10);
-        if (num < 0)
+        int balance = PlayerDataManager.UseCoinsTwo(10);
+        if (balance < 0)
         {
-            SingletonUnity<UITopMenu>.Prop_0.OpenBuyCoinDialog(1,-num);
-            SingletonUnity<UITopMenu>.Prop_0.SetEnableOptions(false);
+            SingletonUnity<UITopMenu>.Instance.OpenBuyCoinDialog(1,-balance);
+            SingletonUnity<UITopMenu>.Instance.SetEnableOptions(false);
             return;
         }
         // The dialog is popped before the scene change so the stack is left without a revive code.
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
-        Singleton<AchievementManager>.Prop_0.AddAchievementSummoner();
-        LevelManager levelManager = SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0;
-        LevelData levelData = levelManager.LevelData_0;
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
+        Singleton<AchievementManager>.Instance.AddAchievementSummoner();
+        LevelManager levelManager = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager;
+        LevelData levelData = levelManager.LevelData;
 
         string sceneName = levelData.ScenceName;
         PlayerDataManager.SetUseAgain(true);
-        SingletonDontDestoryUnity<GameManger>.Prop_0.String_0 = sceneName;
-        SingletonDontDestoryUnity<GameManger>.Prop_0.UnloadResources();
-        SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_11, GameManger.string_17, levelData.LevelName);
+        SingletonDontDestoryUnity<GameManger>.Instance.ScenceName = sceneName;
+        SingletonDontDestoryUnity<GameManger>.Instance.UnloadResources();
+        SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_11, GameManger.string_17, levelData.LevelName);
         // Goes through the "Empty" scene; the target scene name has already been stored in
-        // String_0 on GameManger.
+        // ScenceName on GameManger.
         Application.LoadLevel("Empty");
     }
 
     public void ClickUse()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
         PlayerDataManager.UseSummoner();
-        Singleton<AchievementManager>.Prop_0.AddAchievementSummoner();
-        LevelManager levelManager = SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0;
-        LevelData levelData = levelManager.LevelData_0;
+        Singleton<AchievementManager>.Instance.AddAchievementSummoner();
+        LevelManager levelManager = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager;
+        LevelData levelData = levelManager.LevelData;
         string sceneName = levelData.ScenceName;
 
         PlayerDataManager.SetUseAgain(true);
-        SingletonDontDestoryUnity<GameManger>.Prop_0.String_0 = sceneName;
-        SingletonDontDestoryUnity<GameManger>.Prop_0.UnloadResources();
-        SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_11, GameManger.string_16, levelData.LevelName);
+        SingletonDontDestoryUnity<GameManger>.Instance.ScenceName = sceneName;
+        SingletonDontDestoryUnity<GameManger>.Instance.UnloadResources();
+        SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_11, GameManger.string_16, levelData.LevelName);
         Application.LoadLevel("Empty");
     }
 
     public void AdsUse()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
 
-        LevelManager levelManager = SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0;
-        LevelData levelData = levelManager.LevelData_0;
+        LevelManager levelManager = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager;
+        LevelData levelData = levelManager.LevelData;
         string sceneName = levelData.ScenceName;
 
         PlayerDataManager.SetUseAgain(true);
-        SingletonDontDestoryUnity<GameManger>.Prop_0.String_0 = sceneName;
-        SingletonDontDestoryUnity<GameManger>.Prop_0.UnloadResources();
+        SingletonDontDestoryUnity<GameManger>.Instance.ScenceName = sceneName;
+        SingletonDontDestoryUnity<GameManger>.Instance.UnloadResources();
 
-        SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_11, GameManger.string_16, levelData.LevelName);
+        SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_11, GameManger.string_16, levelData.LevelName);
 
         Application.LoadLevel("Empty");
     }

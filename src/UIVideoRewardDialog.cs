@@ -13,13 +13,13 @@ public class UIVideoRewardDialog : MonoBehaviour
         NGUITools.SetActive(gameObject, true);
         if (rewardType == 1)
         {
-            NumLabel.String_0 = "x"+"5";
-            IconSprite.String_0 = "moneyshop_shuijing_1";
+            NumLabel.text = "x"+"5";
+            IconSprite.spriteName = "moneyshop_shuijing_1";
         }
         else
         {
-            NumLabel.String_0 = "x" + "500";
-            IconSprite.String_0 = "moneyshop_papaermoney_1";
+            NumLabel.text = "x" + "500";
+            IconSprite.spriteName = "moneyshop_papaermoney_1";
         }
     }
 
@@ -42,7 +42,7 @@ public class UIVideoRewardDialog : MonoBehaviour
 
     public void ClickCloseDialog()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
     }
 
 }

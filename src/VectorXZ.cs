@@ -22,27 +22,11 @@ public struct VectorXZ
         }
     }
 
-    public static VectorXZ VectorXZ_1
-    {
-        get
-        {
-            return zero;
-        }
-    }
-
     public float magnitude
     {
         get
         {
             return Mathf.Sqrt(this.x * this.x + this.z * this.z);
-        }
-    }
-
-    public float Single_1
-    {
-        get
-        {
-            return this.magnitude;
         }
     }
 

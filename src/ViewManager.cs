@@ -8,7 +8,7 @@ public class ViewManager : SingletonUnity<ViewManager>
     private InfraredManager.ViewMode viewMode;
     private bool shadowsEnabled = true;
 
-    public InfraredManager.ViewMode ViewMode_0
+    public InfraredManager.ViewMode ViewMode
     {
         get
         {
@@ -22,7 +22,7 @@ public class ViewManager : SingletonUnity<ViewManager>
     public void ChangeViewMode()
     {
         this.viewMode = this.viewMode == InfraredManager.ViewMode.Normal ? InfraredManager.ViewMode.Infrared : InfraredManager.ViewMode.Normal;
-        foreach (Animal animal in ListedUnity<Animal>.List_0)
+        foreach (Animal animal in ListedUnity<Animal>.Instances)
         {
             InfraredManager infraredManager = animal.GetComponent<InfraredManager>();
             if (infraredManager != null)

@@ -9,7 +9,7 @@ public class Vigilance : FSMState<Animal>
 
     public override void Enter(params object[] args)
     {
-        this.owner.Boolean_7 = true;
+        this.owner.IsMoveStopped = true;
         this.owner.PlayAnim(AnimationType.Alert);
     }
 
@@ -25,7 +25,7 @@ public class Vigilance : FSMState<Animal>
     {
         if (eventId == 1)
         {
-            this.owner.StateMachine_0.SetState(4);
+            this.owner.StateMachine.SetState(4);
         }
     }
 }

@@ -13,28 +13,28 @@ public class Walk : FSMState<Animal>
     {
         if (!this.owner.AnimGo(1, 1))
         {
-            this.owner.StateMachine_0.SetState(0);
+            this.owner.StateMachine.SetState(0);
             return;
         }
         this.owner.PlayAnim(AnimationType.Walk, WrapMode.Loop);
-        this.owner.Boolean_1 = true;
+        this.owner.SyncAnimSpeed = true;
     }
 
     public override void Exit()
     {
-        this.owner.Boolean_1 = false;
+        this.owner.SyncAnimSpeed = false;
     }
 
     public override void Update()
     {
-        if (((NodeNavigation)this.owner.Navigation_0).Boolean_0)
+        if (((NodeNavigation)this.owner.Navigation).Arrived)
         {
-            this.owner.StateMachine_0.SetState(0);
+            this.owner.StateMachine.SetState(0);
         }
     }
 
     public override void Notify(int eventId, params object[] args)
     {
-        this.owner.StateMachine_0.SetState(eventId == 1 ? 4 : 2);
+        this.owner.StateMachine.SetState(eventId == 1 ? 4 : 2);
     }
 }

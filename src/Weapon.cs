@@ -14,7 +14,7 @@ public class Weapon
         this.weaponData = weaponData;
     }
 
-    public WeaponData WeaponData_2
+    public WeaponData WeaponData
     {
         get
         {
@@ -27,7 +27,7 @@ public class Weapon
     /// </summary>
     public class WeaponShotInfo
     {
-        public float float_0;
-        public List<Animal.HitResult> list_0;
+        public float damage;
+        public List<Animal.HitResult> hitResults;
     }
 }

@@ -26,12 +26,6 @@ public class UILabel : UIWidget
 		get { return mText; }
 		set { mText = value; }
 	}
-
-	public string String_0
-	{
-		get { return text; }
-		set { text = value; }
-	}
 }
 
 public class UISprite : UIWidget
@@ -44,12 +38,6 @@ public class UISprite : UIWidget
 		get { return mSpriteName; }
 		set { mSpriteName = value; }
 	}
-
-	public string String_0
-	{
-		get { return spriteName; }
-		set { spriteName = value; }
-	}
 }
 
 public class UISlider : MonoBehaviour
@@ -61,12 +49,6 @@ public class UISlider : MonoBehaviour
 	{
 		get { return mValue; }
 		set { mValue = Mathf.Clamp01(value); }
-	}
-
-	public float Single_0
-	{
-		get { return value; }
-		set { this.value = value; }
 	}
 }
 
@@ -83,17 +65,17 @@ public class UIPanel : MonoBehaviour
 
 public class UIRoot : MonoBehaviour
 {
-	public static List<UIRoot> list_0 = new List<UIRoot>();
+	public static List<UIRoot> list = new List<UIRoot>();
 
-	protected virtual void OnEnable() { if (!list_0.Contains(this)) list_0.Add(this); }
+	protected virtual void OnEnable() { if (!list.Contains(this)) list.Add(this); }
 
-	protected virtual void OnDisable() { list_0.Remove(this); }
+	protected virtual void OnDisable() { list.Remove(this); }
 }
 
 public class UICamera : MonoBehaviour
 {
 	// The interface camera: the Camera on the first live, active UICamera's object.
-	public static Camera Camera_1
+	public static Camera mainCamera
 	{
 		get
 		{

@@ -7,12 +7,12 @@ public class AnimalTests
 {
     private static Node[] Nodes()
     {
-        return Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(0);
+        return Singleton<NodeManager>.Instance.GetRegionIndexNodes(0);
     }
 
     private static Animal Spawn(string name, int node)
     {
-        Animal animal = Singleton<AnimalFactroy>.Prop_0.CreateAnim(DataManager.GetAnimData(name), Nodes()[node], 0, 10);
+        Animal animal = Singleton<AnimalFactroy>.Instance.CreateAnim(DataManager.GetAnimData(name), Nodes()[node], 0, 10);
         Frames.Step(0f);
         return animal;
     }
@@ -23,8 +23,8 @@ public class AnimalTests
     private static Animal SideOnBoar()
     {
         Animal boar = Spawn("Boar", 2);
-        boar.Vector3_1 = Nodes()[2].transform.position;
-        boar.Single_16 = 90f;
+        boar.Position = Nodes()[2].transform.position;
+        boar.Heading = 90f;
         return boar;
     }
 
@@ -35,7 +35,7 @@ public class AnimalTests
 
     private static void FireAt(Animal animal)
     {
-        Fire(SingletonUnity<PlayerCamera>.Prop_0.camera.WorldToScreenPoint(animal.Vector3_2));
+        Fire(SingletonUnity<PlayerCamera>.Instance.camera.WorldToScreenPoint(animal.ChestPosition));
     }
 
     private static Animal.ShotInfo Hit(Animal animal, params string[] parts)
@@ -44,12 +44,12 @@ public class AnimalTests
         foreach (string part in parts)
         {
             Animal.HitResult result = new Animal.HitResult();
-            result.string_0 = part;
+            result.partName = part;
             results.Add(result);
         }
         Weapon.WeaponShotInfo shot = new Weapon.WeaponShotInfo();
-        shot.float_0 = 40f;
-        shot.list_0 = results;
+        shot.damage = 40f;
+        shot.hitResults = results;
         bool lastShot = false;
         animal.NotifyHit(shot, new List<Animal> { animal }, ref lastShot);
         return animal.GetLastShotInfo(false);
@@ -61,16 +61,16 @@ public class AnimalTests
         World.StartLevel(0);
         Node start = Nodes()[0];
         Animal boar = Spawn("Boar", 0);
-        Assert.Same(start, boar.Node_1);
-        Assert.Contains(boar, start.List_1);
+        Assert.Same(start, boar.CurrentNode);
+        Assert.Contains(boar, start.Animals);
         Frames.Step(6.1f);
-        Assert.Equal(1, boar.StateMachine_0.Int32_0);
-        for (int i = 0; i < 40 && boar.Node_1 == start; i++)
+        Assert.Equal(1, boar.StateMachine.mCurrentId);
+        for (int i = 0; i < 40 && boar.CurrentNode == start; i++)
         {
             Frames.Step(0.5f);
         }
-        Assert.Contains(boar.Node_1, start.links);
-        Assert.DoesNotContain(boar, start.List_1);
+        Assert.Contains(boar.CurrentNode, start.links);
+        Assert.DoesNotContain(boar, start.Animals);
     }
 
     [Fact]
@@ -78,34 +78,34 @@ public class AnimalTests
     {
         World.StartLevel(0);
         Animal deer = Spawn("Deer", 0);
-        float distance = (deer.Vector3_1 - SingletonUnity<PlayerCamera>.Prop_0.Vector3_1).magnitude;
+        float distance = (deer.Position - SingletonUnity<PlayerCamera>.Instance.Position).magnitude;
         deer.Notify(0);
-        Assert.Equal(2, deer.StateMachine_0.Int32_0);
+        Assert.Equal(2, deer.StateMachine.mCurrentId);
         Frames.Step(1.6f);
-        Assert.Equal(3, deer.StateMachine_0.Int32_0);
+        Assert.Equal(3, deer.StateMachine.mCurrentId);
         Frames.Step(4f);
-        Assert.Same(Nodes()[2], deer.Node_1);
-        Assert.True((deer.Vector3_1 - SingletonUnity<PlayerCamera>.Prop_0.Vector3_1).magnitude > distance + 3f);
+        Assert.Same(Nodes()[2], deer.CurrentNode);
+        Assert.True((deer.Position - SingletonUnity<PlayerCamera>.Instance.Position).magnitude > distance + 3f);
     }
 
     [Fact]
     public void AChestShotHurtsByTheBodyAndInThermalViewKillsByTheHeart()
     {
         World.StartLevel(0);
-        Singleton<AnimalFactroy>.Prop_0.DestroyAnimal(Spawn("Boar", 2), false);
+        Singleton<AnimalFactroy>.Instance.DestroyAnimal(Spawn("Boar", 2), false);
         Animal boar = SideOnBoar();
         FireAt(boar);
-        Assert.Equal(60f, boar.Single_2);
+        Assert.Equal(60f, boar.Health);
         Assert.Equal("Body", GameObject.Find("AnimBodyText").GetComponent<UILabel>().text);
         Assert.Equal(0.6f, GameObject.Find("AnimHealthFgOne").GetComponent<UISlider>().value, 3);
         // A pooled boar's trail bar starts full again and drains toward its health.
         Assert.InRange(GameObject.Find("AnimHealthFgTwo").GetComponent<UISlider>().value, 0.98f, 0.995f);
         Program.Execute("LevelCore ChangeViewMode");
         FireAt(boar);
-        Assert.Equal(0f, boar.Single_2);
+        Assert.Equal(0f, boar.Health);
         Assert.Equal("Heart", GameObject.Find("AnimBodyText").GetComponent<UILabel>().text);
-        Assert.False(boar.Boolean_6);
-        Assert.Equal(5, boar.StateMachine_0.Int32_0);
+        Assert.False(boar.IsAlive);
+        Assert.Equal(5, boar.StateMachine.mCurrentId);
         Frames.Step(3.1f);
         Assert.Null(GameObject.Find("AnimText"));
     }
@@ -118,10 +118,10 @@ public class AnimalTests
         Animal deer = Spawn("Deer", 0);
         Program.Execute("LevelCore ChangeViewMode");
         FireAt(boar);
-        Assert.True(SingletonUnity<PlayerCamera>.Prop_0.IsDoingLastShow());
+        Assert.True(SingletonUnity<PlayerCamera>.Instance.IsDoingLastShow());
         Assert.True(deer.isStartLastShow);
         Frames.Step(2.1f);
-        Assert.False(SingletonUnity<PlayerCamera>.Prop_0.IsDoingLastShow());
+        Assert.False(SingletonUnity<PlayerCamera>.Instance.IsDoingLastShow());
         Assert.False(deer.isStartLastShow);
         Assert.Equal(LevelManager.LevelState.Won, gameManger.LevelManager.CurrentLeveState);
     }
@@ -132,16 +132,16 @@ public class AnimalTests
         World.StartLevel(0);
         Animal deer = Spawn("Deer", 2);
         FireAt(deer);
-        Assert.False(deer.Boolean_6);
-        Assert.Equal(5, deer.StateMachine_0.Int32_0);
+        Assert.False(deer.IsAlive);
+        Assert.Equal(5, deer.StateMachine.mCurrentId);
         Frames.Step(5f);
         Assert.False(deer.gameObject.active);
-        Assert.DoesNotContain(deer, Nodes()[2].List_1);
+        Assert.DoesNotContain(deer, Nodes()[2].Animals);
         Animal next = Spawn("Deer", 1);
         Assert.Same(deer, next);
-        Assert.True(next.Boolean_6);
-        Assert.Equal(100f, next.Single_2);
-        Assert.Equal(0, next.StateMachine_0.Int32_0);
+        Assert.True(next.IsAlive);
+        Assert.Equal(100f, next.Health);
+        Assert.Equal(0, next.StateMachine.mCurrentId);
     }
 
     [Fact]
@@ -150,9 +150,9 @@ public class AnimalTests
         World.StartLevel(0);
         Animal boar = SideOnBoar();
         Fire(new Vector3(480f, 600f, 0f));
-        Assert.Equal(100f, boar.Single_2);
+        Assert.Equal(100f, boar.Health);
         Assert.Null(boar.GetLastShotInfo(false));
-        Assert.Equal(0, boar.StateMachine_0.Int32_0);
+        Assert.Equal(0, boar.StateMachine.mCurrentId);
     }
 
     [Fact]
@@ -161,9 +161,9 @@ public class AnimalTests
         GameManger gameManger = World.StartLevel(0);
         Animal boar = Spawn("Boar", 2);
         boar.StartAttack();
-        Assert.Equal(6, boar.StateMachine_0.Int32_0);
+        Assert.Equal(6, boar.StateMachine.mCurrentId);
         Frames.Step(12f);
-        Assert.Equal(7, boar.StateMachine_0.Int32_0);
+        Assert.Equal(7, boar.StateMachine.mCurrentId);
         Assert.NotEqual(LevelManager.LevelState.Playing, gameManger.LevelManager.CurrentLeveState);
     }
 
@@ -172,14 +172,14 @@ public class AnimalTests
     {
         World.StartLevel(0);
         Animal.ShotInfo wound = Hit(SideOnBoar(), "Leg", "Head");
-        Assert.Equal(80f, wound.float_0);
-        Assert.Equal("Head", wound.bodyData_0.BodyName);
-        Assert.Equal(300f, wound.float_2);
+        Assert.Equal(80f, wound.damage);
+        Assert.Equal("Head", wound.bodyData.BodyName);
+        Assert.Equal(300f, wound.score);
         Program.Execute("LevelCore ChangeViewMode");
         Animal.ShotInfo kill = Hit(Spawn("Boar", 0), "Heart");
-        Assert.Equal(120f, kill.float_0);
-        Assert.Equal(600f, kill.float_2);
-        Assert.True(kill.bool_1);
+        Assert.Equal(120f, kill.damage);
+        Assert.Equal(600f, kill.score);
+        Assert.True(kill.isKill);
     }
 
     [Fact]
@@ -191,7 +191,7 @@ public class AnimalTests
         try
         {
             Program.Execute("LevelCore ChangeViewMode");
-            Assert.Equal("Heart", Hit(boar, "Leg", "Heart", "Lung").bodyData_0.BodyName);
+            Assert.Equal("Heart", Hit(boar, "Leg", "Heart", "Lung").bodyData.BodyName);
         }
         finally
         {
@@ -234,10 +234,10 @@ public class AnimalTests
     public void NoAnimalIsMadeWhileTheRegionHoldsItsFill()
     {
         World.StartLevel(0);
-        AnimalFactroy factory = Singleton<AnimalFactroy>.Prop_0;
-        Assert.Equal(2, ListedUnity<Animal>.List_0.Count);
+        AnimalFactroy factory = Singleton<AnimalFactroy>.Instance;
+        Assert.Equal(2, ListedUnity<Animal>.Instances.Count);
         Assert.Null(factory.CreateAnim(DataManager.GetAnimData("Deer"), Nodes()[2], 0, 2));
-        ListedUnity<Animal>.List_0[0].Boolean_6 = false;
+        ListedUnity<Animal>.Instances[0].IsAlive = false;
         Assert.NotNull(factory.CreateAnim(DataManager.GetAnimData("Deer"), Nodes()[2], 0, 2));
     }
 

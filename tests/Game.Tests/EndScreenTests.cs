@@ -32,22 +32,22 @@ public class EndScreenTests
     {
         World.StartLevel(0);
         End(false);
-        GameInUIManager played = SingletonUnity<GameInUIManager>.Prop_0;
+        GameInUIManager played = SingletonUnity<GameInUIManager>.Instance;
         Click("ClickRetryButton");
         Assert.Equal(9, PlayerDataManager.GetPlayerEnergy());
         Frames.Step(0.7f);
-        Assert.Same(played, SingletonUnity<GameInUIManager>.Prop_0);
+        Assert.Same(played, SingletonUnity<GameInUIManager>.Instance);
         Frames.Step(0.4f);
-        Assert.NotSame(played, SingletonUnity<GameInUIManager>.Prop_0);
+        Assert.NotSame(played, SingletonUnity<GameInUIManager>.Instance);
 
         World.StartLevel(0);
         PlayerDataManager.SetGameHelper(GameHelperManager.HelpState.TRUCK_STATE);
         PlayerPrefs.SetInt("Energy", 0);
         End(false);
-        played = SingletonUnity<GameInUIManager>.Prop_0;
+        played = SingletonUnity<GameInUIManager>.Instance;
         Click("ClickRetryButton");
         Frames.Step(1.5f);
-        Assert.Same(played, SingletonUnity<GameInUIManager>.Prop_0);
+        Assert.Same(played, SingletonUnity<GameInUIManager>.Instance);
     }
 
     [Fact]
@@ -67,7 +67,7 @@ public class EndScreenTests
         World.StartLevel(0);
         End(false);
         Click("ClickExitButton");
-        Assert.Equal(MenuUIManager.UIState.ShowMissionState, SingletonUnity<MenuUIManager>.Prop_0.UIState_0);
+        Assert.Equal(MenuUIManager.UIState.ShowMissionState, SingletonUnity<MenuUIManager>.Instance.CurrentState);
         Assert.Null(GameObject.Find("MainMenu"));
     }
 
@@ -82,16 +82,16 @@ public class EndScreenTests
 
         LevelTests.Play("", 1);
         End(true);
-        Assert.True(SingletonUnity<GameInUIManager>.Prop_0.isHelping);
-        Assert.True(SingletonUnity<GameHelperManager>.Prop_0.IsHelpIndexState(GameHelperManager.HELPINDEXSTATE.TRUCK_SHOT_WON_STATE));
+        Assert.True(SingletonUnity<GameInUIManager>.Instance.isHelping);
+        Assert.True(SingletonUnity<GameHelperManager>.Instance.IsHelpIndexState(GameHelperManager.HELPINDEXSTATE.TRUCK_SHOT_WON_STATE));
 
         LevelTests.Play("", 1);
         End(true);
-        Assert.False(SingletonUnity<GameInUIManager>.Prop_0.isHelping);
+        Assert.False(SingletonUnity<GameInUIManager>.Instance.isHelping);
         Assert.Equal(1, Adunion4Unity.Instance.FullScreenShown);
 
         LevelTests.Play("Heart", 1);
-        Assert.True(SingletonUnity<GameHelperManager>.Prop_0.IsHelpIndexState(GameHelperManager.HELPINDEXSTATE.THERMAL_STATE_SHOT_STATE));
+        Assert.True(SingletonUnity<GameHelperManager>.Instance.IsHelpIndexState(GameHelperManager.HELPINDEXSTATE.THERMAL_STATE_SHOT_STATE));
         End(false);
         Assert.Equal(14, GameObject.Find("WeaponStore").GetComponent<UIPanel>().depth);
         Assert.False(Adunion4Unity.Instance.FeatureViewShown);

@@ -15,9 +15,9 @@ public class LevelTests
         Animal animal = go.AddComponent<Animal>();
         animal.SetAnimalData(DataManager.GetAnimData(animalName));
         Animal.ShotInfo shot = new Animal.ShotInfo();
-        shot.bodyData_0 = DataManager.GetBodyData(part);
-        shot.float_2 = animal.AnimalData_0.KillValue * (shot.bodyData_0.DamgeMultiple + 1f);
-        shot.bool_1 = true;
+        shot.bodyData = DataManager.GetBodyData(part);
+        shot.score = animal.AnimalData.KillValue * (shot.bodyData.DamgeMultiple + 1f);
+        shot.isKill = true;
         ((List<Animal.ShotInfo>)typeof(Animal).GetField("shotInfoList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(animal)).Add(shot);
         Messager.onAnimalHit(animal, null, isLastShot);
         Messager.onAnimalKilled(animal);
@@ -32,14 +32,14 @@ public class LevelTests
         LevelData levelData = (LevelData)typeof(LevelData).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(DataManager.Levels[0], null);
         levelData.organName = organName;
         levelData.goal = goal;
-        SingletonDontDestoryUnity<GameManger>.Prop_0.StartLevel(levelData);
+        SingletonDontDestoryUnity<GameManger>.Instance.StartLevel(levelData);
         Frames.Step(0.1f);
-        return SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager;
+        return SingletonDontDestoryUnity<GameManger>.Instance.LevelManager;
     }
 
     public static GameInUIManager.State State()
     {
-        return SingletonUnity<GameInUIManager>.Prop_0.State_0;
+        return SingletonUnity<GameInUIManager>.Instance.CurrentState;
     }
 
     public static string Text(string name)
@@ -84,12 +84,12 @@ public class LevelTests
         World.StartLevel(0);
         LevelManager levelManager = Play("Heart", 1);
         LevelManager.AllShotInfo kill = new LevelManager.AllShotInfo();
-        kill.animalData_0 = DataManager.GetAnimData("Boar");
-        kill.bool_0 = true;
-        kill.shotInfo_0 = new Animal.ShotInfo();
-        kill.shotInfo_0.bodyData_0 = DataManager.GetBodyData("Heart");
+        kill.animalData = DataManager.GetAnimData("Boar");
+        kill.isKill = true;
+        kill.shotInfo = new Animal.ShotInfo();
+        kill.shotInfo.bodyData = DataManager.GetBodyData("Heart");
         Assert.True(levelManager.isNeedStartLastCamera(kill));
-        kill.shotInfo_0.bodyData_0 = DataManager.GetBodyData("Body");
+        kill.shotInfo.bodyData = DataManager.GetBodyData("Body");
         Assert.False(levelManager.isNeedStartLastCamera(kill));
 
         Kill("Deer", "Heart", false);
@@ -135,25 +135,25 @@ public class LevelTests
         GameObject.Find("UseSummoner").SendMessage("ClickUse");
         Frames.Step(0.2f);
         Assert.Equal(10, PlayerDataManager.GetCurrentCoinsTwo());
-        Assert.Equal(1, SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager.KillCount);
+        Assert.Equal(1, SingletonDontDestoryUnity<GameManger>.Instance.LevelManager.KillCount);
         Kill("Boar", "Body", false);
         Messager.OnLevelTimeEnd(null);
         Frames.Step(0.1f);
         Assert.Null(GameObject.Find("SummonerCount"));
         Assert.Equal("10", Text("SummonerPrice"));
-        GameInUIManager played = SingletonUnity<GameInUIManager>.Prop_0;
+        GameInUIManager played = SingletonUnity<GameInUIManager>.Instance;
         PlayerPrefs.SetInt("CoinsTwo", 4);
         GameObject.Find("UseSummoner").SendMessage("ClickBuyUse");
         Frames.Step(0.2f);
         Assert.Equal(4, PlayerDataManager.GetCurrentCoinsTwo());
-        Assert.Same(played, SingletonUnity<GameInUIManager>.Prop_0);
+        Assert.Same(played, SingletonUnity<GameInUIManager>.Instance);
 
         PlayerPrefs.SetInt("CoinsTwo", 10);
         GameObject.Find("UseSummoner").SendMessage("ClickBuyUse");
         Frames.Step(0.2f);
         Assert.Equal(0, PlayerDataManager.GetCurrentCoinsTwo());
-        Assert.NotSame(played, SingletonUnity<GameInUIManager>.Prop_0);
-        Assert.Equal(2, SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager.KillCount);
+        Assert.NotSame(played, SingletonUnity<GameInUIManager>.Instance);
+        Assert.Equal(2, SingletonDontDestoryUnity<GameManger>.Instance.LevelManager.KillCount);
         Kill("Boar", "Body", false);
         Assert.Equal(GameInUIManager.State.GameOverState, State());
     }

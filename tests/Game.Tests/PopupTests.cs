@@ -6,7 +6,7 @@ public class PopupTests
 {
     private static UITopMenu Top
     {
-        get { return SingletonUnity<UITopMenu>.Prop_0; }
+        get { return SingletonUnity<UITopMenu>.Instance; }
     }
 
     private static GameObject Find(string name)
@@ -41,7 +41,7 @@ public class PopupTests
             Assert.Equal(i < shown.Length ? shown[i] : null, i < shown.Length ? Text(dialogs[i]) : null);
             Click(dialogs[i], "ClickClose");
             Assert.Null(Find(dialogs[i]));
-            Assert.True(Top.Boolean_1);
+            Assert.True(Top.NoDialogOpen);
         }
         Top.ChangWeaponDialog(0, 1);
         Assert.Equal("Rifle 1", Text("ChangeWeapon") + " " + Text("WeaponSlot"));
@@ -60,7 +60,7 @@ public class PopupTests
         Top.lockState = 1;
         Top.ClickOptions();
         Top.ClickBuyMoney();
-        Assert.True(Top.Boolean_1);
+        Assert.True(Top.NoDialogOpen);
         Assert.Null(Find("OptionsDialog"));
     }
 
@@ -74,7 +74,7 @@ public class PopupTests
         Top.ClickBuyMoney();
         Assert.Equal("moneyshop_papaermoney_1 ", Text("BuyCoinsTab") + " " + Text("BuyCoinsPack"));
         Top.CloseDialog();
-        Assert.True(Top.Boolean_1);
+        Assert.True(Top.NoDialogOpen);
         Assert.Null(Find("BuyCoins"));
         Top.OpenBuyCoinDialog(0, 50000);
         Assert.Equal("", Text("BuyCoinsPack"));
@@ -86,15 +86,15 @@ public class PopupTests
         World.StartLevel(0);
         Top.ShowNotifyTips(1);
         Top.CloseDialog();
-        Assert.False(Top.Boolean_1);
+        Assert.False(Top.NoDialogOpen);
         Click("UIDialog(Clone)", "ClickCancel");
         Assert.Equal(0, PlayerPrefs.GetInt("Notification1", -1));
-        Assert.True(Top.Boolean_1);
+        Assert.True(Top.NoDialogOpen);
         Assert.Null(Find("UIDialog(Clone)"));
         Top.ShowNotifyTips(0);
         Click("UIDialog(Clone)", "ClickYes");
         Assert.Equal(1, PlayerPrefs.GetInt("Notification0", -1));
-        Assert.True(Top.Boolean_1);
+        Assert.True(Top.NoDialogOpen);
     }
 
     [Fact]
@@ -102,7 +102,7 @@ public class PopupTests
     {
         World.StartLevel(0);
         object[] answers = new object[3];
-        Action<object> yes = delegate(object argument) { answers[0] = argument; answers[1] = Top.Boolean_1; };
+        Action<object> yes = delegate(object argument) { answers[0] = argument; answers[1] = Top.NoDialogOpen; };
         Action<object> no = delegate(object argument) { answers[2] = argument; };
         Top.ShowSpeedUpTips(yes, no, 7);
         Click("ImportTips", "ClickYes");
@@ -153,7 +153,7 @@ public class PopupTests
     public void EachReachedAchievementToastsOnce()
     {
         World.StartLevel(0);
-        AchievementManager manager = Singleton<AchievementManager>.Prop_0;
+        AchievementManager manager = Singleton<AchievementManager>.Instance;
         manager.showAchievement();
         Assert.Null(Find("AchievementName"));
         for (int i = 0; i < 5; i++)
@@ -176,12 +176,12 @@ public class PopupTests
         Click("TopBar", "ClickBackButton");
         Assert.Equal("Battery", Text("Battery"));
         Assert.Null(Find("Drink"));
-        Assert.False(Top.Boolean_1);
+        Assert.False(Top.NoDialogOpen);
         Assert.Equal(0f, Time.timeScale);
         Click("GameInBuy", "ClickClose");
         Assert.Null(Find("GameInBuy"));
-        Assert.True(Top.Boolean_1);
-        Assert.Equal(GameInUIManager.State.GamePlayState, SingletonUnity<GameInUIManager>.Prop_0.State_0);
+        Assert.True(Top.NoDialogOpen);
+        Assert.Equal(GameInUIManager.State.GamePlayState, SingletonUnity<GameInUIManager>.Instance.CurrentState);
         Assert.Equal(1f, Time.timeScale);
     }
 
@@ -190,14 +190,14 @@ public class PopupTests
     {
         World.StartLevel(0);
         Click("TopBar", "ClickBackButton");
-        Assert.Equal(GameInUIManager.State.GamePauseState, SingletonUnity<GameInUIManager>.Prop_0.State_0);
+        Assert.Equal(GameInUIManager.State.GamePauseState, SingletonUnity<GameInUIManager>.Instance.CurrentState);
         Assert.Equal(0f, Time.timeScale);
         Click("TopBar", "ClickBackButton");
         Assert.Equal(1f, Time.timeScale);
 
-        SingletonDontDestoryUnity<GameManger>.Prop_0.ExitGamein(MenuUIManager.UIState.ShowMissionState);
+        SingletonDontDestoryUnity<GameManger>.Instance.ExitGamein(MenuUIManager.UIState.ShowMissionState);
         Frames.Step(0f);
         Click("TopBar", "ClickBackButton");
-        Assert.Equal(MenuUIManager.UIState.MainMenuState, SingletonUnity<MenuUIManager>.Prop_0.UIState_0);
+        Assert.Equal(MenuUIManager.UIState.MainMenuState, SingletonUnity<MenuUIManager>.Instance.CurrentState);
     }
 }

@@ -8,7 +8,7 @@ public class SpecialLevelTests
     {
         World.Fresh();
         PlayerDataManager.SetGameHelper(GameHelperManager.HelpState.TRUCK_STATE);
-        GameManger gameManger = SingletonDontDestoryUnity<GameManger>.Prop_0;
+        GameManger gameManger = SingletonDontDestoryUnity<GameManger>.Instance;
         gameManger.StartLevel(DataManager.Levels[level]);
         Frames.Step(0.1f);
         return gameManger;
@@ -16,7 +16,7 @@ public class SpecialLevelTests
 
     private static Transform Camera()
     {
-        return SingletonUnity<PlayerCamera>.Prop_0.transform;
+        return SingletonUnity<PlayerCamera>.Instance.transform;
     }
 
     [Fact]
@@ -27,14 +27,14 @@ public class SpecialLevelTests
         for (int frame = 0; frame < 2100; frame++)
         {
             int alive = 0;
-            foreach (Animal animal in ListedUnity<Animal>.List_0)
+            foreach (Animal animal in ListedUnity<Animal>.Instances)
             {
                 if (seen.Add(animal))
                 {
-                    Assert.Equal("Deer", animal.AnimalData_0.AnimalName);
-                    Assert.Equal(Node.LevelState.InState, animal.Node_1.levelState_0);
+                    Assert.Equal("Deer", animal.AnimalData.AnimalName);
+                    Assert.Equal(Node.LevelState.InState, animal.CurrentNode.levelState_0);
                 }
-                alive += animal.gameObject.active && animal.Boolean_6 ? 1 : 0;
+                alive += animal.gameObject.active && animal.IsAlive ? 1 : 0;
             }
             Assert.InRange(alive, 0, 4);
             Frames.Step(0f);
@@ -42,19 +42,19 @@ public class SpecialLevelTests
         Assert.NotEmpty(seen);
         Assert.Equal(LevelManager.LevelState.Playing, gameManger.LevelManager.CurrentLeveState);
         // A pass that finds no InState node spawns nothing, and the waves go on once one is back.
-        Node[] nodes = Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(0);
+        Node[] nodes = Singleton<NodeManager>.Instance.GetRegionIndexNodes(0);
         nodes[0].levelState_0 = nodes[1].levelState_0 = Node.LevelState.OutState;
         Frames.Step(20f);
-        foreach (Animal animal in ListedUnity<Animal>.List_0.ToArray())
+        foreach (Animal animal in ListedUnity<Animal>.Instances.ToArray())
         {
-            Singleton<AnimalFactroy>.Prop_0.DestroyAnimal(animal, true);
+            Singleton<AnimalFactroy>.Instance.DestroyAnimal(animal, true);
         }
         nodes[0].levelState_0 = nodes[1].levelState_0 = Node.LevelState.InState;
         bool back = false;
         for (int frame = 0; frame < 300 && !back; frame++)
         {
             Frames.Step(0f);
-            back = ListedUnity<Animal>.List_0.Exists(delegate(Animal animal) { return animal.gameObject.active; });
+            back = ListedUnity<Animal>.Instances.Exists(delegate(Animal animal) { return animal.gameObject.active; });
         }
         Assert.True(back);
     }
@@ -68,8 +68,8 @@ public class SpecialLevelTests
         try
         {
             GameManger gameManger = Start(3);
-            Assert.Equal(AudioManager.string_14, SingletonDontDestoryUnity<AudioManager>.Prop_0.GetComponent<AudioSource>().clip.name);
-            List<Animal> animals = ListedUnity<Animal>.List_0;
+            Assert.Equal(AudioManager.string_14, SingletonDontDestoryUnity<AudioManager>.Instance.GetComponent<AudioSource>().clip.name);
+            List<Animal> animals = ListedUnity<Animal>.Instances;
             Assert.Equal(2, animals.Count);
 
             float z = Camera().position.z;
@@ -78,19 +78,19 @@ public class SpecialLevelTests
             // The tip zone lies on the ground from the load; only the moving camera sets it off.
             foreach (Animal animal in animals)
             {
-                Assert.InRange(animal.StateMachine_0.Int32_0, 0, 1);
+                Assert.InRange(animal.StateMachine.mCurrentId, 0, 1);
             }
             Frames.Step(11f);
             foreach (Animal animal in animals)
             {
-                Assert.NotEqual(0, animal.StateMachine_0.Int32_0);
-                Assert.NotEqual(1, animal.StateMachine_0.Int32_0);
+                Assert.NotEqual(0, animal.StateMachine.mCurrentId);
+                Assert.NotEqual(1, animal.StateMachine.mCurrentId);
             }
             Frames.Step(7f);
             z = Camera().position.z;
             Frames.Step(1f);
             Assert.True(Camera().position.z - z > slow * 1.8f);
-            Assert.Equal(2, Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(1)[0].List_1.Count + Singleton<NodeManager>.Prop_0.GetRegionIndexNodes(1)[1].List_1.Count);
+            Assert.Equal(2, Singleton<NodeManager>.Instance.GetRegionIndexNodes(1)[0].Animals.Count + Singleton<NodeManager>.Instance.GetRegionIndexNodes(1)[1].Animals.Count);
 
             Frames.Step(25f);
             Assert.Equal(1, ends);
@@ -106,11 +106,11 @@ public class SpecialLevelTests
     public void TriggersInThePrologueSecondAreIgnored()
     {
         Start(3);
-        SingletonUnity<SpecialLevelManager>.Prop_0.TrigerNew();
-        Assert.Equal(2, ListedUnity<Animal>.List_0.Count);
+        SingletonUnity<SpecialLevelManager>.Instance.TrigerNew();
+        Assert.Equal(2, ListedUnity<Animal>.Instances.Count);
         Frames.Step(1f);
-        SingletonUnity<SpecialLevelManager>.Prop_0.TrigerNew();
-        Assert.Equal(4, ListedUnity<Animal>.List_0.Count);
+        SingletonUnity<SpecialLevelManager>.Instance.TrigerNew();
+        Assert.Equal(4, ListedUnity<Animal>.Instances.Count);
     }
 
     [Fact]

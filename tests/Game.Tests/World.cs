@@ -14,14 +14,14 @@ public static class World
         Frames.Reset();
         Adunion4Unity.Reset();
         PlayerDataManager.gameEndCount = 0;
-        PlayerDataManager.string_48 = null;
+        PlayerDataManager.adReviveLevelName = null;
         SceneLoader.Boot();
     }
 
     public static GameManger StartLevel(int index)
     {
         Fresh();
-        GameManger gameManger = SingletonDontDestoryUnity<GameManger>.Prop_0;
+        GameManger gameManger = SingletonDontDestoryUnity<GameManger>.Instance;
         gameManger.StartLevel(DataManager.Levels[index]);
         Frames.Step(0.1f);
         return gameManger;
