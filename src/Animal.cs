@@ -531,7 +531,7 @@ public class Animal : ListedUnity<Animal> {
 		#region NodePathType
 		this.lastDirection = VectorXZ.zero;
 		#endregion
-		this.groundPitch = 3.40282347E+38f;
+		this.groundPitch = float.MaxValue;
 		this.moveTimer = 0f;
 		this.moveInterval = 5f;
 		this.bool_3 = false;
@@ -1195,7 +1195,7 @@ public class Animal : ListedUnity<Animal> {
 			RaycastHit raycastHit = default(RaycastHit);
 			bool hitAntler = false;
 			for (int k = 0; k < this.antlerColliderArray.Length; k++) {
-				if (this.antlerColliderArray [k].Raycast (ray, out raycastHit, 3.40282347E+38f)) {
+				if (this.antlerColliderArray [k].Raycast (ray, out raycastHit, float.MaxValue)) {
 					hitAntler = true;
 					break;
 				}
@@ -1302,8 +1302,7 @@ public class Animal : ListedUnity<Animal> {
             previousPosition = this.prePosition;
         }
 
-        Vector3 startPosition = previousPosition;
-        Vector3 newVelocity = (this.Position - startPosition) / Time.deltaTime;
+        Vector3 newVelocity = (this.Position - previousPosition) / Time.deltaTime;
         newVelocity.y = 0f;
         this.velocity = newVelocity;
         this.prePosition = this.Position;
@@ -1343,16 +1342,15 @@ public class Animal : ListedUnity<Animal> {
         {
             slopePitch = normalPitch - 90f;
         }
-        float targetPitch = slopePitch;
         // Recycle resets groundPitch to this value so a reused animal does not blend from its old
         // pitch.
-        if (this.groundPitch == 3.40282347E+38f)
+        if (this.groundPitch == float.MaxValue)
         {
-            this.groundPitch = targetPitch;
+            this.groundPitch = slopePitch;
         }
         else
         {
-            this.groundPitch = Mathf.SmoothDamp(this.groundPitch, targetPitch, ref this.pitchVelocity, 0.1f);
+            this.groundPitch = Mathf.SmoothDamp(this.groundPitch, slopePitch, ref this.pitchVelocity, 0.1f);
         }
         Vector3 localEulerAngles = base.transform.localEulerAngles;
         localEulerAngles.x = this.groundPitch;
@@ -1365,8 +1363,7 @@ public class Animal : ListedUnity<Animal> {
         {
             return;
         }
-        Vector3 groundPoint = raycastHit.point;
-        this.Position = groundPoint;
+        this.Position = raycastHit.point;
         float headingDegrees = MathUtil.WrapDegrees(base.transform.eulerAngles.y);
         Vector3 headingDir = MathUtil.HeadingToVector3(headingDegrees);
         Vector3 slopeNormal = (raycastHit.normal - Vector3.Project(raycastHit.normal, base.transform.right)).normalized;
@@ -1380,14 +1377,13 @@ public class Animal : ListedUnity<Animal> {
         {
             slopePitch = normalPitch - 90f;
         }
-        float targetPitch = slopePitch;
-        if (this.groundPitch == 3.40282347E+38f)
+        if (this.groundPitch == float.MaxValue)
         {
-            this.groundPitch = targetPitch;
+            this.groundPitch = slopePitch;
         }
         else
         {
-            this.groundPitch = Mathf.SmoothDamp(this.groundPitch, targetPitch, ref this.pitchVelocity, 0.1f);
+            this.groundPitch = Mathf.SmoothDamp(this.groundPitch, slopePitch, ref this.pitchVelocity, 0.1f);
         }
         Vector3 localEulerAngles = base.transform.localEulerAngles;
         localEulerAngles.x = this.groundPitch;
@@ -1499,7 +1495,7 @@ public class Animal : ListedUnity<Animal> {
 	public static Vector3 GetShowBloodHitPoint (List<Animal.HitResult> hitResults)
 	{
 		Vector3 result = Vector3.zero;
-		float bestSqrDistance = 3.40282347E+38f;
+		float bestSqrDistance = float.MaxValue;
 		Vector3 cameraPosition = SingletonUnity<PlayerCamera>.Instance.Position;
 		int i = 0;
 		List<Animal.HitResult> candidates = new List<Animal.HitResult> ();
@@ -1568,7 +1564,7 @@ public class Animal : ListedUnity<Animal> {
 		shotInfo.damage = 0f;
 		shotInfo.isInfrared = (SingletonUnity<ViewManager>.Instance.ViewMode == InfraredManager.ViewMode.Infrared);
 		shotInfo.hitResults = null;
-		shotInfo.bodyData = this.GetTargetBodyData (this.levelManager.LevelData.OrgameName);
+		shotInfo.bodyData = this.GetTargetBodyData (this.levelManager.LevelData.organName);
 		this.health = 0f;
 		shotInfo.score = this.AnimalData.KillValue;
 		shotInfo.isKill = true;

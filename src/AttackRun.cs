@@ -36,7 +36,7 @@ public class AttackRun : FSMState<Animal>
 
     private VectorXZ ToPlayer()
     {
-        return (VectorXZ)SingletonUnity<PlayerCamera>.Instance.Position - (VectorXZ)this.owner.Position;
+        return (VectorXZ)SingletonUnity<PlayerCamera>.Instance.Position - this.owner.Position;
     }
 
     public override void Notify(int eventId, params object[] args)

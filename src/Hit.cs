@@ -41,7 +41,7 @@ public class Hit : FSMState<Animal>
         }
         if (animal.StateMachine.mCurrentId == state)
         {
-            animal.Flee(animal.IsLegHit ? 2 : 0, (VectorXZ)animal.Position - (VectorXZ)SingletonUnity<PlayerCamera>.Instance.Position);
+            animal.Flee(animal.IsLegHit ? 2 : 0, (VectorXZ)animal.Position - SingletonUnity<PlayerCamera>.Instance.Position);
         }
     }
 }

@@ -33,12 +33,4 @@ public class LevelData
     public int energyCost;
     public int playerValue;
     public int levelReward;
-
-    public string OrgameName
-    {
-        get
-        {
-            return this.organName;
-        }
-    }
 }

@@ -53,7 +53,7 @@ public class Node : MonoBehaviour
             bool empty = true;
             for (int j = 0; j < this.animals.Count; j++)
             {
-                if ((position - (VectorXZ)this.animals[j].Position).magnitude < size + this.animals[j].BodyRadius)
+                if ((position - this.animals[j].Position).magnitude < size + this.animals[j].BodyRadius)
                 {
                     empty = false;
                 }

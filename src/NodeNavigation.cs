@@ -19,7 +19,7 @@ public class NodeNavigation : Navigation
         while (this.index < this.path.Length)
         {
             Node node = this.path[this.index];
-            VectorXZ toNode = node.Position - (VectorXZ)animal.Position;
+            VectorXZ toNode = node.Position - animal.Position;
             if (toNode.magnitude > node.radius)
             {
                 toNode.Normalize();

@@ -10,7 +10,7 @@ public class UIOrganTipsDialog : MonoBehaviour
     public void OpenDialog()
     {
         NGUITools.SetActive(base.gameObject, true);
-        this.OrganLabel.text = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager.LevelData.OrgameName;
+        this.OrganLabel.text = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager.LevelData.organName;
     }
 
     public void CloseDialog()

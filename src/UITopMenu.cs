@@ -112,7 +112,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         {
             // The lower clamp bound keeps small gaps from producing a step of 0, which would stop
             // the count before it reaches the target.
-            this.coinsOneStep = Mathf.Clamp(Mathf.Abs(this.shownCoinsOne - PlayerDataManager.GetCurrentCoinsOne()) / 20, 50, 2147483647);
+            this.coinsOneStep = Mathf.Clamp(Mathf.Abs(this.shownCoinsOne - PlayerDataManager.GetCurrentCoinsOne()) / 20, 50, int.MaxValue);
             if (this.shownCoinsOne > PlayerDataManager.GetCurrentCoinsOne())
             {
                 this.shownCoinsOne -= this.coinsOneStep;
@@ -135,7 +135,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         }
         if (this.shownCoinsTwo != PlayerDataManager.GetCurrentCoinsTwo())
         {
-            this.coinsTwoStep = Mathf.Clamp(Mathf.Abs(this.shownCoinsTwo - PlayerDataManager.GetCurrentCoinsTwo()) / 20, 3, 2147483647);
+            this.coinsTwoStep = Mathf.Clamp(Mathf.Abs(this.shownCoinsTwo - PlayerDataManager.GetCurrentCoinsTwo()) / 20, 3, int.MaxValue);
             if (this.shownCoinsTwo > PlayerDataManager.GetCurrentCoinsTwo())
             {
                 this.shownCoinsTwo -= this.coinsTwoStep;
@@ -423,10 +423,10 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     /// </summary>
     public void ShowPlayerProgress()
     {
-        float a = PlayerDataManager.GetPlayerLevelProgress();
-        if (Mathf.Abs(this.uislider_0.value - a) > 0.001f)
+        float progress = PlayerDataManager.GetPlayerLevelProgress();
+        if (Mathf.Abs(this.uislider_0.value - progress) > 0.001f)
         {
-            this.uislider_0.value = a;
+            this.uislider_0.value = progress;
         }
     }
     /// <summary>

@@ -33,7 +33,7 @@ public class PopupTests
         PlayerDataManager.AddPlayerValue(100);
         string[] openers = { "ClickBuyEnergy", "OpenLevelUpDialog", "ClikcHelpOverDialog", "OpenFiveStarTips" };
         string[] dialogs = { "BuyEnergy", "LevelUp", "UIOrganTipsDialog(Clone)", "UIFiveStarDialog(Clone)" };
-        string[] shown = { "10/10", "2", DataManager.Levels[0].OrgameName };
+        string[] shown = { "10/10", "2", DataManager.Levels[0].organName };
         for (int i = 0; i < openers.Length; i++)
         {
             Click("TopBar", openers[i]);
