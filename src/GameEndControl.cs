@@ -23,7 +23,7 @@ public class GameEndControl : MonoBehaviour
 	UITweener[] mUITweener;
 	UITweener[] mUITweener2;
 
-	int storeadd;
+	int scoreStep;
 	bool loadthermal = false;
 	bool isShowingTips = false;
 	List<string> animaString = new List<string>();
@@ -83,7 +83,7 @@ public class GameEndControl : MonoBehaviour
 		// Step for the count-up: an example gap of 300 between shown and final totals gives 10 per
 		// frame, about 30 frames; the floor of 1 keeps a gap under 30 from rounding to 0 and
 		// stalling.
-		storeadd = Mathf.Max((finalTotal - mTotalScore) / 30,1);
+		scoreStep = Mathf.Max((finalTotal - mTotalScore) / 30,1);
 	}
 
 	void InitNoUseInfo(LevelData levelData)
@@ -192,7 +192,7 @@ public class GameEndControl : MonoBehaviour
 
 		finalTotal += value;
 		// Recomputed so the step grows with the gap instead of keeping the earlier, smaller step.
-		storeadd = Mathf.Max((finalTotal - mTotalScore) / 30, 1);
+		scoreStep = Mathf.Max((finalTotal - mTotalScore) / 30, 1);
 	}
 
 	IEnumerator WaitTimeShowLevelUp(float time)
@@ -245,7 +245,7 @@ public class GameEndControl : MonoBehaviour
 		// Steps toward finalTotal and clamps so the last step cannot overshoot; the reused
 		// StringBuilder avoids a new string per frame.
 		if (mTotalScore != finalTotal) {
-			mTotalScore += storeadd;
+			mTotalScore += scoreStep;
 			if (mTotalScore > finalTotal)
 				mTotalScore = finalTotal;
 			mTotalScoreStringBuilder.Length = 0;

@@ -15,7 +15,7 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 
 	private LevelManager levelManager;
 
-	private float adTimer;
+	private float attackTimer;
 
 	private float levelTimer;
 
@@ -39,7 +39,7 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 
 	private float shockValue = 1f;
 
-	private Player playerManger;
+	private Player player;
 
 	private float prologueTimer;
 
@@ -52,7 +52,7 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 	{
 		this.levelManager = levelManager;
 		this.showCount = levelManager.LevelData.regionIndex;
-		this.playerManger = SingletonDontDestoryUnity<GameManger>.Instance.Player;
+		this.player = SingletonDontDestoryUnity<GameManger>.Instance.Player;
 		this.prologueTimer = Time.time + 1f;
 		LevelData.GameMode gameMode = levelManager.LevelData.gameMode;
 		if (gameMode != LevelData.GameMode.Wave_Mode)
@@ -61,10 +61,10 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 			{
 				if (gameMode == LevelData.GameMode.Motion_Hunt_Mode)
 				{
-					this.shockValue *= this.playerManger.Weapon.WeaponData.shock;
+					this.shockValue *= this.player.Weapon.WeaponData.shock;
 					// Lower weapon frequency gives more frames between jolts: frequency 1 gives
 					// 100 frames, frequency 0 gives 400.
-					this.jolt_time = Mathf.Lerp(100f, 400f, 1f - this.playerManger.Weapon.WeaponData.frequency);
+					this.jolt_time = Mathf.Lerp(100f, 400f, 1f - this.player.Weapon.WeaponData.frequency);
 					this.jolt_FrameCount = Mathf.CeilToInt(this.jolt_time);
 					SingletonUnity<ViewManager>.Instance.DisableShadowsBeforeRegister();
 					this.levelManager.MotionSpwanAnim(levelManager.LevelData.regionIndex);
@@ -77,8 +77,8 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 			}
 			else
 			{
-				this.shockValue *= this.playerManger.Weapon.WeaponData.shock;
-				this.jolt_time = Mathf.Lerp(100f, 400f, 1f - this.playerManger.Weapon.WeaponData.frequency);
+				this.shockValue *= this.player.Weapon.WeaponData.shock;
+				this.jolt_time = Mathf.Lerp(100f, 400f, 1f - this.player.Weapon.WeaponData.frequency);
 				this.jolt_FrameCount = Mathf.CeilToInt(this.jolt_time);
 				SingletonUnity<ViewManager>.Instance.DisableShadowsBeforeRegister();
 				base.StartCoroutine(levelManager.WaveSpwanAnim(showCount));
@@ -122,12 +122,12 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 		Node[] nodes = null;
 		float waitTime = 0f;
 		this.lastTime = Time.time;
-		// A value of -1 in either field turns attacks off. adTimer only counts down toward an
+		// A value of -1 in either field turns attacks off. attackTimer only counts down toward an
 		// attack when both are enabled.
 		if (this.levelManager.LevelData.attackPlayerValue > -1 && animalData.attackChance > -1)
 		{
 			this.levelManager.AttackEnabled = true;
-			this.adTimer = UnityEngine.Random.Range(3f, 5f);
+			this.attackTimer = UnityEngine.Random.Range(3f, 5f);
 		}
 		// Loops until the coroutine is stopped, for example by OnDestroy. Each pass is one wave
 		// over one or two freshly picked nodes.
@@ -140,9 +140,9 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 			while (nodes != null && genCount < waveMax)
 			{
 				genCount++;
-				// adTimer is reduced by real elapsed time measured between spawns, not by
+				// attackTimer is reduced by real elapsed time measured between spawns, not by
 				// per-frame deltas.
-				this.adTimer -= Time.time - this.lastTime;
+				this.attackTimer -= Time.time - this.lastTime;
 				this.lastTime = Time.time;
 				Node node = nodes[UnityEngine.Random.Range(0, nodes.Length)];
 				Animal animal = Singleton<AnimalFactroy>.Instance.CreateAnim(animalData, node, this.levelManager.LevelData.regionIndex, fillCount);
@@ -163,13 +163,13 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 					}
 					else
 					{
-						VectorXZ vectorXZ = node.GetRandomEmptyPosition(animal.BodyRadius);
+						VectorXZ spawnPoint = node.GetRandomEmptyPosition(animal.BodyRadius);
 						animal.SetNode(node);
-						animal.Position = vectorXZ.toVector3(0f);
+						animal.Position = spawnPoint.toVector3(0f);
 						animal.transform.rotation = node.transform.rotation;
 						animal.Flee(0,(VectorXZ)animal.Position - node.Position);
 					}
-					if (this.adTimer <= 0f)
+					if (this.attackTimer <= 0f)
 					{
 						if (this.levelManager.LevelData.attackPlayerValue > -1 && animal.AnimalData.attackChance > -1)
 						{
@@ -182,7 +182,7 @@ public class SpecialLevelManager : SingletonUnity<SpecialLevelManager>
 						}
 						// Reset whether or not the roll succeeded, so attack rolls are spaced 5.5
 						// to 8.5 seconds apart.
-						this.adTimer = UnityEngine.Random.Range(5.5f, 8.5f);
+						this.attackTimer = UnityEngine.Random.Range(5.5f, 8.5f);
 					}
 					yield return new WaitForSeconds(UnityEngine.Random.Range(this.MinIntervalTime, this.MaxIntervalTime));
 				}

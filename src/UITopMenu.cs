@@ -11,7 +11,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
 {
     public GameObject gameObject_0;
     public GameObject gameObject_1;
-    public GameObject GameObject_0
+    public GameObject BackObject
     {
         get
         {
